@@ -1,0 +1,21 @@
+namespace RenraTro.Mobile.Models
+{
+    public class clsResponse
+    {
+        public clsResponse()
+        {
+            Message  = string.Empty;
+        }
+
+        public bool IsGood
+        {
+            get { return Message.Length == 0; }
+            set { }
+        }
+
+        [System.ComponentModel.DataAnnotations.DisplayFormat(ConvertEmptyStringToNull = false)]
+        public string Message { get; set; }
+
+        public object Result { get; set; }
+    }
+}

@@ -1,0 +1,184 @@
+using EvnoTro.Models;
+using EvnoTro.Models.Warehouse;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Plugin.Permissions;
+using Plugin.Permissions.Abstractions;
+using System;
+using EvnoTro.Ultis;
+using EvnoTro.Utils;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using ZXing.Mobile;
+using ZXing.Net.Mobile.Forms;
+using EvnoTro.Msgs;
+
+namespace EvnoTro.WMS_Screen
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class TallyInByPallet : ContentPage
+    {
+        string recordIds;
+        string cargoIds;
+        int incompletedFlag;
+        public TallyInByPallet(string recordId)
+        {
+            InitializeComponent();
+            recordIds = recordId;
+            Title = "Tally In By Pallet";
+        }
+        async void Handle_Tapped(object sender, System.EventArgs e)
+        {
+            var status = await CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
+            if (status != PermissionStatus.Granted)
+            {
+                await CrossPermissions.Current.RequestPermissionsAsync(new[] { Permission.Camera });
+                var results = CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
+                if (results.Result != PermissionStatus.Granted)
+                {
+                    // Only on iOS does a refused permission lead to the settings page. On other
+                    // platforms the tap simply ends.
+                    if (Device.RuntimePlatform == Device.iOS)
+                    {
+                        await DisplayAlert("", "Please grant the permission manually in setting page.", "OK");
+                        DependencyService.Get<CommonFunctionInterface>().OpenSettingPage();
+                    }
+                }
+                else
+                {
+                    ScanBarCode();
+                }
+            }
+            else
+            {
+                ScanBarCode();
+            }
+        }
+
+        async void ScanBarCode()
+        {
+            try
+            {
+                var scanPage = new ZXingScannerPage();
+                await Navigation.PushAsync(scanPage);
+                // The handler is attached after the scanner page is pushed. It runs once for each
+                // scan result.
+                scanPage.OnScanResult += (result) =>
+                {
+                    // The scan result may arrive off the UI thread, so navigation and the Entry
+                    // update are sent to the main thread.
+                    Device.BeginInvokeOnMainThread(async () =>
+                    {
+                        // The scanner page is closed before the scanned text is written. Setting
+                        // Text does not raise Completed, so no lookup starts from a scan.
+                        await Navigation.PopAsync();
+                        TallyByPalletEntry.Text = result.Text;
+                    });
+                };
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
+            }
+        }
+
+        async void Handle_Clicked(object sender, System.EventArgs e)
+        {
+            clsPalletTrx tallyInPalletCallUrl = new clsPalletTrx();
+            if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
+            {
+                // The method is async void, so it cannot be awaited. The record below is built
+                // from whatever the fields hold now, not from this new lookup's reply.
+                TallyInPalletCallWebService(recordIds);
+                tallyInPalletCallUrl.LinkId = recordIds;
+                tallyInPalletCallUrl.Id = TallyByPalletEntry.Text;
+                // Convert.ToInt32 gives 0 for null but throws FormatException for empty or
+                // non-numeric text.
+                tallyInPalletCallUrl.Quantity = Convert.ToInt32(TallyByPalletQtyEntry.Text);
+                tallyInPalletCallUrl.Uom = TallyByPalletQtyUOM.Text;
+                tallyInPalletCallUrl.CargoId = cargoIds;
+
+                // Saving goes ahead only after some lookup has returned a cargo ID. Until then,
+                // Confirm does nothing beyond starting the lookup.
+                if (incompletedFlag == 1)
+                {
+                    string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, tallyInPalletCallUrl, Settings.SessionBaseURI, ControllerUtil.postTallyInPalletDetailRecordURL(), this);
+                    if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
+                    {
+                        await DisplayAlert("Success", "Pallet has been saved successfully.", "OK");
+                        desc.Children.Clear();
+                        TallyByPalletEntry.Text = "";
+                        TallyByPalletQtyEntry.Text = "";
+                        TallyByPalletQtyUOM.Text = "";
+                        TallyByPalletEntry.Focus();
+                    }
+
+                }
+
+            }
+            else
+            {
+                // An empty ID clears the cargo ID so a later save cannot reuse the previous
+                // pallet's value.
+                cargoIds = "";
+                DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
+                await DisplayAlert("Error", "Pallet ID cannot be empty.", "OK");
+            }
+        }
+        async void Handle_Completed(object sender, System.EventArgs e)
+        {
+            // The cargo ID is cleared before each lookup, so a lookup that fails or is rejected
+            // leaves it empty.
+            cargoIds = "";
+            TallyInPalletCallWebService(recordIds);
+        }
+        async void TallyInPalletCallWebService(string recordId)
+        {
+            if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
+            {
+                string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.loadTallyInPalletDetailRecordURL(recordId, TallyByPalletEntry.Text), this);
+                if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
+                {
+                    // The reply is parsed twice: once as a plain clsResponse to check IsGood, then
+                    // again here to read its "Result" object.
+                    clsPalletTrx result = JObject.Parse(status)["Result"].ToObject<clsPalletTrx>();
+                    TallyByPalletQtyEntry.Text = result.Quantity.ToString();
+                    TallyByPalletQtyUOM.Text = result.Uom;
+                    cargoIds = result.CargoId;
+
+                    desc.Children.Clear();
+                    clsPalletTrx resultSum = (JObject.Parse(status)["Result"].ToObject<clsPalletTrx>());
+                    // Blank labels before and after the summary add spacing around it.
+                    Label blanks = new Label(); //blanks added to cover label space
+                    desc.Children.Add(blanks);
+
+                    foreach (var cv in resultSum.Summary)
+                    {
+                        Label sumLabel = new Label();
+                        sumLabel.FontSize = 13;
+                        // A summary line with an empty caption is shown on its own in bold, as a
+                        // heading. Any other line is shown as "caption: value".
+                        if (cv.Caption.Equals("")) {
+                            sumLabel.Text = "    " + cv.Value;
+                            sumLabel.FontAttributes = FontAttributes.Bold;
+                        }
+                        else
+                        {
+                            sumLabel.Text = "    " + cv.Caption + ": " + cv.Value;
+                        }
+                        desc.Children.Add(sumLabel);
+                    }
+
+                    Label blanks2 = new Label(); //blanks added to cover label space
+                    desc.Children.Add(blanks2);
+                }
+                // A non-empty cargo ID from a lookup turns on saving. Nothing on this page sets
+                // the flag back to 0, so it stays on for the life of the page.
+                if (cargoIds != "")
+                {
+                    incompletedFlag = 1;
+                }
+            }
+        }
+    }
+}
