@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     /// <summary>
     /// Menu entry with caption and value lists. Both constructors leave every string non-null and
@@ -154,7 +154,7 @@ namespace RenraTro.Mobile.Models
         /// reading is lower than the start, the gap is counted through 999999, so start 999990 and
         /// end 15 give 999999 - 999990 + 15 = 24. A null StartOdometer counts as 0.
         /// </summary>
-        public int TravelDistance { get { if (EndOdometer.HasValue) { if (EndOdometer >= StartOdometer) { return EndOdometer.GetValueOrDefault() - StartOdometer.GetValueOrDefault(); } else { return 999999 - StartOdometer.GetValueOrDefault() + EndOdometer.GetValueOrDefault(); } } return 0; } }
+        public int TravelDistance { get { if (EndOdometer.HasValue) { if (EndOdometer >= StartOdometer.GetValueOrDefault()) { return EndOdometer.GetValueOrDefault() - StartOdometer.GetValueOrDefault(); } else { return 999999 - StartOdometer.GetValueOrDefault() + EndOdometer.GetValueOrDefault(); } } return 0; } }
         public int Utilization { get; set; }
 
         public List<clsKeyValue> LocationList { get; set; }
@@ -398,10 +398,10 @@ namespace RenraTro.Mobile.Models
         public List<clsFileObject> Files { get; set; }
         public string ClientPlace { get; set; }
         /// <summary>
-        /// Numbering starts at 1, so Point1_In is 1 and StartMov is 9. A default HaulageActionEnum
+        /// Numbering starts at 1, so Point1_In is 1 and StartMovement is 9. A default HaulageActionEnum
         /// of 0 matches no named member, and ActionId is not set in the constructor.
         /// </summary>
-        public enum HaulageActionEnum { Point1_In = 1, Point1_Chk, Point1_Out, Point2_In, Point2_Chk, Point2_Out, EmptyPickup, FutileTrip, StartMov }
+        public enum HaulageActionEnum { Point1_In = 1, Point1_Chk, Point1_Out, Point2_In, Point2_Chk, Point2_Out, EmptyPickup, FutileTrip, StartMovement }
     }
 
     /// <summary>
@@ -521,7 +521,7 @@ namespace RenraTro.Mobile.Models
     }
 }
 
-namespace RenraTro.Mobile.Models.Warehouse
+namespace EvnoTro.Models.Warehouse
 {
     public class clsCargoItem
     {
@@ -725,7 +725,7 @@ namespace RenraTro.Mobile.Models.Warehouse
     }
 }
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     /// <summary>
     /// Cash is "C" here, while PaymentType uses "C" for Card and TicketTypeConst uses "C" for

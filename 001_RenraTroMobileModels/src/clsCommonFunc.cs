@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsCommonFunc
     {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsInventoryNew
     {

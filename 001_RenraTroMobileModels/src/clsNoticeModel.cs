@@ -1,7 +1,7 @@
 using System;
 
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsNoticeModel
     {

@@ -1,4 +1,4 @@
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsResponse
     {
@@ -16,6 +16,6 @@ namespace RenraTro.Mobile.Models
         [System.ComponentModel.DataAnnotations.DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Message { get; set; }
 
-        public object Result { get; set; }
+        public dynamic Result { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsServiceRequest
     {

@@ -1,4 +1,4 @@
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsStockCode
     {

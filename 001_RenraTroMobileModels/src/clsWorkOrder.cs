@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace RenraTro.Mobile.Models
+namespace EvnoTro.Models
 {
     public class clsWorkOrder : clsDataRow
     {

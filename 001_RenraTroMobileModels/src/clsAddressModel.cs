@@ -1,0 +1,6 @@
+namespace EvnoTro.Models
+{
+    public class clsAddressModel
+    {
+    }
+}
