@@ -44,3 +44,8 @@ internal delegate int _JniMarshal_PPLILLIL_I (IntPtr jnienv, IntPtr klass, IntPt
 /// callback to this delegate.
 /// </summary>
 internal delegate int _JniMarshal_PPLILLL_I (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, IntPtr p2, IntPtr p3, IntPtr p4);
+internal delegate bool _JniMarshal_PP_Z (IntPtr jnienv, IntPtr klass);
+internal delegate int _JniMarshal_PPIILIL_I (IntPtr jnienv, IntPtr klass, int p0, int p1, IntPtr p2, int p3, IntPtr p4);
+internal delegate int _JniMarshal_PPILIL_I (IntPtr jnienv, IntPtr klass, int p0, IntPtr p1, int p2, IntPtr p3);
+internal delegate IntPtr _JniMarshal_PPL_L (IntPtr jnienv, IntPtr klass, IntPtr p0);
+internal delegate void _JniMarshal_PPZ_V (IntPtr jnienv, IntPtr klass, bool p0);

@@ -25,19 +25,31 @@ namespace Java.Interop
         public override string ToString() =>
             $"{Class}.{Method}{Signature} ({string.Join(", ", Args.Select(Show))})" + (Signature.EndsWith(")V") ? "" : " -> " + Show(Result));
 
-        // Byte arrays of text show as b"...", other byte arrays as hex.
         static string Show(object v) => v switch
         {
             null => "null",
             string s => "\"" + s + "\"",
             bool z => z ? "true" : "false",
-            byte[] a when a.All(c => c >= 32 && c < 127 || c == 10 || c == 13 || c == 9) =>
-                "b\"" + new string(a.Select(c => (char)c).ToArray()).Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t") + "\"",
-            byte[] a => "[" + string.Join(" ", a.Select(c => c.ToString("X2"))) + "]",
+            byte[] a => Show(a),
             IEnumerable e => "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]",
             IFormattable f => f.ToString(null, CultureInfo.InvariantCulture),
             _ => v.ToString()
         };
+
+        // Text as b"...", other bytes as hex; trailing zero bytes as their count (byte[64] when all zero).
+        static string Show(byte[] a)
+        {
+            int n = a.Length;
+            while (n > 0 && a[n - 1] == 0)
+                n--;
+            if (n == 0 && a.Length > 0)
+                return $"byte[{a.Length}]";
+            var used = a.Take(n);
+            string body = used.All(c => c >= 32 && c < 127 || c == 10 || c == 13 || c == 9)
+                ? "b\"" + new string(used.Select(c => (char)c).ToArray()).Replace("\r", "\\r").Replace("\n", "\\n").Replace("\t", "\\t") + "\""
+                : "[" + string.Join(" ", used.Select(c => c.ToString("X2"))) + "]";
+            return n == a.Length ? body : $"{body}+{a.Length - n}x00";
+        }
     }
 
     // A Java object: its class, its fields and the managed peer bound to it.
