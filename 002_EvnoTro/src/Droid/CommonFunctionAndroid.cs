@@ -32,6 +32,7 @@ using Plugin.Permissions.Abstractions;
 using Zebra.Sdk.Comm;
 using Zebra.Sdk.Printer;
 
+[assembly: Dependency(typeof(CommonFunctionAndroid))]
 namespace EvnoTro.Droid
 {
     /// <summary>

@@ -12,5 +12,21 @@ namespace Haulage.Droid {
 		static Resource() {
 			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 		}
+
+		private Resource()
+		{
+		}
+
+		public partial class Style
+		{
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Style()
+			{
+			}
+		}
 	}
 }

@@ -1,0 +1,51 @@
+// TEMPORARY: the pages the app opens that are not written yet, as bare classes with the constructors their
+// callers use, so that the callers compile. Each area helper replaces its lines here with the real page.
+using System.Collections.Generic;
+using EvnoTro.Models;
+using Rg.Plugins.Popup.Pages;
+using Xamarin.Forms;
+
+namespace EvnoTro { public class RunSheet : ContentPage { public RunSheet(ListItems item) { } } }
+namespace EvnoTro { public class CheckList : ContentPage { public CheckList(List<clsKeyValue> items, string linkId) { } public CheckList(List<clsKeyValue> items, string id, ListItems item) { } } }
+namespace EvnoTro { public class GroupedCheckList : ContentPage { public GroupedCheckList(List<clsCheckListItem> items, string linkId) { } } }
+namespace EvnoTro.CommonScreen { public class UserInfo : ContentPage { public UserInfo() { } } }
+namespace EvnoTro.FleetScreen { public class EquipmentInquiry : ContentPage { public EquipmentInquiry() { } } }
+namespace EvnoTro.FleetScreen { public class EqCategory : ContentPage { public EqCategory() { } } }
+namespace EvnoTro.FleetScreen { public class FleetGroupedCheckList : ContentPage { public FleetGroupedCheckList() { } public FleetGroupedCheckList(ListItems item, string uri) { } } }
+namespace EvnoTro.FleetScreen { public class CheckList2 : ContentPage { public CheckList2(List<clsKeyValue> items, string linkId) { } } }
+namespace EvnoTro.LGC { public class PendingReceiving_Loading : ContentPage { public PendingReceiving_Loading(string menuId) { } } }
+namespace EvnoTro.LGC { public class ChinaReceiving : ContentPage { public ChinaReceiving(ListItems item) { } } }
+namespace EvnoTro.LGC { public class OutFromChina : ContentPage { public OutFromChina() { } } }
+namespace EvnoTro.TransportScreen { public class JobList : ContentPage { public JobList(string action, string name) { } } }
+namespace EvnoTro.TransportScreen { public class NewMasterJob : ContentPage { public NewMasterJob() { } } }
+namespace EvnoTro.HaulageScreen { public class Shunting : ContentPage { public Shunting(string name) { } } }
+namespace EvnoTro.HaulageScreen { public class DriverRFC : ContentPage { public DriverRFC(string name) { } } }
+namespace EvnoTro.HaulageScreen { public class RefuelEntry : ContentPage { public RefuelEntry(string name, string action) { } } }
+namespace EvnoTro.HaulageScreen { public class LogEntry : ContentPage { public LogEntry(string id, string name) { } } }
+namespace EvnoTro.HaulageScreen { public class NewJobDetails : ContentPage { public NewJobDetails(List<string> wbPrefixList) { } } }
+namespace EvnoTro.HaulageScreen { public class RoundTripCollection : ContentPage { public RoundTripCollection(string jobId) { } } }
+namespace EvnoTro.Planner { public class AllTruckMap : ContentPage { public AllTruckMap(string name) { } } }
+namespace EvnoTro.BusTicketing { public class StopsList : ContentPage { public StopsList(string name) { } } }
+namespace EvnoTro.BusTicketing { public class CheckOut : ContentPage { public CheckOut() { } } }
+namespace EvnoTro.WMS_Screen { public class PalletMovement : ContentPage { public PalletMovement(ListItems item) { } } }
+namespace EvnoTro.WMS_Screen { public class WMS_DetailsPage : ContentPage { public WMS_DetailsPage(string detailUri, ListItems item, string action) { } } }
+namespace EvnoTro.WMS_Screen { public class CycleCountEntry : ContentPage { public CycleCountEntry(ListItems item, string location) { } } }
+namespace EvnoTro.Yard { public class YardBlockZones : ContentPage { public YardBlockZones() { } } }
+namespace EvnoTro.Yard { public class YardListPopUp : PopupPage { public YardListPopUp(ListItems item, string menuId) { } public YardListPopUp(ListItems item) { } } }
+namespace EvnoTro.ZENVIVEL { public class ZENVIVELParcelPopUp : PopupPage { public ZENVIVELParcelPopUp(ListItems item) { } } }
+// Pages of the first commit that are out of the build for now (Haulage.csproj "Not yet in the build").
+namespace EvnoTro { public class RunSheet2 : ContentPage { public RunSheet2(ListItems item) { } } }
+namespace EvnoTro.FleetScreen { public class FleetCheckList : ContentPage { public FleetCheckList() { } public FleetCheckList(ListItems item, string uri) { } } }
+namespace EvnoTro.FleetScreen { public class WorkOrder : ContentPage { public WorkOrder() { } } }
+namespace EvnoTro.FleetScreen { public class WorkOrder3 : ContentPage { public WorkOrder3(ListItems item) { } } }
+namespace EvnoTro.HaulageScreen { public class HaulageSupport : ContentPage { public HaulageSupport() { } } }
+namespace EvnoTro.HaulageScreen { public class ViewIncentive : ContentPage { public ViewIncentive() { } } }
+namespace EvnoTro.HaulageScreen { public class MTRepo : ContentPage { public MTRepo(string jobId, string truckId) { } } }
+namespace EvnoTro.WMS_Screen { public class Putaway : ContentPage { public Putaway() { } } }
+namespace EvnoTro.WMS_Screen { public class MSCSPickingVerification : ContentPage { public MSCSPickingVerification(ListItems item) { } } }
+namespace EvnoTro.WMS_Screen { public class CycleCountProduct : ContentPage { public CycleCountProduct(ListItems item, EvnoTro.Models.Warehouse.clsWhsHeader header) { } } }
+namespace EvnoTro.WMS_Screen { public class TallyInByProduct : ContentPage { public TallyInByProduct(string id, string product) { } } }
+namespace EvnoTro.WMS_Screen { public class WavePlan : ContentPage { public WavePlan(ListItems item) { } } }
+namespace EvnoTro.WMS_Screen { public class StuffingDetails : ContentPage { public StuffingDetails(List<clsCaptionValue> details, string id, string linkId, string orderNo, string jobNo) { } } }
+namespace EvnoTro.Yard { public class InOutVehicle : ContentPage { public InOutVehicle(string title, clsGatePass gatePass) { } } }
+namespace EvnoTro.Yard { public class Inspection : ContentPage { public Inspection(ListItems item) { } } }
