@@ -202,10 +202,9 @@ namespace EvnoTro.Droid
                 }
                 else
                 {
-                    // The key is upper-cased but Contains is case-sensitive, so only summary text
-                    // that is already upper case can match the search.
-                    listView.ItemsSource = overloadRecord.Count == 0 ? Item.Where(x => x.Summary.Contains(searchKey))
-                                                                     : overloadRecord.Where(x => x.Summary.Contains(searchKey));
+                    // Key and summary are both upper-cased, so the search ignores case.
+                    listView.ItemsSource = overloadRecord.Count == 0 ? Item.Where(x => x.Summary.ToUpper().Contains(searchKey))
+                                                                     : overloadRecord.Where(x => x.Summary.ToUpper().Contains(searchKey));
                 }
             }
             catch
