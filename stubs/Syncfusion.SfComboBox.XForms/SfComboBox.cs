@@ -66,33 +66,38 @@ namespace Syncfusion.XForms.ComboBox
 
         static string TextOf(object item) => item?.ToString();
 
-        static void SourceChanged(BindableObject b, object o, object n) => ((SfComboBox)b).Sync();
+        // A new source keeps the text's item selected, or selects the index that was set before the items came.
+        static void SourceChanged(BindableObject b, object o, object n)
+        {
+            var box = (SfComboBox)b;
+            if (string.IsNullOrEmpty(box.Text) && box.SelectedIndex >= 0) box.Select(box.SelectedIndex); else box.Sync();
+        }
 
         // Text and selection follow each other: the selected item is the one whose text is Text.
         void Sync()
         {
             if (syncing) return;
             var items = Items;
-            Apply(items.FindIndex(i => TextOf(i) == Text), items, false);
+            var index = items.FindIndex(i => TextOf(i) == Text);
+            Apply(index, index >= 0 ? items[index] : null, null);
         }
 
         void Select(int index)
         {
             if (syncing) return;
             var items = Items;
-            Apply(index >= 0 && index < items.Count ? index : -1, items, true);
+            if (index >= items.Count) Apply(index, null, null);
+            else Apply(index, index >= 0 ? items[index] : null, index >= 0 ? TextOf(items[index]) : "");
         }
 
-        void Apply(int index, List<object> items, bool setText)
+        void Apply(int index, object item, string text)
         {
             syncing = true;
             try
             {
-                object item = index >= 0 ? items[index] : null;
                 SelectedIndex = index;
                 SelectedValue = item;
-                if (setText && index >= 0) Text = TextOf(item);
-                else if (setText) Text = "";
+                if (text != null) Text = text;
             }
             finally { syncing = false; }
         }
