@@ -240,7 +240,8 @@ namespace EvnoTro.Host
             var chain = Chain();
             var page = chain.Last();
             bool modal = Application.Current.MainPage.Navigation.ModalStack.Count > 0;
-            sb.AppendLine($"== {page.Title ?? chain.Select(p => p.Title).LastOrDefault(t => t != null)} ({page.GetType().Name}{(modal ? ", modal" : "")})".Replace("==  (", "== ("));
+            var bar = NavigationPage.GetTitleView(page) is View tv ? string.Join(" | ", Visible(tv).Select(TextOf).Where(t => !string.IsNullOrEmpty(t))) : null;
+            sb.AppendLine($"== {page.Title ?? bar} ({page.GetType().Name}{(modal ? ", modal" : "")})".Replace("==  (", "== ("));
             var tools = Toolbar().Where(t => t.Text != null || t.IconImageSource != null).Select(t => $"[{t.Text ?? Source(t.IconImageSource)}]").ToList();
             if (tools.Count > 0) sb.AppendLine("toolbar: " + string.Join(" ", tools));
             foreach (var e in Visible(page))
@@ -266,6 +267,7 @@ namespace EvnoTro.Host
             if (e is ListView lv) v = $"{lv.TemplatedItems.Count} {(lv.IsGroupingEnabled ? "groups" : "rows")}";
             if (v == null && (e is Image || TapOf(e) != null) && name != null) v = "(tap)";
             if (v == null) return null;
+            v = Flat(v);
             return name == null ? $"{e.GetType().Name}: {v}" : $"{e.GetType().Name} {name}: {v}";
         }
 
@@ -285,13 +287,15 @@ namespace EvnoTro.Host
             _ => null
         };
 
-        static string CellText(Cell c) => c switch
+        static string Flat(string s) => string.Join(" | ", s.Split('\r', '\n').Select(x => x.Trim()).Where(x => x != ""));
+
+        static string CellText(Cell c) => Flat(c switch
         {
             TextCell t => string.Join(" | ", new[] { t.Text, t.Detail }.Where(s => !string.IsNullOrEmpty(s))),
             SwitchCell s => $"{s.Text}: {(s.On ? "on" : "off")}",
             EntryCell en => $"{en.Label}: \"{en.Text}\"",
             ViewCell v => string.Join(" | ", Visible(v.View).Select(e => Devices.Describe(e) ?? ValueOf(e)).Where(s => !string.IsNullOrWhiteSpace(s))),
-            _ => c?.GetType().Name
-        };
+            _ => c?.GetType().Name ?? ""
+        });
     }
 }

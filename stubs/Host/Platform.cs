@@ -86,7 +86,7 @@ namespace EvnoTro.Host
         }
 
         // Runs queued work until idle: nothing queued or due, no HTTP request in flight, no async void
-        // handler pending (unless a dialog waits for an answer or it has been quiet for 3 s), and nothing new
+        // handler pending (unless a dialog waits for an answer or it has been quiet for 1.5 s), and nothing new
         // for a short quiet window. Gives up after `cap`.
         public void RunUntilIdle(Func<bool> dialogOpen, TimeSpan cap)
         {
@@ -111,7 +111,7 @@ namespace EvnoTro.Host
                     var quiet = now - last;
                     bool soonTimer;
                     lock (queue) soonTimer = timers.Any(t => t.due - now < TimeSpan.FromMilliseconds(150));
-                    bool pending = Volatile.Read(ref ops) > 0 && !dialogOpen() && quiet < TimeSpan.FromSeconds(3);
+                    bool pending = Volatile.Read(ref ops) > 0 && !dialogOpen() && quiet < TimeSpan.FromSeconds(1.5);
                     if (!soonTimer && Volatile.Read(ref http) <= 0 && !pending && quiet > TimeSpan.FromMilliseconds(80)) return;
                     if (now - start > cap) { Console.WriteLine($"[host] still busy after {cap.TotalSeconds:0} s"); return; }
                     signal.WaitOne(10);

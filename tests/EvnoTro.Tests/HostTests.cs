@@ -1,0 +1,34 @@
+using EvnoTro.Host;
+using Xunit;
+
+namespace EvnoTro.Tests
+{
+    [Collection("phone")]
+    public class HostTests
+    {
+        [Fact]
+        public void Start_shows_the_menu_a_row_opens_its_list_and_back_returns()
+        {
+            using var phone = new PhoneHost(TestData.Folder());
+            Assert.Contains("[backend] GET Download/Menu", phone.Start());
+            Assert.Contains("7. Job List | Pending: 2", phone.Run("show"));
+            phone.Run("row 7");
+            Assert.Contains("== Job List", phone.Run("show"));
+            phone.Run("back");
+            Assert.StartsWith("== Main Menu", phone.Run("show"));
+        }
+
+        [Fact]
+        public void A_question_waits_for_its_answer()
+        {
+            using var phone = new PhoneHost(TestData.Folder());
+            phone.Start();
+            phone.Run("row 7");
+            Assert.Contains("[alert] Do you want to start movement? [Yes] [No]", phone.Run("row 1"));
+            Assert.Contains("[host] answer first", phone.Run("back"));
+            phone.Run("answer no");
+            Assert.DoesNotContain("[alert]", phone.Run("show"));
+            Assert.DoesNotContain(phone.Backend.Requests, r => r.Path.StartsWith("Start/Job"));
+        }
+    }
+}
