@@ -20,6 +20,7 @@ namespace EvnoTro.Droid
         {
             base.OnCreate(savedInstanceState);
             global::Xamarin.Forms.Forms.Init(this, savedInstanceState);
+            App.DisplayScreenWidth = Device.Info.ScaledScreenSize.Width;
 
             // CommonFunctionAndroid.AttachPhoto: { id, imageType } for the page that asks.
             MessagingCenter.Subscribe<ContentPage, string[]>(this, "pickMultipleImage", (page, args) =>
