@@ -40,7 +40,7 @@ namespace EvnoTro.Host
                 case "gps": Gps(rest); break;
                 case "answer": Answer(rest); break;
                 case "back": Back(); break;
-                case "": break;
+                case "": case "quit": break;
                 default: Console.WriteLine("[host] unknown command " + cmd + "; " + Help); break;
             }
         }
@@ -140,8 +140,9 @@ namespace EvnoTro.Host
                     if (i < 0) Console.WriteLine($"[host] no item {value} in {name}: {string.Join(" | ", p.Items)}");
                     else p.SelectedIndex = i;
                     break;
-                case DatePicker d: d.Date = DateTime.ParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture); break;
-                case TimePicker t: t.Time = TimeSpan.Parse(value, CultureInfo.InvariantCulture); break;
+                case DatePicker d when DateTime.TryParseExact(value, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var date): d.Date = date; break;
+                case TimePicker t when TimeSpan.TryParse(value, CultureInfo.InvariantCulture, out var time): t.Time = time; break;
+                case DatePicker _: case TimePicker _: Console.WriteLine("[host] pick " + name + " yyyy-MM-dd or HH:mm"); break;
                 default: Console.WriteLine("[host] cannot pick in " + name); break;
             }
         }

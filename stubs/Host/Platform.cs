@@ -51,7 +51,7 @@ namespace EvnoTro.Host
         public void Reset()
         {
             lock (queue) { queue.Clear(); timers.Clear(); }
-            ops = 0;
+            ops = http = 0;
         }
 
         public void AddTimer(TimeSpan every, Func<bool> tick)
