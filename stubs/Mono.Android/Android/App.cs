@@ -12,6 +12,7 @@ namespace Android.Content
     public abstract class Context
     {
         public abstract string PackageName { get; }
+        public Android.Content.Res.AssetManager Assets { get; } = new Android.Content.Res.AssetManager();
 
         // Off a phone there is no other activity to start: it is shown as the line a device would print.
         public virtual void StartActivity(Intent intent) => Console.WriteLine($"[device] start activity {intent.Action} {intent.Data}");
