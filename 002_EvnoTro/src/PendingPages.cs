@@ -47,5 +47,3 @@ namespace EvnoTro.WMS_Screen { public class CycleCountProduct : ContentPage { pu
 namespace EvnoTro.WMS_Screen { public class TallyInByProduct : ContentPage { public TallyInByProduct(string id, string product) { } } }
 namespace EvnoTro.WMS_Screen { public class WavePlan : ContentPage { public WavePlan(ListItems item) { } } }
 namespace EvnoTro.WMS_Screen { public class StuffingDetails : ContentPage { public StuffingDetails(List<clsCaptionValue> details, string id, string linkId, string orderNo, string jobNo) { } } }
-namespace EvnoTro.Yard { public class InOutVehicle : ContentPage { public InOutVehicle(string title, clsGatePass gatePass) { } } }
-namespace EvnoTro.Yard { public class Inspection : ContentPage { public Inspection(ListItems item) { } } }

@@ -125,8 +125,9 @@ namespace EvnoTro.Yard
 				foreach (clsCaptionValue summaryItem in tappedRecord.Summary)
 				{
 					// Only summary items whose caption contains "Container No" and whose value is
-					// non-empty make a container row. containerCount counts exactly these rows.
-					if (summaryItem.Caption.Contains("Container No") && !string.IsNullOrEmpty(summaryItem.Value))
+					// non-empty make a container row, at most two (the pass holds two statuses).
+					// containerCount counts exactly these rows.
+					if (summaryItem.Caption.Contains("Container No") && !string.IsNullOrEmpty(summaryItem.Value) && containerCount < 2)
 					{
 
 						StackLayout containerGridStackLayout = new StackLayout
@@ -158,7 +159,7 @@ namespace EvnoTro.Yard
 							HorizontalOptions = LayoutOptions.FillAndExpand
 						};
 
-						// The first container row gets the _1 check boxes and every later row gets
+						// The first container row gets the _1 check boxes and the second row gets
 						// the _2 set. jobSummaryCount is only raised on the first match.
 						if (jobSummaryCount == 1)
 						{

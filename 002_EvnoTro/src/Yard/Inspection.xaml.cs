@@ -11,7 +11,6 @@ using Plugin.Permissions.Abstractions;
 using Syncfusion.XForms.TextInputLayout;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using LatLng = Xamarin.Forms.GoogleMaps.Position;
 
 namespace EvnoTro.Yard
 {
@@ -114,7 +113,7 @@ namespace EvnoTro.Yard
             }
             catch (Exception ex)
             {
-                await DisplayAlert(e.GetType().ToString(), ex.Message, "OK");
+                await DisplayAlert(ex.GetType().ToString(), ex.Message, "OK");
             }
         }
         /// <summary>
@@ -163,12 +162,12 @@ namespace EvnoTro.Yard
                         if (result)
                         {
                             await DependencyService.Get<CommonFunctionInterface>().AttachPhoto(recordID, this, "NormalImage");
-                            // On iOS the grid is refreshed by a "showPhoto" message carrying
-                            // "RefuelEntry". The handler unsubscribes after the first message of
-                            // any kind, so it runs at most once for each attach.
+                            // The grid is refreshed by the "showPhoto" message carrying this page's
+                            // name. The handler unsubscribes after the first message of any kind,
+                            // so it runs at most once for each attach.
                             MessagingCenter.Subscribe<string>(this, "showPhoto", (sender1) =>
                             {
-                                if (sender1 == "RefuelEntry" && Device.RuntimePlatform == Device.iOS)
+                                if (sender1 == "Inspection")
                                 {
                                     DisplayImage();
                                 }
@@ -193,7 +192,7 @@ namespace EvnoTro.Yard
                         // left blank.
                         if (!String.IsNullOrEmpty(temperatureEntry.Text) && !String.IsNullOrEmpty(leadHourEntry.Text))
                         {
-                            SaveInspection();
+                            await SaveInspection();
                         }
                         else
                         {
@@ -207,7 +206,7 @@ namespace EvnoTro.Yard
             }
             catch (Exception ex)
             {
-                await DisplayAlert(e.GetType().ToString(), ex.Message, "OK");
+                await DisplayAlert(ex.GetType().ToString(), ex.Message, "OK");
             }
         }
 
@@ -215,12 +214,12 @@ namespace EvnoTro.Yard
         /// Posts the inspection, then uploads photos against the id the server returns. Nothing
         /// further happens when the response is not good.
         /// </summary>
-        async void SaveInspection()
+        async System.Threading.Tasks.Task SaveInspection()
         {
             var inspectionItem = new clsInspection()
             {
                 DocumentTime = DateTime.Now,
-                Temperature = Convert.ToInt32(temperatureEntry.Text),
+                Temperature = Convert.ToDouble(temperatureEntry.Text),
                 LeadHour = Convert.ToInt32(leadHourEntry.Text),
                 Remark = remarkTextEditor.Text,
                 ContainerId = jobID,
@@ -329,9 +328,8 @@ namespace EvnoTro.Yard
         {
             try
             {
-                // The query takes only a flag, not recordID, so pending photos from any record are
-                // included.
-                recordImages = App.Database.GetPendingRecordImages(false);
+                // Only this page's pending photos (stored under recordID) belong to the inspection.
+                recordImages = App.Database.GetRecordImagesAsync(recordID, false);
 
                 foreach (AppImage recordImage in recordImages)
                 {
