@@ -28,7 +28,6 @@ namespace EvnoTro.Planner { public class AllTruckMap : ContentPage { public AllT
 namespace EvnoTro.BusTicketing { public class StopsList : ContentPage { public StopsList(string name) { } } }
 namespace EvnoTro.BusTicketing { public class CheckOut : ContentPage { public CheckOut() { } } }
 namespace EvnoTro.WMS_Screen { public class PalletMovement : ContentPage { public PalletMovement(ListItems item) { } } }
-namespace EvnoTro.WMS_Screen { public class WMS_DetailsPage : ContentPage { public WMS_DetailsPage(string detailUri, ListItems item, string action) { } } }
 namespace EvnoTro.WMS_Screen { public class CycleCountEntry : ContentPage { public CycleCountEntry(ListItems item, string location) { } } }
 namespace EvnoTro.Yard { public class YardBlockZones : ContentPage { public YardBlockZones() { } } }
 namespace EvnoTro.Yard { public class YardListPopUp : PopupPage { public YardListPopUp(ListItems item, string menuId) { } public YardListPopUp(ListItems item) { } } }
@@ -44,6 +43,5 @@ namespace EvnoTro.HaulageScreen { public class MTRepo : ContentPage { public MTR
 namespace EvnoTro.WMS_Screen { public class Putaway : ContentPage { public Putaway() { } } }
 namespace EvnoTro.WMS_Screen { public class MSCSPickingVerification : ContentPage { public MSCSPickingVerification(ListItems item) { } } }
 namespace EvnoTro.WMS_Screen { public class CycleCountProduct : ContentPage { public CycleCountProduct(ListItems item, EvnoTro.Models.Warehouse.clsWhsHeader header) { } } }
-namespace EvnoTro.WMS_Screen { public class TallyInByProduct : ContentPage { public TallyInByProduct(string id, string product) { } } }
 namespace EvnoTro.WMS_Screen { public class WavePlan : ContentPage { public WavePlan(ListItems item) { } } }
 namespace EvnoTro.WMS_Screen { public class StuffingDetails : ContentPage { public StuffingDetails(List<clsCaptionValue> details, string id, string linkId, string orderNo, string jobNo) { } } }

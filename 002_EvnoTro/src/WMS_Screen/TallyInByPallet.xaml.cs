@@ -5,6 +5,7 @@ using Newtonsoft.Json.Linq;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using System;
+using System.Threading.Tasks;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
 using Xamarin.Forms;
@@ -87,9 +88,11 @@ namespace EvnoTro.WMS_Screen
             clsPalletTrx tallyInPalletCallUrl = new clsPalletTrx();
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
-                // The method is async void, so it cannot be awaited. The record below is built
-                // from whatever the fields hold now, not from this new lookup's reply.
-                TallyInPalletCallWebService(recordIds);
+                // The record below is built from this lookup's reply.
+                await TallyInPalletCallWebService(recordIds);
+                // Saving goes ahead only when this lookup has returned a cargo ID.
+                if (incompletedFlag == 1)
+                {
                 tallyInPalletCallUrl.LinkId = recordIds;
                 tallyInPalletCallUrl.Id = TallyByPalletEntry.Text;
                 // Convert.ToInt32 gives 0 for null but throws FormatException for empty or
@@ -98,10 +101,6 @@ namespace EvnoTro.WMS_Screen
                 tallyInPalletCallUrl.Uom = TallyByPalletQtyUOM.Text;
                 tallyInPalletCallUrl.CargoId = cargoIds;
 
-                // Saving goes ahead only after some lookup has returned a cargo ID. Until then,
-                // Confirm does nothing beyond starting the lookup.
-                if (incompletedFlag == 1)
-                {
                     string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, tallyInPalletCallUrl, Settings.SessionBaseURI, ControllerUtil.postTallyInPalletDetailRecordURL(), this);
                     if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
                     {
@@ -132,10 +131,11 @@ namespace EvnoTro.WMS_Screen
             cargoIds = "";
             TallyInPalletCallWebService(recordIds);
         }
-        async void TallyInPalletCallWebService(string recordId)
+        async Task TallyInPalletCallWebService(string recordId)
         {
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
+                cargoIds = "";
                 string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.loadTallyInPalletDetailRecordURL(recordId, TallyByPalletEntry.Text), this);
                 if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
                 {
@@ -172,12 +172,8 @@ namespace EvnoTro.WMS_Screen
                     Label blanks2 = new Label(); //blanks added to cover label space
                     desc.Children.Add(blanks2);
                 }
-                // A non-empty cargo ID from a lookup turns on saving. Nothing on this page sets
-                // the flag back to 0, so it stays on for the life of the page.
-                if (cargoIds != "")
-                {
-                    incompletedFlag = 1;
-                }
+                // A non-empty cargo ID from this lookup turns on saving; a failed lookup turns it off.
+                incompletedFlag = cargoIds != "" ? 1 : 0;
             }
         }
     }

@@ -230,7 +230,7 @@ namespace EvnoTro.WMS_Screen
                                 Qty = Convert.ToInt32(quantityEntry.Text),
                                 Uom = unitBox.Text,
                                 StockStatus = statusBox.Text,
-                                String01 = !String.IsNullOrEmpty(String01) ? batchNoEntry.Text : string.Empty,
+                                String01 = batchNoEntry.Text ?? string.Empty,
                                 String02 = string.Empty,
                                 String03 = string.Empty,
                                 String04 = string.Empty,
@@ -357,6 +357,7 @@ namespace EvnoTro.WMS_Screen
                         }
 
                         // Clears the values of the previous product before the new defaults load.
+                        gotSplitSKU = false;
                         quantityEntry.Text = "0";
                         statusEntry.Text = "0";
                         batchNoEntry.Text = string.Empty;
@@ -382,8 +383,7 @@ namespace EvnoTro.WMS_Screen
                 quantityEntry.Text = "0";
                 statusEntry.Text = "0";
                 batchNoEntry.Text = string.Empty;
-                // Once set, the batch field stays mandatory on confirm for the rest of this page's
-                // life, because nothing in this class sets the flag back to false.
+                // The batch field stays mandatory on confirm until a code without a batch comes.
                 gotSplitSKU = true;
                 var items = qrCodeEntry.Text.Split(',');
                 productCode = items[0].Replace("*", string.Empty);

@@ -73,7 +73,7 @@ namespace EvnoTro.WMS_Screen
             Title = "Tally In # " + productPallet.ProductCode;
             palletDesc.Children.Clear();
             // Each piece becomes its own label. Empty pieces are bold, though they show no text.
-            var words = productPallet.Description.Replace("\r\n", "t").Split('t');
+            var words = productPallet.Description.Replace("\r\n", "\t").Split('\t');
             foreach (var word in words)
             {
                 var dynamicLabel = new Label();
@@ -701,7 +701,8 @@ namespace EvnoTro.WMS_Screen
 
                     if (!string.IsNullOrEmpty(newPallet.PalletSize))
                     {
-                        sizeBox.Text = newPallet.PalletSize;
+                        // The reply names the size by its key; the box shows the size's value.
+                        sizeBox.Text = this.newPallet?.PalletSize.Find(x => x.Key == newPallet.PalletSize)?.Value ?? newPallet.PalletSize;
                     }
 
                     if (!string.IsNullOrEmpty(newPallet.StockStatus))
