@@ -29,8 +29,6 @@ namespace EvnoTro.BusTicketing { public class StopsList : ContentPage { public S
 namespace EvnoTro.BusTicketing { public class CheckOut : ContentPage { public CheckOut() { } } }
 namespace EvnoTro.WMS_Screen { public class PalletMovement : ContentPage { public PalletMovement(ListItems item) { } } }
 namespace EvnoTro.WMS_Screen { public class CycleCountEntry : ContentPage { public CycleCountEntry(ListItems item, string location) { } } }
-namespace EvnoTro.Yard { public class YardBlockZones : ContentPage { public YardBlockZones() { } } }
-namespace EvnoTro.Yard { public class YardListPopUp : PopupPage { public YardListPopUp(ListItems item, string menuId) { } public YardListPopUp(ListItems item) { } } }
 namespace EvnoTro.ZENVIVEL { public class ZENVIVELParcelPopUp : PopupPage { public ZENVIVELParcelPopUp(ListItems item) { } } }
 // Pages of the first commit that are out of the build for now (Haulage.csproj "Not yet in the build").
 namespace EvnoTro { public class RunSheet2 : ContentPage { public RunSheet2(ListItems item) { } } }

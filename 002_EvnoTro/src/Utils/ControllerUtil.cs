@@ -120,5 +120,17 @@ namespace EvnoTro.Utils
 
         public static string getSaveMTRepoURL(string jobId, string containerNo, string typeSize, string truckId, string trailerId) =>
             Url("Save/MTRepo", ("jobId", jobId), ("containerNo", containerNo), ("typeSize", typeSize), ("truckId", truckId), ("trailerId", trailerId));
+        public static string postSaveYardURL(string menuId) => Url("Save/Yard", ("menuId", menuId));
+        public static string getYardMapBlockURL() => Url("Yard/MapBlock");
+        public static string getEquipmentInquiryURL(string equipmentId) => Url("Equipment/Inquiry", ("equipmentId", equipmentId));
+        public static string getEqCategoryURL() => Url("Eq/Category");
+        public static string getEqListURL(string category) => Url("Eq/List", ("category", category));
+        public static string getTruckPositionURL() => Url("Truck/Position");
+        public static string getParcelURL(string id) => Url("Parcel", ("id", id));
+        public static string postChinaReceivingURL(string menuId) => Url("China/Receiving", ("menuId", menuId));
+        public static string postOutFromChinaURL() => Url("Out/FromChina");
+        public static string getStopsListURL(string trip) => Url("Stops/List", ("trip", trip));
+        public static string getDailyCashURL() => Url("Daily/Cash");
+        public static string postCheckOutURL() => Url("Check/Out");
     }
 }
