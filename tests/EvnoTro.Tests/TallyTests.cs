@@ -1,0 +1,193 @@
+using System.Linq;
+using EvnoTro.Host;
+using Xunit;
+
+namespace EvnoTro.Tests
+{
+    [Collection("phone")]
+    public class TallyTests
+    {
+        // Opens the menu item (with the customer code as its Action) and the given row of its list.
+        static PhoneHost Open(string id, int row, string action = "", params (string, string)[] data)
+        {
+            var menu = Sample.Menu(new[] { id }, r => r["MainMenu"].AsArray().First(i => (string)i["Id"] == id)["Action"] = action);
+            var phone = new PhoneHost(TestData.Folder(data.Append(menu).ToArray()));
+            phone.Start();
+            phone.Run("row 1");
+            phone.Run("row " + row);
+            return phone;
+        }
+
+        static string Posted(PhoneHost phone, string path) => phone.Backend.Requests.Single(r => r.Method == "POST" && r.Path == path).Body;
+
+        const string Daldania = "DAL-CHAIR-00000112345678-924";
+        // EVMEVO label: part number at 55, back number at 69, mix at 75, standard quantity at 81, 88 characters.
+        static readonly string Evmevo = "EVM".PadRight(55, '0') + "PART0000000042" + "BK0001" + "0012" + "00" + "0024" + "000";
+        static (string, string) Defaults(string product, string refCode, string json) =>
+            ($"Default/Pallet/id=TI002&productLinkId={product}&refCode={refCode}.json", "{\"Message\":\"\",\"Result\":" + json + "}");
+
+        [Theory]
+        [InlineData("Picking", "load/PickingDetail?id=PL001&type=Picking", "Order: SO-1002")]
+        [InlineData("Packing", "load/PackingDetail?id=PK001", "Order: SO-1001")]
+        [InlineData("TallyOut", "load/TallyOutDetail?id=TO001", "Customer: EVMEVO")]
+        public void A_picking_packing_or_tally_out_row_shows_its_record(string menu, string path, string detail)
+        {
+            using var phone = Open(menu, 1);
+            var screen = phone.Run("show");
+            Assert.Contains("(WMS_DetailsPage)", screen);
+            Assert.Contains("Label: " + detail, screen);
+            Assert.Contains("ListView itemList: 1 rows", screen);
+            Assert.Equal(1, Sample.Count(phone, "GET", path));
+        }
+
+        [Fact]
+        public void Tally_in_by_pallet_fills_the_pallet_and_posts_it()
+        {
+            using var phone = Open("TallyInPallet", 2);
+            phone.Run("tap Tally By Pallet");
+            phone.Run("type TallyByPalletEntry P0001");
+            var screen = phone.Run("show");
+            Assert.Contains("Entry TallyByPalletQtyEntry: \"48\"", screen);
+            Assert.Contains("Entry TallyByPalletQtyUOM: \"CTN\"", screen);
+            Assert.Contains("Label: Location: A-01-01", screen);
+            Assert.Contains("[alert] Success: Pallet has been saved successfully.", phone.Run("tap btnConfirmTallyByPallet"));
+            var body = Posted(phone, "Tally/InPalletDetailRecord");
+            Assert.Contains("\"LinkId\":\"TI002\"", body);
+            Assert.Contains("\"Quantity\":48,\"Uom\":\"CTN\",\"CargoId\":\"CG-77\"", body);
+            Assert.Contains("\"Id\":\"P0001\"", body);
+        }
+
+        [Fact]
+        public void Tally_in_by_product_posts_the_pallet_and_a_serial_product_its_serials()
+        {
+            using var phone = Open("TallyInProduct", 2);
+            phone.Run("type qrCodeEntry SKU100,B-88,12.00");
+            var screen = phone.Run("show");
+            Assert.Contains("Entry qrCodeEntry: \"SKU100\"", screen);
+            Assert.Contains("Entry batchNoEntry: \"B88\"", screen);
+            Assert.Contains("SfComboBox unitBox: CTN [CTN | PCS]", screen);
+            Assert.Contains("[alert] Success: New pallet added.", phone.Run("tap confirm_icon"));
+            Assert.Contains("\"ProductCode\":\"SKU100\"", Posted(phone, "New/Pallet?linkId=TI002"));
+            Assert.Contains("\"String01\":\"B88\"", Posted(phone, "New/Pallet?linkId=TI002"));
+            phone.Run("answer OK");
+            phone.Run("type qrCodeEntry PHONE01");
+            phone.Run("tap confirm_icon");
+            phone.Run("answer OK");
+            Assert.Contains("Label: Pallet Id: PLT-0099", phone.Run("show"));
+            phone.Run("type serialNoEntry SN-001");
+            Assert.Contains("1. SN-001", phone.Run("show"));
+            Assert.Contains("\"Id\":\"PLT-0099\"", Posted(phone, "Add/SerialNo?serialNo=SN-001"));
+            phone.Run("back");
+            phone.Run("answer No");
+            Assert.Contains("Entry qrCodeEntry: \"\"", phone.Run("show"));
+        }
+
+        [Fact]
+        public void Pallet_entry_cuts_a_DALDANIA_reference_takes_its_defaults_and_posts_the_pallet()
+        {
+            using var phone = Open("TallyIn", 2, "DALDANIA");
+            phone.Run("row 1");
+            var screen = phone.Run("show");
+            Assert.Contains("Label: Teak, set of 2", screen);
+            Assert.Contains("CustomEntry String01", screen);
+            Assert.DoesNotContain("M3", screen);
+            phone.Run("type palletNo " + Daldania);
+            screen = phone.Run("show");
+            Assert.Contains("CustomEntry quantity: \"24\"", screen);
+            Assert.Contains("CustomEntry String01: \"123456789\"", screen);
+            Assert.Contains("CustomEntry KG: \"410\"", screen);
+            Assert.Contains("[alert] Success: New pallet added.", phone.Run("tap confirm_icon"));
+            var body = Posted(phone, "New/Pallet?linkId=TI002");
+            Assert.Contains("\"Id\":\"TI002\",\"Qty\":24,\"Uom\":\"CTN\"", body);
+            Assert.Contains("\"PalletId\":\"" + Daldania + "\",\"PalletSize\":\"STD\"", body);
+            Assert.Contains("\"ProductCode\":\"DAL-CHAIR-000001\",\"StockStatus\":\"GOOD\",\"String01\":\"123456789\"", body);
+        }
+
+        [Fact]
+        public void VAS_charges_load_and_the_edited_list_is_posted()
+        {
+            using var phone = Open("TallyIn", 2);
+            phone.Run("tap VAS");
+            Assert.Contains("Label: Shrink wrapping", phone.Run("show"));
+            phone.Run("check chkSelected");
+            phone.Run("type qtyEditor 3");
+            Assert.Contains("[alert] Success: VAS recorded successfully.", phone.Run("tap btnConfirm"));
+            phone.Run("answer OK");
+            Assert.Contains("(WMS_DetailsPage)", phone.Run("show"));
+            Assert.Equal("[{\"ChargeCode\":\"WRAP\",\"Description\":\"Shrink wrapping\",\"Uom\":\"PLT\",\"Qty\":3,\"IsSelected\":true},"
+                + "{\"ChargeCode\":\"LABEL\",\"Description\":\"Labelling\",\"Uom\":\"CTN\",\"Qty\":0,\"IsSelected\":false}]", Posted(phone, "Save/VASChargeList?documentNo=TI002"));
+        }
+
+        [Fact]
+        public void An_EVMEVO_label_fills_part_number_mix_and_standard_quantity()
+        {
+            using var phone = Open("TallyIn", 2, "EVMEVO", Defaults("TI002-2", Evmevo, "{\"Qty\":0}"));
+            phone.Run("row 2");
+            phone.Run("type palletNo " + Evmevo);
+            var screen = phone.Run("show");
+            Assert.Contains("CustomEntry String01: \"PART0000000042\"", screen);
+            Assert.Contains("CustomEntry String02: \"12\"", screen);
+            Assert.Contains("CustomEntry String03: \"24\"", screen);
+            Assert.Contains("CustomEntry quantity: \"24\"", screen);
+        }
+
+        [Fact]
+        public void A_BARRYNEW_batch_keeps_its_last_ten_characters()
+        {
+            using var phone = Open("TallyIn", 2, "BARRYNEW", Defaults("TI002-1", "PLT-0001", "{\"Qty\":5,\"String01\":\"XX1234567890\"}"));
+            phone.Run("row 1");
+            phone.Run("type palletNo PLT-0001");
+            Assert.Contains("CustomEntry String01: \"1234567890\"", phone.Run("show"));
+        }
+
+        [Fact]
+        public void A_mandatory_attribute_left_empty_stops_the_pallet()
+        {
+            using var phone = Open("TallyIn", 2, "", Defaults("TI002-1", "PLT-0002", "{\"Qty\":5}"));
+            phone.Run("row 1");
+            phone.Run("type palletNo PLT-0002");
+            Assert.Contains("[alert] Missing field: Please fill in all mandatory field.", phone.Run("tap confirm_icon"));
+            Assert.Equal(0, Sample.Count(phone, "POST", "New/Pallet?linkId=TI002"));
+        }
+
+        [Fact]
+        public void An_unknown_pallet_reference_locks_the_entry()
+        {
+            using var phone = Open("TallyIn", 2);
+            phone.Run("row 1");
+            Assert.Contains("[alert] Error: Pallet reference not found.", phone.Run("type palletNo PLT-9999"));
+            phone.Run("answer OK");
+            Assert.Contains("Image confirm_icon: confirmDisable.png", phone.Run("show"));
+        }
+
+        [Fact]
+        public void An_empty_or_unknown_pallet_id_is_not_posted()
+        {
+            using var phone = Open("TallyInPallet", 2);
+            phone.Run("tap Tally By Pallet");
+            Assert.Contains("[alert] Error: Pallet ID cannot be empty.", phone.Run("tap btnConfirmTallyByPallet"));
+            phone.Run("answer OK");
+            Assert.Contains("[alert] Error: Pallet not found.", phone.Run("type TallyByPalletEntry P9999"));
+            phone.Run("answer OK");
+            Assert.Contains("[alert] Error: Pallet not found.", phone.Run("tap btnConfirmTallyByPallet"));
+            Assert.Equal(0, Sample.Count(phone, "POST", "Tally/InPalletDetailRecord"));
+        }
+
+        [Fact]
+        public void An_unknown_product_loads_no_defaults()
+        {
+            using var phone = Open("TallyInProduct", 2);
+            Assert.Contains("[alert] Error: Product not found.", phone.Run("type qrCodeEntry NOPE1"));
+        }
+
+        [Fact]
+        public void A_VAS_list_the_server_refuses_stays_open()
+        {
+            using var phone = Open("TallyIn", 2, "", ("Save/VASChargeList.json", "{\"Message\":\"Document closed.\"}"));
+            phone.Run("tap VAS");
+            Assert.Contains("[alert] Error: Document closed.", phone.Run("tap btnConfirm"));
+            phone.Run("answer OK");
+            Assert.Contains("(VASChargeList)", phone.Run("show"));
+        }
+    }
+}
