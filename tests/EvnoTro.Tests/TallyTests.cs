@@ -141,6 +141,19 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void A_scanned_reference_is_looked_up_and_the_next_entry_opens_without_it()
+        {
+            using var phone = Open("TallyIn", 2);
+            phone.Run("row 1");
+            phone.Run("tap barcode_icon");
+            phone.Run("scan PLT-0001");
+            Assert.Contains("CustomEntry String01: \"B2024-07\"", phone.Run("show"));
+            phone.Run("back");
+            Assert.DoesNotContain("[alert]", phone.Run("row 2"));
+            Assert.Equal(0, Sample.Count(phone, "GET", "Default/Pallet?id=TI002&productLinkId=TI002-2&refCode="));
+        }
+
+        [Fact]
         public void A_mandatory_attribute_left_empty_stops_the_pallet()
         {
             using var phone = Open("TallyIn", 2, "", Defaults("TI002-1", "PLT-0002", "{\"Qty\":5}"));

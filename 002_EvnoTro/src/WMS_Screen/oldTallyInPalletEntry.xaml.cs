@@ -108,7 +108,10 @@ namespace EvnoTro.WMS_Screen
                     palletNo.Focus();
                 }
                 else
+                {
+                    comeOutFromScanner = false;
                     PopuateDataToRespectiveField(palletNo.Text);
+                }
             }
             catch (System.Exception)
             { }
@@ -649,8 +652,8 @@ namespace EvnoTro.WMS_Screen
                             {
                                 #region Default
                                 // The flag makes OnAppearing, which runs after the pop, look up
-                                // the scanned reference instead of only focusing the pallet field.
-                                // Nothing shown sets it back to false.
+                                // the scanned reference instead of only focusing the pallet field,
+                                // and sets it back to false.
                                 comeOutFromScanner = true;
                                 palletNo.Text = result.Text;
                                 await Navigation.PopAsync();
