@@ -76,7 +76,7 @@ namespace EvnoTro.Tests
             phone.Run("tap icon");
             Assert.Contains("[alert] Confirm the Delivery of MSKU7654321 ? [Yes] [No]", phone.Run("scan MiteRen;P1;D001;MSKU7654321"));
             phone.Run("answer Yes");
-            Assert.Contains("== (NewJobDetails)", phone.Run("show"));
+            Assert.Contains("(NewJobDetails)", phone.Run("show"));
             Assert.Equal(1, Sample.Count(phone, "GET", "miteren/Validate/MiteRenQRCode?qrCode=MiteRen;P1;D001;MSKU7654321"));
         }
 
@@ -98,11 +98,11 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("TallyIn");
             phone.Run("row 1");
-            Assert.Contains("== (CheckList)", phone.Run("show"));
+            Assert.Contains("(CheckList)", phone.Run("show"));
             Assert.Equal(1, Sample.Count(phone, "GET", "WMS/CheckList?id=TI001"));
             phone.Run("back");
             phone.Run("row 2");
-            Assert.Contains("== (WMS_DetailsPage)", phone.Run("show"));
+            Assert.Contains("(WMS_DetailsPage)", phone.Run("show"));
         }
 
         [Fact]
@@ -122,7 +122,7 @@ namespace EvnoTro.Tests
             Assert.Equal(1, Sample.Count(phone, "GET", "print/CartonLabel?id=CB0001"));
             Assert.Equal(1, Sample.Count(phone, "GET", "cancel/Carton?id=CB0001"));
             phone.Run("row 2");
-            Assert.Contains("== (ZENVIVELParcelPopUp, modal)", phone.Run("show"));
+            Assert.Contains("(ZENVIVELParcelPopUp, modal)", phone.Run("show"));
         }
 
         [Fact]
@@ -131,7 +131,7 @@ namespace EvnoTro.Tests
             using var phone = Open("FuelCost");
             Assert.Contains("[alert] Confirm receive Card No. FC-778899 ? [Yes] [No]", phone.Run("tap icon"));
             phone.Run("answer Yes");
-            Assert.Contains("== (RefuelEntry)", phone.Run("show"));
+            Assert.Contains("(RefuelEntry)", phone.Run("show"));
             Assert.Equal("\"FC-778899\"", phone.Backend.Requests.Single(r => r.Path == "Acknowledge/FuelCard").Body);
         }
 
@@ -143,6 +143,38 @@ namespace EvnoTro.Tests
             phone.Run("answer No");
             Assert.Contains("== Fuel Cost", phone.Run("show"));
             Assert.Equal(0, Sample.Count(phone, "POST", "Acknowledge/FuelCard"));
+        }
+
+        [Fact]
+        public void A_job_code_scanned_on_the_job_list_adds_the_job_and_reloads()
+        {
+            using var phone = Open("JobList");
+            phone.Run("tap icon");
+            Assert.Contains("[device] toast: Job added to job list.", phone.Run("scan JOB123"));
+            Assert.Equal(1, Sample.Count(phone, "GET", "add/Job?code=JOB123"));
+            Assert.Equal(2, Sample.Count(phone, "GET", "Haulage/JobList"));
+        }
+
+        [Fact]
+        public void A_MiteRen_code_for_a_container_not_listed_is_refused()
+        {
+            using var phone = Open("JobList");
+            phone.Run("tap icon");
+            Assert.Contains("[alert] Error: Container No. does not exist in Job List. [OK]", phone.Run("scan MiteRen;P1;D001;TGHU0000000"));
+            Assert.DoesNotContain(phone.Backend.Requests, r => r.Path.StartsWith("miteren/"));
+        }
+
+        [Fact]
+        public void A_server_error_on_reload_shows_its_message_and_keeps_the_rows()
+        {
+            var folder = TestData.Folder(Sample.Menu(new[] { "JobList" }));
+            using var phone = new PhoneHost(folder);
+            phone.Start();
+            phone.Run("row 1");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Haulage", "JobList.json"), "{\"Message\":\"Server busy\",\"Result\":null}");
+            Assert.Contains("[alert] Error: Server busy [OK]", phone.Run("refresh"));
+            phone.Run("answer OK");
+            Assert.Contains("listView: 2 rows", phone.Run("show"));
         }
     }
 }

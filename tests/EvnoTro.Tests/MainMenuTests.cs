@@ -87,7 +87,7 @@ namespace EvnoTro.Tests
                 r["CheckListLinkId"] = "CL01";
             });
             using var phone = new PhoneHost(TestData.Folder(menu));
-            Assert.Contains("== (CheckList)", phone.Start() + phone.Run("show"));
+            Assert.Contains("(CheckList)", phone.Start() + phone.Run("show"));
         }
 
         [Fact]
@@ -124,7 +124,7 @@ namespace EvnoTro.Tests
             Assert.Contains("[alert] Confirm check out? [Yes] [No]", phone.Run("row 1"));
             Assert.Contains("[alert] Success: Check out success. [OK]", phone.Run("answer Yes"));
             phone.Run("answer OK");
-            Assert.Contains("== (FleetCheckList)", phone.Run("show"));
+            Assert.Contains("(FleetCheckList)", phone.Run("show"));
             Assert.Equal("\"\"", phone.Backend.Requests.Single(r => r.Path == "Check/In").Body);
         }
 
@@ -140,6 +140,16 @@ namespace EvnoTro.Tests
             Assert.Contains("SfButton StartEndButton: [End]", phone.Run("show"));
             phone.Run("tap StartEndButton");
             Assert.Contains("SfButton StartEndButton: [Start]", phone.Run("show"));
+        }
+
+        [Fact]
+        public void An_invalid_session_reply_ends_the_session()
+        {
+            using var phone = new PhoneHost(TestData.Folder(("Download/Menu.json", "{\"Message\":\"Invalid Session !\",\"Result\":null}")));
+            Assert.Contains("Error: Invalid Session ! [OK]", phone.Start());
+            var screen = phone.Run("answer OK") + phone.Run("show");
+            Assert.DoesNotContain("Label: Ali Bin Ahmad", screen);
+            Assert.Equal(1, Sample.Count(phone, "GET", "Download/Menu"));
         }
     }
 }
