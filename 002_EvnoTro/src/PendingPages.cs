@@ -16,14 +16,10 @@ namespace EvnoTro.FleetScreen { public class CheckList2 : ContentPage { public C
 namespace EvnoTro.LGC { public class PendingReceiving_Loading : ContentPage { public PendingReceiving_Loading(string menuId) { } } }
 namespace EvnoTro.LGC { public class ChinaReceiving : ContentPage { public ChinaReceiving(ListItems item) { } } }
 namespace EvnoTro.LGC { public class OutFromChina : ContentPage { public OutFromChina() { } } }
-namespace EvnoTro.TransportScreen { public class JobList : ContentPage { public JobList(string action, string name) { } } }
-namespace EvnoTro.TransportScreen { public class NewMasterJob : ContentPage { public NewMasterJob() { } } }
 namespace EvnoTro.HaulageScreen { public class Shunting : ContentPage { public Shunting(string name) { } } }
 namespace EvnoTro.HaulageScreen { public class DriverRFC : ContentPage { public DriverRFC(string name) { } } }
 namespace EvnoTro.HaulageScreen { public class RefuelEntry : ContentPage { public RefuelEntry(string name, string action) { } } }
 namespace EvnoTro.HaulageScreen { public class LogEntry : ContentPage { public LogEntry(string id, string name) { } } }
-namespace EvnoTro.HaulageScreen { public class NewJobDetails : ContentPage { public NewJobDetails(List<string> wbPrefixList) { } } }
-namespace EvnoTro.HaulageScreen { public class RoundTripCollection : ContentPage { public RoundTripCollection(string jobId) { } } }
 namespace EvnoTro.Planner { public class AllTruckMap : ContentPage { public AllTruckMap(string name) { } } }
 namespace EvnoTro.BusTicketing { public class StopsList : ContentPage { public StopsList(string name) { } } }
 namespace EvnoTro.BusTicketing { public class CheckOut : ContentPage { public CheckOut() { } } }

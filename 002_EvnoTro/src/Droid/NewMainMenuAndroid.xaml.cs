@@ -262,6 +262,23 @@ namespace EvnoTro.Droid
 							count++;
 						}
 					}
+					// The context menu: a toolbar item for each cached "ContextMenu" row.
+					ToolbarItems.Clear();
+					foreach (clsDataRow row in user.ContextMenu)
+						foreach (SummaryItems menu in App.Database.GetSummarysAsync(row.Id, "ContextMenu"))
+						{
+							ToolbarItem item = new ToolbarItem { Text = menu.Value, Order = ToolbarItemOrder.Secondary };
+							item.Clicked += async (s, a) =>
+							{
+								if (menu.Id == "CheckIn")
+									await Navigation.PushAsync(new CheckIn());
+								else if (menu.Id == "Printer")
+									await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(new DALNERIXConnectPopUp(true));
+								else if (menu.Id == "Logout")
+									BackgroundTask.Logout(this);
+							};
+							ToolbarItems.Add(item);
+						}
 					// This value can be replaced inside LoadMainMenu, which runs after it, by a
 					// stored "Vehicle" summary.
 					publicTruckID = user.TruckId;

@@ -70,8 +70,11 @@ namespace EvnoTro.HaulageScreen
                             string[] splitString = result.Text.Split(" ");
 
                             // Not awaited, so the scanner page closes without waiting for the
-                            // check-in response.
-                            CallWebService(splitString[0], splitString[1]);
+                            // check-in response. A code without a space holds no entity.
+                            if (splitString.Length > 1)
+                                CallWebService(splitString[0], splitString[1]);
+                            else
+                                await DisplayAlert("Error", "Invalid QR code.", "OK");
                             
                             await Navigation.PopAsync();
                         });
@@ -100,7 +103,7 @@ namespace EvnoTro.HaulageScreen
 
         async void Button_Clicked(System.Object sender, System.EventArgs e)
         {
-            ScanQRCode();
+            PageContent();
         }
     }
 }

@@ -132,5 +132,12 @@ namespace EvnoTro.Utils
         public static string getStopsListURL(string trip) => Url("Stops/List", ("trip", trip));
         public static string getDailyCashURL() => Url("Daily/Cash");
         public static string postCheckOutURL() => Url("Check/Out");
+        public static string getTruckingListURL(string action) => Url("Trucking/List", ("action", action));
+        public static string postUpdateJobURL() => Url("Update/Job");
+        public static string publicUpdateProcessURL() => Url("public/UpdateProcess");
+        public static string getNewRoundTripURL(string jobId) => Url("New/RoundTrip", ("jobId", jobId));
+        public static string postSaveRoundTripURL() => Url("Save/RoundTrip");
+        public static string getOtherListByCustomerURL(string customerCode) => Url("Other/ListByCustomer", ("customerCode", customerCode));
+        public static string postNewMasterJobURL() => Url("New/MasterJob");
     }
 }
