@@ -74,7 +74,7 @@ namespace EvnoTro.Host
         {
             Label l => l.Text ?? l.FormattedText?.ToString(),
             Button b => b.Text,
-            ToolbarItem t => t.Text,
+            ToolbarItem t => t.Text ?? Source(t.IconImageSource),
             Image i => Source(i.Source),
             ImageButton ib => Source(ib.Source),
             _ => null

@@ -30,6 +30,7 @@ using System.Threading.Tasks;
 
 namespace EvnoTro.Droid
 {
+    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class ListViewTemplateAndroid : ContentPage
     {
         #region Properties
@@ -414,6 +415,7 @@ namespace EvnoTro.Droid
                                     // When several jobs share the container, the first one in list
                                     // order becomes the current job.
                                     Settings.SessionCurrentJobId = filtered.First().Id;
+                                    Settings.Title = filtered.First().Title;
 
                                     if (!string.IsNullOrEmpty(filtered.First().ClientPlace))
                                     {

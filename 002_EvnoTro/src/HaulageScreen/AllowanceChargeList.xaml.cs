@@ -152,8 +152,9 @@ namespace EvnoTro.HaulageScreen
 
 
         /// <summary>
-        /// Disables the matching row in publicFilteredList, whether the box was checked or
-        /// unchecked. Rows are matched on ChargeCode, and the first match wins.
+        /// Disables the matching row of the bound list (ChargeListViewModel.ChargedList, in the order
+        /// of publicFilteredList), whether the box was checked or unchecked. Rows are matched on
+        /// ChargeCode, and the first match wins.
         /// </summary>
         async void SfCheckBox_StateChanged(System.Object sender, Syncfusion.XForms.Buttons.StateChangedEventArgs e)
         {
@@ -164,7 +165,7 @@ namespace EvnoTro.HaulageScreen
                 // Throws when no row has this ChargeCode; the catch shows the message.
                 ChargeCodeListModel row = publicFilteredList.Where(x => x.ChargeCode == selectedModel.ChargeCode).First();
                 int index = publicFilteredList.IndexOf(row);
-                publicFilteredList[index].IsEnabled = false;
+                ChargeListViewModel.ChargedList[index].IsEnabled = false;
 
                 if (e.IsChecked == true)
                 {

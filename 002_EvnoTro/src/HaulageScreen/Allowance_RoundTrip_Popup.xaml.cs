@@ -48,7 +48,7 @@ namespace EvnoTro.HaulageScreen
             // refused, nothing is pushed and no alert is shown.
             if (Settings.SessionUserItem.GetGPS)
             {
-                if (await DependencyService.Get<CommonFunctionInterface>().CheckLocationPermissionAtMainMenu(this))
+                if (await DependencyService.Get<CommonFunctionInterface>().CheckLocationPermissionAtMainMenu(Application.Current.MainPage))
                 {
                     var locator = CrossGeolocator.Current;
                     // A missing locator and disabled location services both lead to the same
@@ -59,7 +59,7 @@ namespace EvnoTro.HaulageScreen
                     }
                     else
                     {
-                        await DisplayAlert("Error", "Please enable GPS or Location Service.", "OK");
+                        await Application.Current.MainPage.DisplayAlert("Error", "Please enable GPS or Location Service.", "OK");
                     }
                 }
             }
