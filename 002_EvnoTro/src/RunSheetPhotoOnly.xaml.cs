@@ -285,16 +285,12 @@ namespace EvnoTro
                         // call.
                         RunSheetPhotoOnly.image.Content = scaledImageByte;
                         RunSheetPhotoOnly.image.FileName = Image.photoFileName;
-                        // The image is marked uploaded and saved before the web call returns, so
-                        // the local record says uploaded even when the call throws or the server
-                        // rejects it.
-                        Image.Uploaded = true;
+                        response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString()), this));
+                        // Only an image the server accepted is marked uploaded; the others stay for the next confirm.
+                        Image.Uploaded = response.IsGood;
                         App.Database.SaveRecordImageAsync(Image);
-                        response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString())));
                     }
-                    // Only the response of the last image in the loop is checked; earlier
-                    // responses are overwritten and not inspected.
-                    if (response.IsGood)
+                    if (imgList.All(i => i.Uploaded))
                     {
 						await DisplayAlert("Success", "Photo uploaded successfully.", "OK");
 						await Navigation.PopAsync();

@@ -108,7 +108,7 @@ namespace EvnoTro.HaulageScreen
             }
         }
 
-        private void HandleSelection_Changed(object sender, SelectionChangedEventArgs e)
+        private void HandleSelection_Changed(object sender, Syncfusion.XForms.ComboBox.SelectionChangedEventArgs e)
         {
             // SelectedIndex is used as an index into itemList, which relies on the combo source
             // being built from itemList in the same order. When no entry matches, e.g. index -1,
@@ -375,8 +375,8 @@ namespace EvnoTro.HaulageScreen
                 imageGrid.Children.Clear();
 
                 // The list is reloaded from the database rather than added to, so calling this
-                // again after a capture or attach shows every pending image without duplicates.
-                images = App.Database.GetPendingRecordImages(false);
+                // again after a capture or attach shows this page's pending images without duplicates.
+                images = App.Database.GetRecordImagesAsync(eventRecordID.ToString(), false);
                 foreach (AppImage Image in images)
                 {
                     Stream fileStream = await (await FileSystem.Current

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Linq;
 using EvnoTro.Models;
 using EvnoTro.CustomRenderer;
 using EvnoTro.Ultis;
@@ -22,6 +24,11 @@ namespace EvnoTro.HaulageScreen
             // Shows the current month as three upper-case letters, then the year. This needs month
             // names of at least three characters in the current culture.
             selectedDate.Text = CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(DateTime.Now.Month).Substring(0, 3).ToUpper() + " " + DateTime.Now.Year;
+            // The picker's columns (the months written as above, then this year and the four before) and its
+            // choice preset to the month shown, which btnDownload_Clicked reads.
+            yearMonthPicker.ItemsSource = new ObservableCollection<object> { new ObservableCollection<string>(Enumerable.Range(1, 12).Select(m => CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(m).Substring(0, 3).ToUpper())),
+                new ObservableCollection<string>(Enumerable.Range(DateTime.Now.Year - 4, 5).Select(y => y.ToString())) };
+            yearMonthPicker.SelectedItem = new ObservableCollection<object>(selectedDate.Text.Split(' '));
         }
 
         async void btnDownload_Clicked(System.Object sender, System.EventArgs e)
