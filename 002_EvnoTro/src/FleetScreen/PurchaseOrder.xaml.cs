@@ -111,10 +111,7 @@ namespace EvnoTro.FleetScreen
                 {
                     clsFileObject mPhotoDetail = new clsFileObject();
 
-                    if (recordImage.type == "signature")
-                    {
-                        mPhotoDetail.Content = recordImage.imageData;
-                    }
+                    mPhotoDetail.Content = recordImage.type == "signature" ? recordImage.imageData : File.ReadAllBytes(recordImage.photoFileLocation);
 
                     mPhotoDetail.FileName = recordImage.photoFileName;
                     string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, mPhotoDetail, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(eventRecordID), this);
@@ -125,10 +122,10 @@ namespace EvnoTro.FleetScreen
                     {
                         recordImage.Uploaded = true;
                         App.Database.SaveRecordImageAsync(recordImage);
-                        await DisplayAlert("Info", this.poNumber + " is approved !", "OK");
-                        await Navigation.PopAsync();
                     }
                 }
+                await DisplayAlert("Info", this.poNumber + " is approved !", "OK");
+                await Navigation.PopAsync();
             }
             catch (Exception ex)
             {

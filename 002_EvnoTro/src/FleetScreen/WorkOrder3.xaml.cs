@@ -56,8 +56,7 @@ namespace EvnoTro.FleetScreen
                 foreach (var issue in selectedIssueList)
                 {
                     // Each selected issue takes one line of the remark, for example values "Brake"
-                    // and "Tyre" give "Brake\r\nTyre\r\n". joinString staying empty later tells
-                    // confirmCheck how many earlier screens to discard.
+                    // and "Tyre" give "Brake\r\nTyre\r\n".
                     joinString = joinString + issue.Value + "\r\n";
                 }
             }
@@ -186,7 +185,7 @@ namespace EvnoTro.FleetScreen
                     images.Clear();
                     imageGrid.Children.Clear();
                     images = App.Database.GetRecordImagesAsync(publicWorkOrderID,false);
-                    if (images.Count == 5)
+                    if (images.Count >= 5)
                     {
                         stopCapturing = true;
                     }
@@ -258,14 +257,14 @@ namespace EvnoTro.FleetScreen
                                     string display = Ultis.Settings.Language.Equals("English") ? "Work order created successfully." : "Work order telah ditambah.";
                                     await DisplayAlert(Ultis.Settings.Language.Equals("English") ? "Success" : "Berjaya", display, "OK");
                                     await DisplayAlert("Error", "Fail to upload attachment. Please contact system support.", "OK");
-                                    if (string.IsNullOrEmpty(joinString))
+                                    if (!(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2] is WorkOrder2))
                                     {
                                         for (int i = 1; i < 2; i++)
                                         {
                                             // Each RemovePage drops the page just below this one,
                                             // so the following PopAsync lands one level further
-                                            // back. With no issue text carried in, one earlier
-                                            // screen is removed. With issue text, two are removed.
+                                            // back. Opened from WorkOrder, one earlier screen is
+                                            // removed. Opened from WorkOrder2, two are removed.
                                             // The stack must be deep enough for
                                             // NavigationStack.Count - 2 to stay valid.
                                             Navigation.RemovePage(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2]);
@@ -274,7 +273,7 @@ namespace EvnoTro.FleetScreen
                                     }
                                     else
                                     {
-                                        // Pages opened with a list of issues have one more earlier
+                                        // Pages opened from WorkOrder2 have one more earlier
                                         // screen to discard, so the loop runs twice here: i = 1
                                         // and i = 2.
                                         for (int i = 1; i < 3; i++)
@@ -307,7 +306,7 @@ namespace EvnoTro.FleetScreen
                                         attachment.Content = scaledImageByte;
                                         // Attachments are posted against the event record id
                                         // returned by the create call, not the work order id.
-                                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID));
+                                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID), this);
                                         var uploadResponse = JsonConvert.DeserializeObject<clsResponse>(uploadResult);
                                         if (!uploadResponse.IsGood)
                                         {
@@ -324,7 +323,7 @@ namespace EvnoTro.FleetScreen
                                     {
                                         string display = Ultis.Settings.Language.Equals("English") ? "Work order created successfully." : "Work order telah ditambah.";
                                         await DisplayAlert(Ultis.Settings.Language.Equals("English") ? "Success" : "Berjaya", display, "OK");
-                                        if (string.IsNullOrEmpty(joinString))
+                                        if (!(Navigation.NavigationStack[Navigation.NavigationStack.Count - 2] is WorkOrder2))
                                         {
                                             for (int i = 1; i < 2; i++)
                                             {
@@ -344,6 +343,7 @@ namespace EvnoTro.FleetScreen
                                 }
 
                             }
+                            else { confirm_icon.IsEnabled = true; confirm_icon.Source = "confirm.png"; }
                         }
                         catch(Exception ex){
                             confirm_icon.IsEnabled = true;
@@ -393,6 +393,7 @@ namespace EvnoTro.FleetScreen
                                 ConfirmCheckImageOnly();
                             }
                         }
+                        else { confirm_icon.IsEnabled = true; confirm_icon.Source = "confirm.png"; }
                     }
                     else
                     {
@@ -430,7 +431,7 @@ namespace EvnoTro.FleetScreen
                         var storedImage = File.ReadAllBytes(Image.photoFileLocation);
                         scaledImageByte = DependencyService.Get<IThumbnailHelper>().ResizeImage(storedImage);
                         attachment.Content = scaledImageByte;
-                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID));
+                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID), this);
                         var uploadResponse = JsonConvert.DeserializeObject<clsResponse>(uploadResult);
                         if (!uploadResponse.IsGood)
                         {
