@@ -5,17 +5,12 @@ using EvnoTro.Models;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 
-namespace EvnoTro { public class RunSheet : ContentPage { public RunSheet(ListItems item) { } } }
 namespace EvnoTro.CommonScreen { public class UserInfo : ContentPage { public UserInfo() { } } }
 namespace EvnoTro.FleetScreen { public class EquipmentInquiry : ContentPage { public EquipmentInquiry() { } } }
 namespace EvnoTro.FleetScreen { public class EqCategory : ContentPage { public EqCategory() { } } }
 namespace EvnoTro.LGC { public class PendingReceiving_Loading : ContentPage { public PendingReceiving_Loading(string menuId) { } } }
 namespace EvnoTro.LGC { public class ChinaReceiving : ContentPage { public ChinaReceiving(ListItems item) { } } }
 namespace EvnoTro.LGC { public class OutFromChina : ContentPage { public OutFromChina() { } } }
-namespace EvnoTro.HaulageScreen { public class Shunting : ContentPage { public Shunting(string name) { } } }
-namespace EvnoTro.HaulageScreen { public class DriverRFC : ContentPage { public DriverRFC(string name) { } } }
-namespace EvnoTro.HaulageScreen { public class RefuelEntry : ContentPage { public RefuelEntry(string name, string action) { } } }
-namespace EvnoTro.HaulageScreen { public class LogEntry : ContentPage { public LogEntry(string id, string name) { } } }
 namespace EvnoTro.Planner { public class AllTruckMap : ContentPage { public AllTruckMap(string name) { } } }
 namespace EvnoTro.BusTicketing { public class StopsList : ContentPage { public StopsList(string name) { } } }
 namespace EvnoTro.BusTicketing { public class CheckOut : ContentPage { public CheckOut() { } } }
@@ -23,10 +18,6 @@ namespace EvnoTro.WMS_Screen { public class PalletMovement : ContentPage { publi
 namespace EvnoTro.WMS_Screen { public class CycleCountEntry : ContentPage { public CycleCountEntry(ListItems item, string location) { } } }
 namespace EvnoTro.ZENVIVEL { public class ZENVIVELParcelPopUp : PopupPage { public ZENVIVELParcelPopUp(ListItems item) { } } }
 // Pages of the first commit that are out of the build for now (Haulage.csproj "Not yet in the build").
-namespace EvnoTro { public class RunSheet2 : ContentPage { public RunSheet2(ListItems item) { } } }
-namespace EvnoTro.HaulageScreen { public class HaulageSupport : ContentPage { public HaulageSupport() { } } }
-namespace EvnoTro.HaulageScreen { public class ViewIncentive : ContentPage { public ViewIncentive() { } } }
-namespace EvnoTro.HaulageScreen { public class MTRepo : ContentPage { public MTRepo(string jobId, string truckId) { } } }
 namespace EvnoTro.WMS_Screen { public class Putaway : ContentPage { public Putaway() { } } }
 namespace EvnoTro.WMS_Screen { public class MSCSPickingVerification : ContentPage { public MSCSPickingVerification(ListItems item) { } } }
 namespace EvnoTro.WMS_Screen { public class CycleCountProduct : ContentPage { public CycleCountProduct(ListItems item, EvnoTro.Models.Warehouse.clsWhsHeader header) { } } }

@@ -139,6 +139,12 @@ namespace EvnoTro.Utils
         public static string postSaveRoundTripURL() => Url("Save/RoundTrip");
         public static string getOtherListByCustomerURL(string customerCode) => Url("Other/ListByCustomer", ("customerCode", customerCode));
         public static string postNewMasterJobURL() => Url("New/MasterJob");
+        public static string getLogEntryURL(string id) => Url("Log/Entry", ("id", id));
+        public static string postSaveLogEntryURL() => Url("Save/LogEntry");
+        public static string getValidateOdoURL(string odometer) => Url("FuelCost/ValidateOdo", ("odometer", odometer));
+        public static string postSaveFuelCostURL() => Url("Save/FuelCost");
+        public static string getSaveShuntingURL(string containerNo, string truckId, string trailerId) => Url("Save/Shunting", ("containerNo", containerNo), ("truckId", truckId), ("trailerId", trailerId));
+        public static string postDriverRFCURL() => Url("Driver/RFC");
         public static string postCheckListURL(string linkId) => Url("Check/List", ("linkId", linkId));
     }
 }
