@@ -115,8 +115,9 @@ namespace Syncfusion.XForms.ComboBox
 
         internal string Describe()
         {
-            var shown = string.IsNullOrEmpty(Text) ? "(" + (Watermark ?? WatermarkText ?? "") + ")" : Text;
-            return shown + " [" + string.Join(" | ", Items.Select(TextOf)) + "]";
+            var watermark = Watermark ?? WatermarkText;
+            var shown = !string.IsNullOrEmpty(Text) ? Text + " " : watermark != null ? "(" + watermark + ") " : "";
+            return shown + "[" + string.Join(" | ", Items.Select(TextOf)) + "]";
         }
     }
 }
