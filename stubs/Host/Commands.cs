@@ -12,7 +12,7 @@ namespace EvnoTro.Host
 {
     public sealed partial class PhoneHost
     {
-        const string Help = "commands: show, tap NAME, type NAME TEXT, pick NAME VALUE, check NAME, row N [NAME], refresh, scan TEXT, sign, gps LAT,LNG, answer TEXT, back, quit";
+        const string Help = "commands: show, tap NAME, type NAME TEXT, pick NAME VALUE, check NAME, row N [LIST or NAME in the row], refresh, scan TEXT, sign, gps LAT,LNG, answer TEXT, back, quit";
 
         void Execute(string line)
         {
@@ -160,6 +160,22 @@ namespace EvnoTro.Host
         {
             var lists = Visible(Leaf).Where(e => e is ListView || Devices.IsList(e)).ToList();
             var list = name == "" && lists.Count == 1 ? lists[0] : lists.FirstOrDefault(e => e.StyleId == name && name != "");
+            if (list == null && name != "" && int.TryParse(n, out int r) && r >= 1)
+            {
+                // row N NAME, where NAME is no list: act on the element NAME inside row N, as a finger on it would.
+                var hit = lists.OfType<ListView>().Select(l => Cells(l).Where(c => c.i >= 0).Skip(r - 1).FirstOrDefault().cell as ViewCell)
+                    .SelectMany(c => c == null ? Enumerable.Empty<Element>() : Visible(c.View))
+                    .FirstOrDefault(e => e.StyleId == name || TextOf(e) == name);
+                if (hit == null) Console.WriteLine($"[host] no element {name} in row {r}");
+                else if (hit is VisualElement v && !v.IsEnabled) Console.WriteLine("[host] " + name + " is disabled");
+                else if (Devices.Toggle(hit)) { }
+                else if (hit is CheckBox c) c.IsChecked = !c.IsChecked;
+                else if (hit is Switch s) s.IsToggled = !s.IsToggled;
+                else if (hit is IButtonController b) { b.SendPressed(); b.SendReleased(); b.SendClicked(); }
+                else if (TapOf(hit) is TapGestureRecognizer g) g.SendTapped((View)hit);
+                else Console.WriteLine("[host] " + name + " cannot be tapped");
+                return;
+            }
             if (list == null) { Console.WriteLine(lists.Count == 0 ? "[host] no list" : "[host] name the list: " + string.Join(", ", lists.Select(l => l.StyleId))); return; }
             if (!int.TryParse(n, out int i) || i < 1) { Console.WriteLine("[host] row N [NAME], N from 1"); return; }
             if (list is ListView lv)

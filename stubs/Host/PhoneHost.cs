@@ -57,6 +57,7 @@ namespace EvnoTro.Host
             oldOut = Console.Out;
             Console.SetOut(writer);
             SignIn();
+            Xamarin.Essentials.Geolocation.LastKnownLocation = null;
             loop.Reset();
             loop.AfterEach = Track;
             Device.PlatformServices = new PlatformServices(loop);
