@@ -5,18 +5,9 @@ using EvnoTro.Models;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 
-namespace EvnoTro.CommonScreen { public class UserInfo : ContentPage { public UserInfo() { } } }
-namespace EvnoTro.FleetScreen { public class EquipmentInquiry : ContentPage { public EquipmentInquiry() { } } }
-namespace EvnoTro.FleetScreen { public class EqCategory : ContentPage { public EqCategory() { } } }
 namespace EvnoTro.LGC { public class PendingReceiving_Loading : ContentPage { public PendingReceiving_Loading(string menuId) { } } }
-namespace EvnoTro.LGC { public class ChinaReceiving : ContentPage { public ChinaReceiving(ListItems item) { } } }
-namespace EvnoTro.LGC { public class OutFromChina : ContentPage { public OutFromChina() { } } }
-namespace EvnoTro.Planner { public class AllTruckMap : ContentPage { public AllTruckMap(string name) { } } }
-namespace EvnoTro.BusTicketing { public class StopsList : ContentPage { public StopsList(string name) { } } }
-namespace EvnoTro.BusTicketing { public class CheckOut : ContentPage { public CheckOut() { } } }
 namespace EvnoTro.WMS_Screen { public class PalletMovement : ContentPage { public PalletMovement(ListItems item) { } } }
 namespace EvnoTro.WMS_Screen { public class CycleCountEntry : ContentPage { public CycleCountEntry(ListItems item, string location) { } } }
-namespace EvnoTro.ZENVIVEL { public class ZENVIVELParcelPopUp : PopupPage { public ZENVIVELParcelPopUp(ListItems item) { } } }
 // Pages of the first commit that are out of the build for now (Haulage.csproj "Not yet in the build").
 namespace EvnoTro.WMS_Screen { public class Putaway : ContentPage { public Putaway() { } } }
 namespace EvnoTro.WMS_Screen { public class MSCSPickingVerification : ContentPage { public MSCSPickingVerification(ListItems item) { } } }
