@@ -26,6 +26,21 @@ namespace EvnoTro.Tests
         static (string, string) Defaults(string product, string refCode, string json) =>
             ($"Default/Pallet/id=TI002&productLinkId={product}&refCode={refCode}.json", "{\"Message\":\"\",\"Result\":" + json + "}");
 
+        [Fact]
+        public void A_tally_in_row_asking_for_a_check_list_goes_on_to_its_details_once_it_is_submitted()
+        {
+            using var phone = Open("TallyIn", 1);
+            Assert.Contains("(CheckList)", phone.Run("show"));
+            phone.Run("row 1");
+            phone.Run("tap btnSubmit");
+            var screen = phone.Run("show");
+            Assert.Contains("== Tally In # TI001 (WMS_DetailsPage)", screen);
+            Assert.Contains("1. BK0001 | Bracket kit", screen);
+            Assert.Contains("\"Result\":1", Posted(phone, "Check/List?linkId=TI001"));
+            phone.Run("back");
+            Assert.Contains("(ListViewTemplateAndroid)", phone.Run("show"));
+        }
+
         [Theory]
         [InlineData("Picking", "load/PickingDetail?id=PL001&type=Picking", "Order: SO-1002")]
         [InlineData("Packing", "load/PackingDetail?id=PK001", "Order: SO-1001")]
