@@ -18,7 +18,11 @@ namespace Zebra.Sdk.Comm
         public string Address { get; }
         public bool Connected { get; private set; }
 
-        public void Open() => Connected = true;
+        public void Open()
+        {
+            Connected = true;
+            System.Console.WriteLine($"[device] printer {Address} connected");
+        }
     }
 }
 

@@ -130,7 +130,7 @@ namespace EvnoTro.Tests
             Assert.Contains("[alert] Error: Please fill in all the field. [OK]", phone.Run("tap btnPrint"));
             phone.Run("answer OK");
             phone.Run("type macAddressEntry AC:3F:A4:00:11:22");
-            Assert.DoesNotContain("[alert]", phone.Run("tap btnPrint"));
+            Assert.Contains("[device] printer AC:3F:A4:00:11:22 connected", phone.Run("tap btnPrint"));
         }
 
         [Fact]

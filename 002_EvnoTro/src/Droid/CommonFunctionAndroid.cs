@@ -425,6 +425,17 @@ namespace EvnoTro.Droid
         public async void ConnectPrinter(string macAddress, Page page)
         {
             string e = "Bluetooth," + macAddress;
+            try
+            {
+                // Later prints go to the printer connected here.
+                bluetoothConnection = new BluetoothConnection(macAddress);
+                bluetoothConnection.Open();
+                bluetoothPrinter = ZebraPrinterFactory.GetInstance(bluetoothConnection);
+            }
+            catch (Exception ex)
+            {
+                await page.DisplayAlert("Error", "Please check your printer.", "OK");
+            }
         }
 
         /// <summary>
