@@ -146,5 +146,10 @@ namespace EvnoTro.Utils
         public static string getSaveShuntingURL(string containerNo, string truckId, string trailerId) => Url("Save/Shunting", ("containerNo", containerNo), ("truckId", truckId), ("trailerId", trailerId));
         public static string postDriverRFCURL() => Url("Driver/RFC");
         public static string postCheckListURL(string linkId) => Url("Check/List", ("linkId", linkId));
+        public static string postCycleCountEntryURL(string id, int countVer) => Url("Cycle/CountEntry", ("id", id), ("countVer", countVer));
+        public static string getPalletTrxURL(string linkId, string palletId) => Url("Pallet/Trx", ("linkId", linkId), ("palletId", palletId));
+        public static string postSavePalletTrxURL() => Url("Save/PalletTrx");
+        public static string getPendingCargoURL(string menuId) => Url("Pending/Cargo", ("menuId", menuId));
+        public static string postSaveCargoURL(string menuId) => Url("Save/Cargo", ("menuId", menuId));
     }
 }

@@ -97,7 +97,7 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                var checkbox = sender as CheckBox;
+                var checkbox = sender as XLabs.Forms.Controls.CheckBox;
                 string StyleId = checkbox.StyleId;
                 if (StyleId == "chkScan")
                 {

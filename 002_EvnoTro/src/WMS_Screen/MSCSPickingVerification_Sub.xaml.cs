@@ -268,10 +268,8 @@ namespace EvnoTro.WMS_Screen
 
                     if (response.IsGood)
                     {
-                        // Each confirmed pallet adds exactly one, whatever quantity was sent, so
-                        // this counts pallets, not units. For example, LoadQty 3 and OrderQty 10
-                        // show "Completed: 4 / 10" after one success.
-                        publicLoadQty = publicLoadQty + 1;
+                        // Each confirmed pallet adds the quantity sent, in the units of OrderQty.
+                        publicLoadQty = publicLoadQty + publicPicking.Quantity;
                         lblCompleted.Text = "Completed: " + publicLoadQty + " / " + publicProduct.OrderQty;
 
                         // Clearing the ID raises TextChanged with empty text, which only hides the
@@ -286,10 +284,10 @@ namespace EvnoTro.WMS_Screen
                 }
                 else
                 {
-                    // Only exactly zero gets the quantity message. A negative number gets the
-                    // generic message, and text that is not a number throws here and is shown by
-                    // the catch below.
-                    if (Convert.ToInt32(qtyEntry.Text) == 0)
+                    // Only exactly zero gets the quantity message. A negative number or an empty
+                    // field gets the generic message, and text that is not a number throws here and
+                    // is shown by the catch below.
+                    if (!String.IsNullOrEmpty(qtyEntry.Text) && Convert.ToInt32(qtyEntry.Text) == 0)
                     {
                         await DisplayAlert("Error", "Qty must be greater than 0.", "OK");
                     }

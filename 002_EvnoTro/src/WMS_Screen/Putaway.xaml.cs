@@ -128,6 +128,7 @@ namespace EvnoTro.WMS_Screen
                     palletTrx = JObject.Parse(response)["Result"].ToObject<clsPalletTrx>();
 
                     suggestedEntry.Text = palletTrx.NewLocation;
+                    summaryDescription.Children.Clear();
 
                     foreach (clsCaptionValue captionValue in palletTrx.Summary)
                     {

@@ -59,10 +59,9 @@ namespace EvnoTro.WMS_Screen
                 // stack, and UpdateScannedList later parses and changes them.
                 if (x.Caption != "Scanned" && x.Caption != "Balance")
                 {
-                    // count goes up for every item, including the two skipped ones, so later items
-                    // can be inserted at an index past what desc holds. This only works when
-                    // Scanned and Balance come after the other rows.
+                    // Inserted ahead of the Scanned and Balance labels, which desc holds last.
                     desc.Children.Insert(count, newLabel);
+                    count++;
                 }
                 if (x.Caption == "Scanned")
                 {
@@ -72,7 +71,6 @@ namespace EvnoTro.WMS_Screen
                 {
                     Balance.Text = x.Caption + ": " + x.Value;
                 }
-                count++;
             }
             this.publicId = id;
             this.GetLastScanned(id);
@@ -102,9 +100,9 @@ namespace EvnoTro.WMS_Screen
                 // an empty Result leaves the list empty.
                 clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStuffingLastScan(containerId), this));
 
-                if (result.IsGood && !String.IsNullOrEmpty(result.Result))
+                if (result.IsGood && !String.IsNullOrEmpty(Convert.ToString(result.Result)))
                 {
-                    UpdateScannedList(result.Result, true);
+                    UpdateScannedList(Convert.ToString(result.Result), true);
                 }
             }
             catch (Exception ex)
@@ -120,7 +118,7 @@ namespace EvnoTro.WMS_Screen
                 clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStuffingEventRecordId(linkId, orderNo, jobNo), this));
                 if (result.IsGood)
                 {
-                    publicEventRecordId = result.Result;
+                    publicEventRecordId = Convert.ToInt64(result.Result);
                     // An event record id of zero means there is nothing to attach photos to, so
                     // the camera and attachment icons are greyed out and their taps removed.
                     if (publicEventRecordId == 0)
