@@ -113,22 +113,22 @@ namespace EvnoTro.LGC
             }
         }
 
+        static bool Size(Entry entry, out double value) => double.TryParse(entry.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) && value > 0;
+
         async void Confirm_Clicked(object sender, EventArgs e)
         {
             try
             {
                 double length = 0, width = 0, height = 0, weight = 0;
-                bool valid = selected != null && (menu == "CargoMeasure"
-                    ? double.TryParse(lengthEntry.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out length) && double.TryParse(widthEntry.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out width)
-                      && double.TryParse(heightEntry.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out height) && double.TryParse(weightEntry.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out weight)
-                      && length > 0 && width > 0 && height > 0 && weight > 0
-                    : int.TryParse(qtyEntry.Text, out int qty) && qty > 0);
-                if (!valid)
+                int qty = 0;
+                bool measure = menu == "CargoMeasure";
+                if (selected == null || !(measure ? Size(lengthEntry, out length) && Size(widthEntry, out width) && Size(heightEntry, out height) && Size(weightEntry, out weight)
+                                                  : int.TryParse(qtyEntry.Text, out qty) && qty > 0))
                 {
                     await DisplayAlert("Error", "Please fill in all the mandatory field.", "OK");
                     return;
                 }
-                if (menu == "CargoMeasure")
+                if (measure)
                 {
                     selected.Length = length;
                     selected.Width = width;
@@ -136,7 +136,7 @@ namespace EvnoTro.LGC
                     selected.Weight = weight;
                 }
                 else
-                    selected.Qty = Convert.ToInt32(qtyEntry.Text);
+                    selected.Qty = qty;
                 string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, selected, Settings.SessionBaseURI, ControllerUtil.postSaveCargoURL(menu), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
