@@ -29,6 +29,8 @@ namespace Syncfusion.SfPullToRefresh.XForms
         /// <summary>Refreshes as if the content had been pulled all the way.</summary>
         public void StartRefreshing()
         {
+            // A control that is not on a page is never drawn, so it cannot show a refresh.
+            if (Parent == null) return;
             IsRefreshing = true;
             Refreshing?.Invoke(this, EventArgs.Empty);
         }

@@ -25,12 +25,6 @@ namespace EvnoTro.Tests
 
         static string Body(PhoneHost phone, string path) => phone.Backend.Requests.Single(r => r.Method == "POST" && r.Path == path).Body;
 
-        // The run sheet's pull-to-refresh is never on the page, but the stand-in raises its Refreshing alert.
-        static void AnswerRefreshAlerts(PhoneHost phone)
-        {
-            for (int i = 0; i < 2 && phone.Run("show").Contains("[alert] Info: List View is refreshing"); i++) phone.Run("answer OK");
-        }
-
         [Fact]
         public void Support_saves_the_container_and_code_then_uploads_its_photo_in_the_background()
         {
@@ -84,7 +78,6 @@ namespace EvnoTro.Tests
         public void Run_sheet_loads_each_day_filters_and_uploads_a_rows_photo_to_its_record()
         {
             using var phone = Open("RunSheet");
-            AnswerRefreshAlerts(phone);
             phone.Run("tap angleLeft.png");
             phone.Run("pick datePicker 2024-01-15");
             var screen = phone.Run("type searchBar tghu") + phone.Run("show");
@@ -104,7 +97,6 @@ namespace EvnoTro.Tests
         public void Ticket_history_on_a_trucking_app_loads_the_trucking_history()
         {
             using var phone = Open("TicketHistory", session: Sample.Session(("App", "renratro.Mobile.TELDAVEXTrucking")));
-            AnswerRefreshAlerts(phone);
             Assert.Contains("1. Job :  T001 | Route :  Port Klang - Shah Alam", phone.Run("show"));
             Assert.Equal(0, phone.Backend.Requests.Count(r => r.Path.StartsWith("Download/HaulageHistory")));
         }
@@ -230,7 +222,6 @@ namespace EvnoTro.Tests
         {
             var folder = TestData.Folder(("Upload/Image.json", "{\"Message\":\"Upload failed.\",\"Result\":null}"));
             using var phone = Open("RunSheet", folder);
-            AnswerRefreshAlerts(phone);
             phone.Run("row 1");
             phone.Run("tap camera_icon");
             Assert.Contains("[alert] Error: Upload failed. [OK]", phone.Run("tap confirm_icon"));
