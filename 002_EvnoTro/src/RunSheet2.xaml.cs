@@ -79,7 +79,6 @@ namespace EvnoTro
             StackLayout datePickerStackLayout = new StackLayout { Spacing = 15, Orientation = StackOrientation.Horizontal, Padding = new Thickness(15, 0, 15, 0) };
             Label label = new Label { Text = "Date", FontSize = 20, FontAttributes = FontAttributes.Bold, VerticalOptions = LayoutOptions.Center };
             datePicker = new DatePicker { BackgroundColor = Color.LightYellow, HorizontalOptions = LayoutOptions.FillAndExpand, Scale = 1 };
-            datePicker.StyleId = "datePicker";
             datePicker.DateSelected += DatePicker_DateSelected;
             StackLayout previousOrNextIconStackLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 5 };
             previous_icon = new Image
@@ -112,7 +111,6 @@ namespace EvnoTro
                 TextColor = Color.Black,
                 PlaceholderColor = Color.Black
             };
-            searchBar.StyleId = "searchBar";
             searchBar.TextChanged += OnFilterTextChanged;
             barcode = new Image
             {

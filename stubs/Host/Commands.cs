@@ -87,7 +87,8 @@ namespace EvnoTro.Host
             var all = Visible(Leaf).Cast<object>().Concat(Toolbar()).ToList();
             var hit = all.FirstOrDefault(o => o is Element e && e.StyleId == name)
                 ?? all.FirstOrDefault(o => TextOf(o) == name)
-                ?? all.FirstOrDefault(o => string.Equals(TextOf(o)?.Trim(), name, StringComparison.OrdinalIgnoreCase));
+                ?? all.FirstOrDefault(o => string.Equals(TextOf(o)?.Trim(), name, StringComparison.OrdinalIgnoreCase))
+                ?? all.FirstOrDefault(o => o is Element e && e.StyleId == null && o.GetType().Name == name);
             if (hit == null) Console.WriteLine("[host] no element " + name);
             else if (hit is VisualElement v && !v.IsEnabled) { Console.WriteLine("[host] " + name + " is disabled"); return null; }
             return hit;

@@ -79,11 +79,11 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("RunSheet");
             phone.Run("tap angleLeft.png");
-            phone.Run("pick datePicker 2024-01-15");
-            var screen = phone.Run("type searchBar tghu") + phone.Run("show");
+            phone.Run("pick DatePicker 2024-01-15");
+            var screen = phone.Run("type SearchBar tghu") + phone.Run("show");
             Assert.Contains("1 rows", screen);
             Assert.Contains("1. Job :  H002 | Container :  TGHU1234560", screen);
-            phone.Run("type searchBar");
+            phone.Run("type SearchBar");
             phone.Run("row 1");
             Assert.Contains("Label: Job :  H001 | Container :  CSQU3054383", phone.Run("show"));
             phone.Run("tap camera_icon");
