@@ -76,17 +76,4 @@ namespace EvnoTro
             }
         }
     }
-
-    /// <summary>
-    /// A check list row: tapping the row ticks or unticks its item.
-    /// </summary>
-    public class CheckListCell : ViewCell
-    {
-        protected override void OnTapped()
-        {
-            base.OnTapped();
-            if (BindingContext is CheckListItem item)
-                item.IsSelected = !item.IsSelected;
-        }
-    }
 }

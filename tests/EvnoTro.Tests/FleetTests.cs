@@ -30,7 +30,7 @@ namespace EvnoTro.Tests
             using var phone = Phone(new[] { "CheckList" }, r => r["CheckListLinkId"] = "CL01");
             Assert.Contains("[alert] Info: A check list for TRK01 was already submitted today. Submit another? [YES] [NO]", phone.Run("row 1"));
             phone.Run("answer YES");
-            Run(phone, "row 1", "row 3");
+            Run(phone, "row 1 chkItem", "row 3 chkItem");
             var screen = phone.Run("show");
             Assert.Contains("1. Engine oil | [x]", screen);
             Assert.Contains("2. Brake | [ ]", screen);
@@ -38,7 +38,7 @@ namespace EvnoTro.Tests
             screen = phone.Run("show");
             Assert.Contains("(CheckList2)", screen);
             Assert.Contains("checkList: 1 rows", screen);
-            Assert.Contains("[alert] Success: Check list submitted.", Run(phone, "row 1", "tap Submit"));
+            Assert.Contains("[alert] Success: Check list submitted.", Run(phone, "row 1 chkItem", "tap Submit"));
             Assert.Contains("\"Result\":1,\"Remark\":\"\",\"Key\":\"E2\",\"Value\":\"Brake\"", Body(phone, "POST", "Check/List?linkId=CL01"));
             phone.Run("answer OK");
             Assert.Contains("(NewMainMenuAndroid)", phone.Run("show"));
@@ -74,7 +74,7 @@ namespace EvnoTro.Tests
             using var phone = new PhoneHost(folder);
             phone.Start();
             Assert.Contains("== Check List (CheckList)", phone.Run("show"));
-            Run(phone, "row 2", "tap Submit");
+            Run(phone, "row 2 chkItem", "tap Submit");
             Assert.Contains("{\"Category\":\"\",\"StockType\":\"\",\"Result\":1,\"Remark\":\"\",\"Key\":\"K2\",\"Value\":\"Horn\"}", Body(phone, "POST", "Check/List?linkId=CL09"));
             File.WriteAllText(Path.Combine(folder, "Download", "Menu.json"), Sample.Menu(new[] { "LogBook" }).Item2);
             phone.Run("answer OK");
@@ -92,19 +92,8 @@ namespace EvnoTro.Tests
             var screen = phone.Run("show");
             Assert.Contains("(GroupedCheckList)", screen);
             Assert.Contains("-- Cab\n  1. Horn | [ ]\n  2. Wiper | [ ]\n  -- Body\n  3. Door | [ ]", screen.Replace("\r", ""));
-            Run(phone, "row 2", "tap Submit");
+            Run(phone, "row 2 chkItem", "tap Submit");
             Assert.Contains("\"Category\":\"Cab\",\"StockType\":\"\",\"Result\":1,\"Remark\":\"\",\"Key\":\"K3\"", Body(phone, "POST", "Check/List?linkId=CL10"));
-        }
-
-        [Fact]
-        public void A_tally_rows_check_list_is_submitted_with_its_id_and_goes_on_to_the_rows_details()
-        {
-            using var phone = Phone(new[] { "TallyIn" });
-            Run(phone, "row 1", "row 1", "row 1", "tap Submit");
-            Assert.Contains("(WMS_DetailsPage)", phone.Run("show"));
-            Assert.Contains("\"Result\":1,\"Remark\":\"\",\"Key\":\"Safety\",\"Value\":\"Pallets wrapped\"", Body(phone, "POST", "Check/List?linkId=TI001"));
-            phone.Run("back");
-            Assert.Contains("(ListViewTemplateAndroid)", phone.Run("show"));
         }
 
         [Fact]
@@ -181,7 +170,7 @@ namespace EvnoTro.Tests
         {
             using var phone = NewWorkOrder();
             Assert.Contains("Label disclaimerLbl: Quote the vendor reference.", phone.Run("show"));
-            Run(phone, "tap Next", "row 1", "row 3", "tap Next", "tap camera_icon", "tap camera_icon");
+            Run(phone, "tap Next", "row 1 chkItem", "row 3 chkItem", "tap Next", "tap camera_icon", "tap camera_icon");
             var screen = phone.Run("show");
             Assert.Contains("Editor remarkEditor: \"Engine noise | Aircond not cold | \"", screen);
             Assert.Equal(2, screen.Split('\n').Count(l => l.StartsWith("Image: image")));

@@ -31,7 +31,7 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("TallyIn", 1);
             Assert.Contains("(CheckList)", phone.Run("show"));
-            phone.Run("row 1");
+            phone.Run("row 1 chkItem");
             phone.Run("tap btnSubmit");
             var screen = phone.Run("show");
             Assert.Contains("== Tally In # TI001 (WMS_DetailsPage)", screen);
