@@ -23,7 +23,7 @@ namespace EvnoTro.Host
                 Console.WriteLine("[host] answer first: " + DialogLine(dialogs[dialogs.Count - 1]));
                 return;
             }
-            if (Leaf == null && cmd != "gps") { Console.WriteLine("[host] no page is shown"); return; }
+            if (Leaf == null && cmd != "gps" && cmd != "answer") { Console.WriteLine(closed ? "[host] " + Closed : "[host] no page is shown"); return; }
             if (cmd != "show" && cmd != "answer" && cmd != "gps" && cmd != "type") Unfocus(null);
             var (name, arg) = Split(rest);
             switch (cmd)
@@ -82,13 +82,14 @@ namespace EvnoTro.Host
 
         static string Source(ImageSource s) => s is FileImageSource f ? f.File : s is UriImageSource u ? u.Uri?.ToString() : s == null ? null : "image";
 
-        object Find(string name)
+        // Where several elements share the name, the first that can do the command is taken, by the tests in can's order.
+        object Find(string name, params Func<object, bool>[] can)
         {
             var all = Visible(Leaf).Cast<object>().Concat(Toolbar()).ToList();
-            var hit = all.FirstOrDefault(o => o is Element e && e.StyleId == name)
-                ?? all.FirstOrDefault(o => TextOf(o) == name)
-                ?? all.FirstOrDefault(o => string.Equals(TextOf(o)?.Trim(), name, StringComparison.OrdinalIgnoreCase))
-                ?? all.FirstOrDefault(o => o is Element e && e.StyleId == null && o.GetType().Name == name);
+            var rules = new Func<object, bool>[] { o => o is Element e && e.StyleId == name, o => TextOf(o) == name,
+                o => string.Equals(TextOf(o)?.Trim(), name, StringComparison.OrdinalIgnoreCase), o => o is Element e && e.StyleId == null && o.GetType().Name == name };
+            var hits = rules.Select(r => all.Where(r).ToList()).FirstOrDefault(h => h.Count > 0) ?? new List<object>();
+            var hit = can.Select(c => hits.FirstOrDefault(c)).FirstOrDefault(o => o != null) ?? hits.FirstOrDefault();
             if (hit == null) Console.WriteLine("[host] no element " + name);
             else if (hit is VisualElement v && !v.IsEnabled) { Console.WriteLine("[host] " + name + " is disabled"); return null; }
             return hit;
@@ -96,30 +97,45 @@ namespace EvnoTro.Host
 
         static TapGestureRecognizer TapOf(Element e) => (e as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
 
+        // The view whose tap gesture a finger on o reaches: o or the nearest container that has one.
+        static View Tapped(object o)
+        {
+            for (var e = o as Element; e != null && !(e is Page); e = e.Parent)
+                if (TapOf(e) != null) return (View)e;
+            return null;
+        }
+
         void Tap(string name)
         {
-            var o = Find(name);
+            var o = Find(name, x => x is ToolbarItem || x is IButtonController || Tapped(x) != null);
             if (o == null) return;
             if (o is ToolbarItem t) { ((IMenuItemController)t).Activate(); return; }
             if (o is IButtonController b) { b.SendPressed(); b.SendReleased(); b.SendClicked(); return; }
-            for (var e = o as Element; e != null && !(e is Page); e = e.Parent)
-                if (TapOf(e) is TapGestureRecognizer g) { g.SendTapped((View)e); return; }
+            if (Tapped(o) is View view) { TapOf(view).SendTapped(view); return; }
             Console.WriteLine("[host] " + name + " cannot be tapped");
         }
 
         void Type(string name, string text)
         {
-            var o = Find(name);
+            var o = Find(name, x => x == focused, x => x is InputView || x is ContentView c && c.Content is InputView);
             if (o == null) return;
             if (o is ContentView cv && cv.Content is InputView inner) o = inner;
             if (!(o is InputView input)) { Console.WriteLine("[host] cannot type into " + name); return; }
+            Focus(input);
+            // Key by key, as a person types: TextChanged once a key, then Enter, which on Android
+            // takes the focus off an Entry before it raises Completed.
+            if (!string.IsNullOrEmpty(input.Text)) input.Text = "";
+            foreach (char key in text) input.Text = (input.Text ?? "") + key;
+            if (input is Entry en) { Unfocus(null); ((IEntryController)en).SendCompleted(); }
+            else if (input is Editor ed) ((IEditorController)ed).SendCompleted();
+            else if (input is SearchBar sb) ((ISearchBarController)sb).OnSearchButtonPressed();
+        }
+
+        void Focus(VisualElement input)
+        {
             Unfocus(input);
             if (focused != input) ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
             focused = input;
-            input.Text = text;
-            if (input is Entry en) ((IEntryController)en).SendCompleted();
-            else if (input is Editor ed) ((IEditorController)ed).SendCompleted();
-            else if (input is SearchBar sb) ((ISearchBarController)sb).OnSearchButtonPressed();
         }
 
         void Unfocus(VisualElement next)
@@ -132,7 +148,7 @@ namespace EvnoTro.Host
 
         void Pick(string name, string value)
         {
-            var o = Find(name);
+            var o = Find(name, x => x is Picker || x is DatePicker || x is TimePicker || Devices.Pickable(x));
             if (o == null || Devices.Pick(o, value)) return;
             switch (o)
             {
@@ -150,7 +166,7 @@ namespace EvnoTro.Host
 
         void Check(string name)
         {
-            var o = Find(name);
+            var o = Find(name, x => x is Switch || x is CheckBox || Devices.Toggleable(x));
             if (o == null || Devices.Toggle(o)) return;
             if (o is Switch s) s.IsToggled = !s.IsToggled;
             else if (o is CheckBox c) c.IsChecked = !c.IsChecked;
@@ -163,9 +179,10 @@ namespace EvnoTro.Host
             var list = name == "" && lists.Count == 1 ? lists[0] : lists.FirstOrDefault(e => e.StyleId == name && name != "");
             if (list == null && name != "" && int.TryParse(n, out int r) && r >= 1)
             {
-                // row N NAME, where NAME is no list: act on the element NAME inside row N, as a finger on it would.
-                var hit = lists.OfType<ListView>().Select(l => Cells(l).Where(c => c.i >= 0).Skip(r - 1).FirstOrDefault().cell as ViewCell)
-                    .SelectMany(c => c == null ? Enumerable.Empty<Element>() : Visible(c.View))
+                // row N NAME, where NAME is no list: act on the element NAME inside row N of a list or of a repeated layout, as a finger on it would.
+                var hit = lists.OfType<ListView>().Select(l => (Cells(l).Where(c => c.i >= 0).Skip(r - 1).FirstOrDefault().cell as ViewCell)?.View)
+                    .Concat(Visible(Leaf).OfType<Layout<View>>().Where(l => BindableLayout.GetItemsSource(l) != null).Select(l => l.Children.Skip(r - 1).FirstOrDefault()))
+                    .SelectMany(v => v == null ? Enumerable.Empty<Element>() : Visible(v))
                     .FirstOrDefault(e => e.StyleId == name || TextOf(e) == name);
                 if (hit == null) Console.WriteLine($"[host] no element {name} in row {r}");
                 else if (hit is VisualElement v && !v.IsEnabled) Console.WriteLine("[host] " + name + " is disabled");
@@ -173,7 +190,8 @@ namespace EvnoTro.Host
                 else if (hit is CheckBox c) c.IsChecked = !c.IsChecked;
                 else if (hit is Switch s) s.IsToggled = !s.IsToggled;
                 else if (hit is IButtonController b) { b.SendPressed(); b.SendReleased(); b.SendClicked(); }
-                else if (TapOf(hit) is TapGestureRecognizer g) g.SendTapped((View)hit);
+                else if (hit is InputView input) Focus(input);
+                else if (Tapped(hit) is View view) TapOf(view).SendTapped(view);
                 else Console.WriteLine("[host] " + name + " cannot be tapped");
                 return;
             }

@@ -34,6 +34,10 @@ namespace EvnoTro.Host
             _ => null
         };
 
+        public static bool Pickable(object o) => o is SfComboBox || o is SfAutoComplete || o is Syncfusion.SfPicker.XForms.SfPicker;
+
+        public static bool Toggleable(object o) => o is SfCheckBox || o is XCheckBox;
+
         public static bool Pick(object o, string value)
         {
             if (o is SfComboBox c) c.Pick(value);

@@ -36,6 +36,8 @@ namespace EvnoTro.Host
         TextWriter oldOut;
         List<Page> shown = new List<Page>();
         VisualElement focused;
+        bool closed;
+        const string Closed = "the app has closed; starting it again signs in";
 
         public BackendServer Backend { get; private set; }
 
@@ -60,7 +62,7 @@ namespace EvnoTro.Host
             Xamarin.Essentials.Geolocation.LastKnownLocation = null;
             loop.Reset();
             loop.AfterEach = Track;
-            Device.PlatformServices = new PlatformServices(loop);
+            Device.PlatformServices = new PlatformServices(loop, Close);
             Device.Info = new PhoneInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
@@ -144,12 +146,19 @@ namespace EvnoTro.Host
             shown = now;
         }
 
+        // As Android ends the app's activity (Application.Quit): its pages go, and nothing is shown until the next start.
+        void Close()
+        {
+            closed = true;
+            Console.WriteLine("[device] " + Closed);
+        }
+
         // The shown pages: the top modal page (else the main page) down to the current child of each container.
         List<Page> Chain()
         {
             var chain = new List<Page>();
             var main = Application.Current?.MainPage;
-            if (main == null) return chain;
+            if (main == null || closed) return chain;
             var modal = main.Navigation.ModalStack;
             for (Page p = modal.Count > 0 ? modal[modal.Count - 1] : main; p != null && !chain.Contains(p);)
             {

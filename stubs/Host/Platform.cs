@@ -3,7 +3,7 @@
 // IPlatformServices, ticker, device info and system resources that Forms.Init installs on a phone.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
+using System.Diagnostics.Tracing;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -17,29 +17,59 @@ using Xamarin.Forms.Internals;
 
 namespace EvnoTro.Host
 {
-    sealed class Loop : SynchronizationContext
+    sealed class Loop
     {
         public static readonly Loop Main = new Loop();   // the phone's one main thread, shared by every PhoneHost in a process
+        static readonly AsyncLocal<App> owner = new AsyncLocal<App>();   // the start of the app that a piece of async work belongs to
         readonly Queue<Action> queue = new Queue<Action>();
         readonly List<(DateTime due, TimeSpan every, Func<bool> tick)> timers = new List<(DateTime, TimeSpan, Func<bool>)>();
         readonly AutoResetEvent signal = new AutoResetEvent(false);
         public Thread Thread;
         public Action AfterEach;
-        int ops;
+        App app;
         DateTime last;
-        static int http;
 
-        static Loop()   // counts HTTP requests in flight, through the handler's own diagnostics
+        static readonly HttpEvents requests = new HttpEvents();
+
+        // Counts each start's HTTP requests in flight, from HttpClient's own telemetry, which it writes where the app
+        // sends a request and where the request ends.
+        sealed class HttpEvents : EventListener
         {
-            DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(l =>
+            protected override void OnEventSourceCreated(EventSource source)
             {
-                if (l.Name == "HttpHandlerDiagnosticListener")
-                    l.Subscribe(new Observer<KeyValuePair<string, object>>(e =>
-                    {
-                        if (e.Key == "System.Net.Http.Request") Interlocked.Increment(ref http);
-                        else if (e.Key == "System.Net.Http.Response") Interlocked.Decrement(ref http);
-                    }), n => n == "System.Net.Http.Request" || n == "System.Net.Http.Response");
-            }));
+                if (source.Name == "System.Net.Http") EnableEvents(source, EventLevel.Informational);
+            }
+
+            protected override void OnEventWritten(EventWrittenEventArgs e)
+            {
+                if ((e.EventName == "RequestStart" || e.EventName == "RequestStop") && owner.Value is App a)
+                {
+                    Interlocked.Add(ref a.Http, e.EventName == "RequestStart" ? 1 : -1);
+                    a.Touch();
+                }
+            }
+        }
+
+        // One start of the app: its async operations and requests are counted apart, and what it posts once it
+        // has ended is dropped, as nothing of an app's old process runs after the phone starts it again.
+        sealed class App : SynchronizationContext
+        {
+            readonly Loop loop;
+            public int Ops, Http;
+            public bool Ended;
+            public App(Loop loop) { this.loop = loop; }
+            public override void Post(SendOrPostCallback d, object state) { if (!Ended) loop.Enqueue(() => d(state)); }
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (Thread.CurrentThread == loop.Thread) { d(state); return; }
+                var done = new ManualResetEventSlim();
+                loop.Enqueue(() => { try { d(state); } finally { done.Set(); } });
+                done.Wait();
+            }
+            public override SynchronizationContext CreateCopy() => this;
+            public override void OperationStarted() => Interlocked.Increment(ref Ops);
+            public override void OperationCompleted() { Interlocked.Decrement(ref Ops); Touch(); }
+            public void Touch() { loop.last = DateTime.UtcNow; loop.signal.Set(); }
         }
 
         public void Enqueue(Action a)
@@ -51,25 +81,14 @@ namespace EvnoTro.Host
         public void Reset()
         {
             lock (queue) { queue.Clear(); timers.Clear(); }
-            ops = http = 0;
+            if (app != null) app.Ended = true;
+            app = new App(this);
         }
 
         public void AddTimer(TimeSpan every, Func<bool> tick)
         {
             lock (queue) timers.Add((DateTime.UtcNow + every, every, tick));
         }
-
-        public override void Post(SendOrPostCallback d, object state) => Enqueue(() => d(state));
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (Thread.CurrentThread == Thread) { d(state); return; }
-            var done = new ManualResetEventSlim();
-            Enqueue(() => { try { d(state); } finally { done.Set(); } });
-            done.Wait();
-        }
-        public override SynchronizationContext CreateCopy() => this;
-        public override void OperationStarted() => Interlocked.Increment(ref ops);
-        public override void OperationCompleted() { Interlocked.Decrement(ref ops); last = DateTime.UtcNow; signal.Set(); }
 
         Action Next()
         {
@@ -90,8 +109,9 @@ namespace EvnoTro.Host
         // for a short quiet window. Gives up after `cap`.
         public void RunUntilIdle(Func<bool> dialogOpen, TimeSpan cap)
         {
-            var old = Current;
-            SetSynchronizationContext(this);
+            var old = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(app);
+            owner.Value = app;
             Thread = Thread.CurrentThread;
             var start = DateTime.UtcNow;
             last = start;
@@ -111,29 +131,21 @@ namespace EvnoTro.Host
                     var quiet = now - last;
                     bool soonTimer;
                     lock (queue) soonTimer = timers.Any(t => t.due - now < TimeSpan.FromMilliseconds(150));
-                    bool pending = Volatile.Read(ref ops) > 0 && !dialogOpen() && quiet < TimeSpan.FromSeconds(1.5);
-                    if (!soonTimer && Volatile.Read(ref http) <= 0 && !pending && quiet > TimeSpan.FromMilliseconds(80)) return;
+                    bool pending = Volatile.Read(ref app.Ops) > 0 && !dialogOpen() && quiet < TimeSpan.FromSeconds(1.5);
+                    if (!soonTimer && Volatile.Read(ref app.Http) <= 0 && !pending && quiet > TimeSpan.FromMilliseconds(80)) return;
                     if (now - start > cap) { Console.WriteLine($"[host] still busy after {cap.TotalSeconds:0} s"); return; }
                     signal.WaitOne(10);
                 }
             }
-            finally { SetSynchronizationContext(old); }
-        }
-
-        sealed class Observer<T> : IObserver<T>
-        {
-            readonly Action<T> next;
-            public Observer(Action<T> next) { this.next = next; }
-            public void OnNext(T value) => next(value);
-            public void OnError(Exception error) { }
-            public void OnCompleted() { }
+            finally { SynchronizationContext.SetSynchronizationContext(old); }
         }
     }
 
     sealed class PlatformServices : IPlatformServices
     {
         readonly Loop loop;
-        public PlatformServices(Loop loop) { this.loop = loop; }
+        readonly Action quit;
+        public PlatformServices(Loop loop, Action quit) { this.loop = loop; this.quit = quit; }
         public bool IsInvokeRequired => Thread.CurrentThread != loop.Thread;
         public string RuntimePlatform => Device.Android;
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
@@ -152,7 +164,7 @@ namespace EvnoTro.Host
         public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
         public void OpenUriAction(Uri uri) => Console.WriteLine("[device] open " + uri);
         public void StartTimer(TimeSpan interval, Func<bool> callback) => loop.AddTimer(interval, callback);
-        public void QuitApplication() => Console.WriteLine("[device] quit");
+        public void QuitApplication() => quit();
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => new SizeRequest(new Size(0, 0));
     }
 

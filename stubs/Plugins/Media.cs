@@ -1,10 +1,12 @@
 // Stands in for Plugin.Media (CrossMedia, Abstractions.MediaFile/StoreCameraMediaOptions): camera and gallery give blank SkiaSharp pictures saved on the phone.
+// Each is a screen of its own, as on Android: the app's page goes while it is open and shows again when it closes.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Plugin.Media.Abstractions;
 using SkiaSharp;
+using Xamarin.Forms;
 
 namespace Plugin.Media.Abstractions
 {
@@ -61,16 +63,34 @@ namespace Plugin.Media
             public bool IsTakePhotoSupported => true;
             public bool IsPickPhotoSupported => true;
 
-            public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options)
+            // The photo reaches the app after its page has shown again.
+            public async Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options)
             {
-                var file = Save(options?.Directory, options?.Name);
+                var file = await Open("Camera", () => Save(options?.Directory, options?.Name), false);
                 Console.WriteLine("[device] camera: " + file.Path);
-                return Task.FromResult(file);
+                return file;
             }
 
-            public Task<MediaFile> PickPhotoAsync() => Task.FromResult(Pick());
+            public Task<MediaFile> PickPhotoAsync() => Open("Gallery", Pick, true);
 
-            public Task<List<MediaFile>> PickPhotosAsync() => Task.FromResult(new List<MediaFile> { Pick(), Pick() });
+            // The pictures reach the app before its page shows again, as an activity result comes before the activity resumes.
+            public Task<List<MediaFile>> PickPhotosAsync() => Open("Gallery", () => new List<MediaFile> { Pick(), Pick() }, true);
+
+            static async Task<T> Open<T>(string title, Func<T> take, bool beforeReturn)
+            {
+                var navigation = Application.Current.MainPage.Navigation;
+                await navigation.PushModalAsync(new ContentPage { Title = title }, false);
+                await Task.Yield();
+                var result = take();
+                if (beforeReturn)
+                {
+                    Device.BeginInvokeOnMainThread(() => navigation.PopModalAsync(false));
+                    return result;
+                }
+                await navigation.PopModalAsync(false);
+                await Task.Yield();
+                return result;
+            }
 
             static MediaFile Pick()
             {

@@ -18,8 +18,11 @@ namespace Zebra.Sdk.Comm
         public string Address { get; }
         public bool Connected { get; private set; }
 
+        // Only a Bluetooth address, six pairs of hex digits, reaches a printer.
         public void Open()
         {
+            if (!System.Text.RegularExpressions.Regex.IsMatch(Address ?? "", "^[0-9A-Fa-f]{2}([:-]?[0-9A-Fa-f]{2}){5}$"))
+                throw new IOException("Could not connect to device: " + Address);
             Connected = true;
             System.Console.WriteLine($"[device] printer {Address} connected");
         }

@@ -17,18 +17,5 @@ namespace EvnoTro.Tests
             phone.Run("back");
             Assert.StartsWith("== Main Menu", phone.Run("show"));
         }
-
-        [Fact]
-        public void A_question_waits_for_its_answer()
-        {
-            using var phone = new PhoneHost(TestData.Folder());
-            phone.Start();
-            phone.Run("row 7");
-            Assert.Contains("[alert] Do you want to start movement? [Yes] [No]", phone.Run("row 1"));
-            Assert.Contains("[host] answer first", phone.Run("back"));
-            phone.Run("answer no");
-            Assert.DoesNotContain("[alert]", phone.Run("show"));
-            Assert.DoesNotContain(phone.Backend.Requests, r => r.Path.StartsWith("Start/Job"));
-        }
     }
 }

@@ -162,12 +162,12 @@ namespace EvnoTro.Yard
                         if (result)
                         {
                             await DependencyService.Get<CommonFunctionInterface>().AttachPhoto(recordID, this, "NormalImage");
-                            // The grid is refreshed by the "showPhoto" message carrying this page's
-                            // name. The handler unsubscribes after the first message of any kind,
-                            // so it runs at most once for each attach.
+                            // On iOS the grid is refreshed by a "showPhoto" message carrying
+                            // "RefuelEntry". The handler unsubscribes after the first message of
+                            // any kind, so it runs at most once for each attach.
                             MessagingCenter.Subscribe<string>(this, "showPhoto", (sender1) =>
                             {
-                                if (sender1 == "Inspection")
+                                if (sender1 == "RefuelEntry" && Device.RuntimePlatform == Device.iOS)
                                 {
                                     DisplayImage();
                                 }
