@@ -15,12 +15,13 @@ namespace EvnoTro
         static bool uploading;
 
         /// <summary>
-        /// Ends the session (every stored setting) and shows the start page again.
+        /// Ends the session (every stored setting) and the app's activity: the app holds no sign-in
+        /// page, so the next start signs in again.
         /// </summary>
         public static void Logout(Page page)
         {
             Preferences.Clear();
-            Application.Current.MainPage = new NavigationPage(new NewMainMenuAndroid());
+            Application.Current.Quit();
         }
 
         /// <summary>

@@ -22,15 +22,13 @@ namespace EvnoTro.Tests
 
         static string Body(PhoneHost phone, string method, string path) => phone.Backend.Requests.Last(r => r.Method == method && r.Path == path).Body;
 
-        static string Run(PhoneHost phone, params string[] commands) => string.Concat(commands.Select(phone.Run));
-
         [Fact]
         public void Fleet_check_list_asks_about_the_record_and_sends_the_unticked_items_on_to_CheckList2()
         {
             using var phone = Phone(new[] { "CheckList" }, r => r["CheckListLinkId"] = "CL01");
             Assert.Contains("[alert] Info: A check list for TRK01 was already submitted today. Submit another? [YES] [NO]", phone.Run("row 1"));
             phone.Run("answer YES");
-            Run(phone, "row 1 chkItem", "row 3 chkItem");
+            Sample.Run(phone, "row 1 chkItem", "row 3 chkItem");
             var screen = phone.Run("show");
             Assert.Contains("1. Engine oil | [x]", screen);
             Assert.Contains("2. Brake | [ ]", screen);
@@ -38,7 +36,7 @@ namespace EvnoTro.Tests
             screen = phone.Run("show");
             Assert.Contains("(CheckList2)", screen);
             Assert.Contains("checkList: 1 rows", screen);
-            Assert.Contains("[alert] Success: Check list submitted.", Run(phone, "row 1 chkItem", "tap Submit"));
+            Assert.Contains("[alert] Success: Check list submitted.", Sample.Run(phone, "row 1 chkItem", "tap Submit"));
             Assert.Contains("\"Result\":1,\"Remark\":\"\",\"Key\":\"E2\",\"Value\":\"Brake\"", Body(phone, "POST", "Check/List?linkId=CL01"));
             phone.Run("answer OK");
             Assert.Contains("(NewMainMenuAndroid)", phone.Run("show"));
@@ -56,7 +54,7 @@ namespace EvnoTro.Tests
             Assert.Contains("(FleetGroupedCheckList)", phone.Run("show"));
             phone.Run("answer NO");
             Assert.Contains("(NewMainMenuAndroid)", phone.Run("show"));
-            Run(phone, "row 2", "answer Yes", "answer OK");
+            Sample.Run(phone, "row 2", "answer Yes", "answer OK");
             var screen = phone.Run("show");
             Assert.Contains("(FleetGroupedCheckList)", screen);
             Assert.Contains("3. Tyre pressure | [ ]", screen);
@@ -74,7 +72,7 @@ namespace EvnoTro.Tests
             using var phone = new PhoneHost(folder);
             phone.Start();
             Assert.Contains("== Check List (CheckList)", phone.Run("show"));
-            Run(phone, "row 2 chkItem", "tap Submit");
+            Sample.Run(phone, "row 2 chkItem", "tap Submit");
             Assert.Contains("{\"Category\":\"\",\"StockType\":\"\",\"Result\":1,\"Remark\":\"\",\"Key\":\"K2\",\"Value\":\"Horn\"}", Body(phone, "POST", "Check/List?linkId=CL09"));
             File.WriteAllText(Path.Combine(folder, "Download", "Menu.json"), Sample.Menu(new[] { "LogBook" }).Item2);
             phone.Run("answer OK");
@@ -92,7 +90,7 @@ namespace EvnoTro.Tests
             var screen = phone.Run("show");
             Assert.Contains("(GroupedCheckList)", screen);
             Assert.Contains("-- Cab\n  1. Horn | [ ]\n  2. Wiper | [ ]\n  -- Body\n  3. Door | [ ]", screen.Replace("\r", ""));
-            Run(phone, "row 2 chkItem", "tap Submit");
+            Sample.Run(phone, "row 2 chkItem", "tap Submit");
             Assert.Contains("\"Category\":\"Cab\",\"StockType\":\"\",\"Result\":1,\"Remark\":\"\",\"Key\":\"K3\"", Body(phone, "POST", "Check/List?linkId=CL10"));
         }
 
@@ -100,13 +98,13 @@ namespace EvnoTro.Tests
         public void Purchase_order_is_approved_with_a_signature_uploaded_to_the_returned_record()
         {
             using var phone = Phone(new[] { "PO" }, app: "renratro.Mobile.AILSFleet");
-            Run(phone, "row 1", "row 1");
+            Sample.Run(phone, "row 1", "row 1");
             var screen = phone.Run("show");
             Assert.Contains("== PO # PO001 (PurchaseOrder)", screen);
             Assert.Contains("Label: Vendor : TYRE MART", screen);
             Assert.Contains("Label: 4 x Tyre 295/80R22.5 | RM 300.00 each", screen);
-            Assert.Contains("[alert] Error: Please sign for the job.", Run(phone, "tap btnApprove", "answer OK"));
-            var shown = Run(phone, "sign", "tap btnApprove");
+            Assert.Contains("[alert] Error: Please sign for the job.", Sample.Run(phone, "tap btnApprove", "answer OK"));
+            var shown = Sample.Run(phone, "sign", "tap btnApprove");
             Assert.Single(shown.Split('\n'), l => l.StartsWith("[alert] Info: PO001 is approved !"));
             Assert.Equal("null", Body(phone, "POST", "Approve/PO?id=PO001"));
             Assert.Contains("\"FileName\":\"SIGN_", Body(phone, "POST", "Upload/Image?eventRecordId=7001"));
@@ -118,7 +116,7 @@ namespace EvnoTro.Tests
         public void Service_request_registration_fills_the_brands_and_a_brand_its_models()
         {
             using var phone = Phone(new[] { "ServiceRequest" });
-            Run(phone, "row 1", "tap icon", "type regNoEntry WXY1234", "tap btnCheckRegNo", "pick brandComboBox Scania");
+            Sample.Run(phone, "row 1", "tap icon", "type regNoEntry WXY1234", "tap btnCheckRegNo", "pick brandComboBox Scania");
             var screen = phone.Run("show");
             Assert.Contains("SfComboBox brandComboBox: Scania [Volvo | Scania]", screen);
             Assert.Contains("SfComboBox modelComboBox: (Model) [R500 | P360]", screen);
@@ -133,13 +131,13 @@ namespace EvnoTro.Tests
         public void Stock_balance_shows_the_balance_of_a_typed_or_scanned_code_and_clears()
         {
             using var phone = Phone(new[] { "FleetStockBal" });
-            Run(phone, "row 1", "type stockCodeEntry TYR001", "tap btnCheck");
+            Sample.Run(phone, "row 1", "type stockCodeEntry TYR001", "tap btnCheck");
             Assert.Contains("Editor summaryEditor: \"TYR001 Tyre 295/80R22.5 | On Hand: 12 | \"", phone.Run("show"));
             phone.Run("tap btnClear");
             var screen = phone.Run("show");
             Assert.Contains("Entry stockCodeEntry: \"\"", screen);
             Assert.DoesNotContain("summaryEditor", screen);
-            Run(phone, "tap confirmScan", "scan TYR001");
+            Sample.Run(phone, "tap confirmScan", "scan TYR001");
             Assert.Contains("On Hand: 12", phone.Run("show"));
             Assert.Equal(2, Sample.Count(phone, "GET", "Stock/Balance?code=TYR001"));
         }
@@ -148,9 +146,9 @@ namespace EvnoTro.Tests
         public void Stock_take_confirms_a_counted_quantity_at_a_location()
         {
             using var phone = Phone(new[] { "FleetStockTake" });
-            Run(phone, "row 1", "pick locationComboBox Store B", "type stockCodeEntry TYR001", "tap btnCheck");
+            Sample.Run(phone, "row 1", "pick locationComboBox Store B", "type stockCodeEntry TYR001", "tap btnCheck");
             Assert.Contains("Editor descriptionEditor: \"Tyre 295/80R22.5\"", phone.Run("show"));
-            Assert.Contains("[alert] Success: Record updated successfully.", Run(phone, "type quantityEntry 4", "tap btnConfirm"));
+            Assert.Contains("[alert] Success: Record updated successfully.", Sample.Run(phone, "type quantityEntry 4", "tap btnConfirm"));
             Assert.Equal(1, Sample.Count(phone, "GET", "Stock/Take?location=Store B&code=TYR001&qty=4"));
             phone.Run("answer OK");
             Assert.DoesNotContain("btnConfirm", phone.Run("show"));
@@ -160,7 +158,7 @@ namespace EvnoTro.Tests
         static PhoneHost NewWorkOrder(string vendorRef = "VR-88", params (string, string)[] data)
         {
             var phone = Phone(new[] { "WorkOrder" }, data: data);
-            Run(phone, "row 1", "tap icon", "pick serviceTypeComboBox Repair", "type odometerEntry 120500");
+            Sample.Run(phone, "row 1", "tap icon", "pick serviceTypeComboBox Repair", "type odometerEntry 120500");
             if (vendorRef != null) phone.Run("type vendorRefEntry " + vendorRef);
             return phone;
         }
@@ -170,13 +168,13 @@ namespace EvnoTro.Tests
         {
             using var phone = NewWorkOrder();
             Assert.Contains("Label disclaimerLbl: Quote the vendor reference.", phone.Run("show"));
-            Run(phone, "tap Next", "row 1 chkItem", "row 3 chkItem", "tap Next", "tap camera_icon", "tap camera_icon");
+            Sample.Run(phone, "tap Next", "row 1 chkItem", "row 3 chkItem", "tap Next", "tap camera_icon", "tap camera_icon");
             var screen = phone.Run("show");
             Assert.Contains("Editor remarkEditor: \"Engine noise | Aircond not cold | \"", screen);
             Assert.Equal(2, screen.Split('\n').Count(l => l.StartsWith("Image: image")));
             phone.Run("tap image");
             Assert.Contains("(ImageViewer)", phone.Run("show"));
-            Run(phone, "back", "tap confirm_icon");
+            Sample.Run(phone, "back", "tap confirm_icon");
             var order = Body(phone, "POST", "Work/Order");
             Assert.Contains("\"TruckId\":\"TRK01\",\"DriverId\":\"ALI\",\"VendorRef\":\"VR-88\",\"WOType\":\"REP\"", order);
             Assert.Contains("\"Odometer\":120500,\"Description\":\"Engine noise\\r\\nAircond not cold\\r\\n\"", order);
@@ -189,9 +187,9 @@ namespace EvnoTro.Tests
         public void A_listed_work_order_updates_its_remark_and_uploads_a_photo_to_its_record()
         {
             using var phone = Phone(new[] { "WorkOrder" });
-            Run(phone, "row 1", "row 1");
+            Sample.Run(phone, "row 1", "row 1");
             Assert.Contains("Editor remarkEditor: \"Engine noise\"", phone.Run("show"));
-            Run(phone, "type remarkEditor Engine noise at idle", "tap camera_icon", "tap confirm_icon");
+            Sample.Run(phone, "type remarkEditor Engine noise at idle", "tap camera_icon", "tap confirm_icon");
             Assert.Contains("\"Description\":\"Engine noise at idle\"", Body(phone, "POST", "Work/Order"));
             Assert.Contains("\"Id\":\"WO01\"", Body(phone, "POST", "Work/Order"));
             Assert.Equal(1, Sample.Count(phone, "POST", "Upload/Image?eventRecordId=5002"));
@@ -200,12 +198,15 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
-        public void Work_order_with_no_issue_ticked_needs_a_photo_then_returns_to_the_list()
+        public void Work_order_with_no_issue_ticked_needs_a_photo_and_takes_gallery_pictures()
         {
             using var phone = NewWorkOrder();
-            Run(phone, "tap Next", "tap Next", "type remarkEditor Brake check");
+            Sample.Run(phone, "tap Next", "tap Next", "type remarkEditor Brake check");
             Assert.Contains("[alert] Error: Please upload minimum 1 image.", phone.Run("tap confirm_icon"));
-            Run(phone, "answer OK", "tap camera_icon", "tap confirm_icon", "answer OK");
+            Sample.Run(phone, "answer OK", "tap attachment_icon");
+            Assert.Equal(2, phone.Run("show").Split('\n').Count(l => l.StartsWith("Image: image")));
+            Sample.Run(phone, "tap confirm_icon", "answer OK");
+            Assert.Equal(2, Sample.Count(phone, "POST", "Upload/Image?eventRecordId=5001"));
             Assert.Contains("(ListViewTemplateAndroid)", phone.Run("show"));
         }
 
@@ -213,7 +214,7 @@ namespace EvnoTro.Tests
         public void Work_order_takes_no_photo_once_it_holds_five()
         {
             using var phone = NewWorkOrder();
-            Run(phone, "tap \"Enter Remarks\"", "tap camera_icon", "tap camera_icon", "tap camera_icon", "tap camera_icon", "tap attachment_icon", "tap camera_icon");
+            Sample.Run(phone, "tap \"Enter Remarks\"", "tap camera_icon", "tap camera_icon", "tap camera_icon", "tap camera_icon", "tap attachment_icon", "tap camera_icon");
             Assert.Contains("[alert] Error: Maximum 5 images", phone.Run("tap camera_icon"));
         }
 
@@ -222,7 +223,7 @@ namespace EvnoTro.Tests
         {
             using var phone = NewWorkOrder(null, ("Work/Order.json", "{\"Message\":\"Odometer is below the last service.\",\"Result\":null}"));
             Assert.Contains("[alert] Error: Please fill in all the field.", phone.Run("tap Next"));
-            Run(phone, "answer OK", "type vendorRefEntry VR-88", "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon");
+            Sample.Run(phone, "answer OK", "type vendorRefEntry VR-88", "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon");
             Assert.Contains("[alert] Error: Odometer is below the last service.", phone.Run("tap confirm_icon"));
             phone.Run("answer OK");
             var screen = phone.Run("show");
@@ -234,8 +235,8 @@ namespace EvnoTro.Tests
         public void Stock_codes_left_empty_or_unknown_show_the_reason()
         {
             using var phone = Phone(new[] { "FleetStockBal" });
-            Assert.Contains("[alert] Error: Please key in stock code.", Run(phone, "row 1", "tap btnCheck"));
-            Assert.Contains("[alert] Error: Stock code not found.", Run(phone, "answer OK", "type stockCodeEntry XYZ", "tap btnCheck"));
+            Assert.Contains("[alert] Error: Please key in stock code.", Sample.Run(phone, "row 1", "tap btnCheck"));
+            Assert.Contains("[alert] Error: Stock code not found.", Sample.Run(phone, "answer OK", "type stockCodeEntry XYZ", "tap btnCheck"));
             phone.Run("answer OK");
             Assert.DoesNotContain("summaryEditor", phone.Run("show"));
         }

@@ -64,11 +64,13 @@ namespace EvnoTro.Tests
             Assert.Contains("Label: 12.50", screen);
             phone.Run("check chargeCheckBox");
             Assert.Contains("chargeCheckBox is disabled", phone.Run("check chargeCheckBox"));
+            phone.Run("row 3 chargeCheckBox");
             phone.Run("type remarkEditor late dinner");
             Assert.Contains("[alert] Success: Allowance recorded successfully. [OK]", phone.Run("tap btnConfirm"));
             var body = Body(phone, "Save/Allowance?date=" + DateTime.Now.ToString("yyyy-MM-dd") + "&id=T001");
             Assert.Contains("{\"ChargeCode\":\"MEAL\",\"Description\":\"Meal allowance\",\"Remark\":\"LATE DINNER\",\"Status\":\"\",\"IsSelected\":true,\"IsEnable\":false", body);
             Assert.Contains("\"Remark\":\"PLUS HIGHWAY\"", body);
+            Assert.Contains("{\"ChargeCode\":\"NIGHT\",\"Description\":\"Night allowance\",\"Remark\":\"\",\"Status\":\"\",\"IsSelected\":true", body);
         }
 
         [Fact]

@@ -32,6 +32,8 @@ namespace EvnoTro.Tests
             return ("Download/Menu.json", menu.ToJsonString());
         }
 
+        public static string Run(PhoneHost phone, params string[] commands) => string.Concat(commands.Select(phone.Run));
+
         public static int Count(PhoneHost phone, string method, string path) => phone.Backend.Requests.Count(r => r.Method == method && r.Path == path);
     }
 
@@ -148,7 +150,7 @@ namespace EvnoTro.Tests
             using var phone = new PhoneHost(TestData.Folder(("Download/Menu.json", "{\"Message\":\"Invalid Session !\",\"Result\":null}")));
             Assert.Contains("Error: Invalid Session ! [OK]", phone.Start());
             var screen = phone.Run("answer OK") + phone.Run("show");
-            Assert.DoesNotContain("Label: Ali Bin Ahmad", screen);
+            Assert.Contains("[host] the app has closed", screen);
             Assert.Equal(1, Sample.Count(phone, "GET", "Download/Menu"));
         }
     }

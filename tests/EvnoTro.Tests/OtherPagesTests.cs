@@ -129,19 +129,22 @@ namespace EvnoTro.Tests
             Assert.Contains("Button btnPrint: [Change]", screen);
             Assert.Contains("[alert] Error: Please fill in all the field. [OK]", phone.Run("tap btnPrint"));
             phone.Run("answer OK");
+            phone.Run("type macAddressEntry not-a-mac");
+            Assert.Contains("[alert] Error: Please check your printer.", phone.Run("tap btnPrint"));
+            phone.Run("answer OK");
             phone.Run("type macAddressEntry AC:3F:A4:00:11:22");
             Assert.Contains("[device] printer AC:3F:A4:00:11:22 connected", phone.Run("tap btnPrint"));
         }
 
         [Fact]
-        public void Logout_clears_the_session_and_returns_to_the_start()
+        public void Logout_clears_the_session_and_closes_the_app()
         {
             using var phone = Open(new[] { "LogBook" }, false);
-            phone.Run("tap Logout");
-            var screen = phone.Run("show");
-            Assert.Contains("== Main Menu (NewMainMenuAndroid)", screen);
-            Assert.Contains("ListView listView: 0 rows", screen);
-            Assert.Equal(1, Sample.Count(phone, "GET", "Download/Menu"));
+            int requests = phone.Backend.Requests.Count;
+            Assert.Contains("[device] the app has closed; starting it again signs in", phone.Run("tap Logout"));
+            Assert.Contains("[host] the app has closed", phone.Run("show"));
+            Assert.False(Xamarin.Essentials.Preferences.ContainsKey("SessionBaseURI"));
+            Assert.Equal(requests, phone.Backend.Requests.Count);
         }
 
         [Fact]

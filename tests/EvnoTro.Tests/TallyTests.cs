@@ -65,10 +65,11 @@ namespace EvnoTro.Tests
             Assert.Contains("Entry TallyByPalletQtyEntry: \"48\"", screen);
             Assert.Contains("Entry TallyByPalletQtyUOM: \"CTN\"", screen);
             Assert.Contains("Label: Location: A-01-01", screen);
+            phone.Run("type TallyByPalletQtyEntry 47");
             Assert.Contains("[alert] Success: Pallet has been saved successfully.", phone.Run("tap btnConfirmTallyByPallet"));
             var body = Posted(phone, "Tally/InPalletDetailRecord");
             Assert.Contains("\"LinkId\":\"TI002\"", body);
-            Assert.Contains("\"Quantity\":48,\"Uom\":\"CTN\",\"CargoId\":\"CG-77\"", body);
+            Assert.Contains("\"Quantity\":47,\"Uom\":\"CTN\",\"CargoId\":\"CG-77\"", body);
             Assert.Contains("\"Id\":\"P0001\"", body);
         }
 
@@ -76,7 +77,7 @@ namespace EvnoTro.Tests
         public void Tally_in_by_product_posts_the_pallet_and_a_serial_product_its_serials()
         {
             using var phone = Open("TallyInProduct", 2);
-            phone.Run("type qrCodeEntry SKU100,B-88,12.00");
+            Sample.Run(phone, "tap barcode_icon", "scan SKU100,B-88,12.00");
             var screen = phone.Run("show");
             Assert.Contains("Entry qrCodeEntry: \"SKU100\"", screen);
             Assert.Contains("Entry batchNoEntry: \"B88\"", screen);
@@ -84,8 +85,9 @@ namespace EvnoTro.Tests
             Assert.Contains("[alert] Success: New pallet added.", phone.Run("tap confirm_icon"));
             Assert.Contains("\"ProductCode\":\"SKU100\"", Posted(phone, "New/Pallet?linkId=TI002"));
             Assert.Contains("\"String01\":\"B88\"", Posted(phone, "New/Pallet?linkId=TI002"));
+            Assert.Contains("\"Qty\":12,", Posted(phone, "New/Pallet?linkId=TI002"));
             phone.Run("answer OK");
-            phone.Run("type qrCodeEntry PHONE01");
+            Sample.Run(phone, "tap barcode_icon", "scan PHONE01");
             phone.Run("tap confirm_icon");
             phone.Run("answer OK");
             Assert.Contains("Label: Pallet Id: PLT-0099", phone.Run("show"));
@@ -106,7 +108,7 @@ namespace EvnoTro.Tests
             Assert.Contains("Label: Teak, set of 2", screen);
             Assert.Contains("CustomEntry String01", screen);
             Assert.DoesNotContain("M3", screen);
-            phone.Run("type palletNo " + Daldania);
+            Sample.Run(phone, "tap barcode_icon", "scan " + Daldania);
             screen = phone.Run("show");
             Assert.Contains("CustomEntry quantity: \"24\"", screen);
             Assert.Contains("CustomEntry String01: \"123456789\"", screen);
@@ -124,13 +126,12 @@ namespace EvnoTro.Tests
             using var phone = Open("TallyIn", 2);
             phone.Run("tap VAS");
             Assert.Contains("Label: Shrink wrapping", phone.Run("show"));
-            phone.Run("check chkSelected");
-            phone.Run("type qtyEditor 3");
+            Sample.Run(phone, "check chkSelected", "type qtyEditor 3", "row 2 chkSelected", "row 2 qtyEditor", "type qtyEditor 2");
             Assert.Contains("[alert] Success: VAS recorded successfully.", phone.Run("tap btnConfirm"));
             phone.Run("answer OK");
             Assert.Contains("(WMS_DetailsPage)", phone.Run("show"));
             Assert.Equal("[{\"ChargeCode\":\"WRAP\",\"Description\":\"Shrink wrapping\",\"Uom\":\"PLT\",\"Qty\":3,\"IsSelected\":true},"
-                + "{\"ChargeCode\":\"LABEL\",\"Description\":\"Labelling\",\"Uom\":\"CTN\",\"Qty\":0,\"IsSelected\":false}]", Posted(phone, "Save/VASChargeList?documentNo=TI002"));
+                + "{\"ChargeCode\":\"LABEL\",\"Description\":\"Labelling\",\"Uom\":\"CTN\",\"Qty\":2,\"IsSelected\":true}]", Posted(phone, "Save/VASChargeList?documentNo=TI002"));
         }
 
         [Fact]
@@ -138,7 +139,7 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("TallyIn", 2, "EVMEVO", Defaults("TI002-2", Evmevo, "{\"Qty\":0}"));
             phone.Run("row 2");
-            phone.Run("type palletNo " + Evmevo);
+            Sample.Run(phone, "tap barcode_icon", "scan " + Evmevo);
             var screen = phone.Run("show");
             Assert.Contains("CustomEntry String01: \"PART0000000042\"", screen);
             Assert.Contains("CustomEntry String02: \"12\"", screen);
@@ -149,9 +150,8 @@ namespace EvnoTro.Tests
         [Fact]
         public void A_BARRYNEW_batch_keeps_its_last_ten_characters()
         {
-            using var phone = Open("TallyIn", 2, "BARRYNEW", Defaults("TI002-1", "PLT-0001", "{\"Qty\":5,\"String01\":\"XX1234567890\"}"));
-            phone.Run("row 1");
-            phone.Run("type palletNo PLT-0001");
+            using var phone = Open("TallyIn", 2, "BARRYNEW");
+            Sample.Run(phone, "row 1", "tap String01", "scan XX1234567890");
             Assert.Contains("CustomEntry String01: \"1234567890\"", phone.Run("show"));
         }
 
@@ -169,13 +169,17 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
-        public void A_mandatory_attribute_left_empty_stops_the_pallet()
+        public void A_mandatory_attribute_left_empty_stops_the_pallet_until_it_is_typed_and_a_given_date_is_posted()
         {
-            using var phone = Open("TallyIn", 2, "", Defaults("TI002-1", "PLT-0002", "{\"Qty\":5}"));
+            using var phone = Open("TallyIn", 2, "", Defaults("TI002-1", "PLT-0002", "{\"Qty\":5,\"MfgDate\":\"2024-11-30\"}"));
             phone.Run("row 1");
             phone.Run("type palletNo PLT-0002");
             Assert.Contains("[alert] Missing field: Please fill in all mandatory field.", phone.Run("tap confirm_icon"));
             Assert.Equal(0, Sample.Count(phone, "POST", "New/Pallet?linkId=TI002"));
+            Sample.Run(phone, "answer OK", "type String01 B-77", "tap confirm_icon");
+            var body = Posted(phone, "New/Pallet?linkId=TI002");
+            Assert.Contains("\"String01\":\"B-77\"", body);
+            Assert.Contains("\"MfgDate\":\"2024-11-30\"", body);
         }
 
         [Fact]
@@ -205,7 +209,7 @@ namespace EvnoTro.Tests
         public void An_unknown_product_loads_no_defaults()
         {
             using var phone = Open("TallyInProduct", 2);
-            Assert.Contains("[alert] Error: Product not found.", phone.Run("type qrCodeEntry NOPE1"));
+            Assert.Contains("[alert] Error: Product not found.", Sample.Run(phone, "tap barcode_icon", "scan NOPE1"));
         }
 
         [Fact]

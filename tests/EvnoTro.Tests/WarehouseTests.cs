@@ -70,13 +70,13 @@ namespace EvnoTro.Tests
         public void Picking_verification_shows_a_picking_fills_a_pallet_and_posts_it()
         {
             using var phone = Open("PickingVerify");
-            phone.Run("type pickingNoEntry PK100");
+            Sample.Run(phone, "tap pickingNoScan", "scan PK100");
             var screen = phone.Run("show");
             Assert.Contains("Label: Customer: ACME Trading", screen);
             Assert.Contains("SfDataGrid pickingGrid: SKU | Qty | Done", screen);
             Assert.Contains("SKU-100 | 4/10 | N", screen);
             phone.Run("row 1 pickingGrid");
-            phone.Run("type palletIDEntry PL0001");
+            Sample.Run(phone, "tap palletIDScan", "scan PL0001");
             screen = phone.Run("show");
             Assert.Contains("Entry qtyEntry: \"6\"", screen);
             Assert.Contains("Entry uomEntry: \"CTN\"", screen);
@@ -91,7 +91,7 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("Putaway");
             Assert.Contains("reasonBox: [Location full | Location damaged]", phone.Run("show"));
-            phone.Run("type palletIdEntry PL0002");
+            Sample.Run(phone, "tap palletScan", "scan PL0002");
             var screen = phone.Run("show");
             Assert.Contains("Entry suggestedEntry: \"B-02-03\"", screen);
             Assert.Single(screen.Split('\n'), l => l.Contains("Label: Product: SKU-100 Widget"));
@@ -167,6 +167,8 @@ namespace EvnoTro.Tests
             Assert.Contains("Label Scanned: Scanned: 2", screen);
             Assert.Contains("Label Balance: Balance: 1", screen);
             Assert.Equal(1, Sample.Count(phone, "POST", "Add/StuffingJob?id=CT01&doNo=DO1001"));
+            phone.Run("type doNoEntry do1002");
+            Assert.Equal(1, Sample.Count(phone, "POST", "Add/StuffingJob?id=CT01&doNo=DO1002"));
             phone.Run("type sealNoEntry sl778");
             phone.Run("tap confirm_icon");
             Assert.Contains("[alert] Success: Container seal updated. [OK]", phone.Run("answer Yes"));
@@ -214,7 +216,7 @@ namespace EvnoTro.Tests
         public void An_unknown_pallet_shows_the_server_message_and_leaves_the_quantity_empty()
         {
             using var phone = Open("PickingVerify");
-            phone.Run("type pickingNoEntry PK100");
+            Sample.Run(phone, "tap pickingNoScan", "scan PK100");
             phone.Run("row 1 pickingGrid");
             phone.Run("tap palletIDScan");
             Assert.Contains("[alert] Error: Pallet not found. [OK]", phone.Run("scan PL9999"));
@@ -228,9 +230,9 @@ namespace EvnoTro.Tests
         public void A_server_error_reply_is_shown_and_nothing_is_counted()
         {
             using var phone = Open("PickingVerify", ("Verify/Picking.json", Error));
-            phone.Run("type pickingNoEntry PK100");
+            Sample.Run(phone, "tap pickingNoScan", "scan PK100");
             phone.Run("row 1 pickingGrid");
-            phone.Run("type palletIDEntry PL0001");
+            Sample.Run(phone, "tap palletIDScan", "scan PL0001");
             Assert.Contains("[alert] Error: Location is locked. [OK]", phone.Run("tap Confirm"));
             phone.Run("answer OK");
             var screen = phone.Run("show");

@@ -18,11 +18,20 @@ namespace EvnoTro.CustomRenderer
     }
 
     /// <summary>
-    /// A DatePicker that can be left empty: NullableDate is null until a date is chosen.
+    /// A DatePicker that can be left empty: NullableDate is null until a date is chosen or given,
+    /// and a date given or picked is both NullableDate and Date.
     /// </summary>
     public class CustomDatePicker : DatePicker
     {
-        public static readonly BindableProperty NullableDateProperty = BindableProperty.Create(nameof(NullableDate), typeof(DateTime?), typeof(CustomDatePicker), null);
+        public static readonly BindableProperty NullableDateProperty = BindableProperty.Create(nameof(NullableDate), typeof(DateTime?), typeof(CustomDatePicker), null,
+            propertyChanged: (picker, oldValue, newValue) => { if (newValue is DateTime date) ((CustomDatePicker)picker).Date = date; });
+
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == DateProperty.PropertyName)
+                NullableDate = Date;
+        }
 
         public DateTime? NullableDate
         {

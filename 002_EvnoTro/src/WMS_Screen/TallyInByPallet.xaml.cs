@@ -22,6 +22,7 @@ namespace EvnoTro.WMS_Screen
         string recordIds;
         string cargoIds;
         int incompletedFlag;
+        string lookedUpId;
         public TallyInByPallet(string recordId)
         {
             InitializeComponent();
@@ -88,8 +89,10 @@ namespace EvnoTro.WMS_Screen
             clsPalletTrx tallyInPalletCallUrl = new clsPalletTrx();
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
-                // The record below is built from this lookup's reply.
-                await TallyInPalletCallWebService(recordIds);
+                // The record below is built from a lookup of this pallet ID: one is awaited unless the
+                // details shown (and perhaps changed since) are already this pallet's.
+                if (lookedUpId != TallyByPalletEntry.Text)
+                    await TallyInPalletCallWebService(recordIds);
                 // Saving goes ahead only when this lookup has returned a cargo ID.
                 if (incompletedFlag == 1)
                 {
@@ -174,6 +177,7 @@ namespace EvnoTro.WMS_Screen
                 }
                 // A non-empty cargo ID from this lookup turns on saving; a failed lookup turns it off.
                 incompletedFlag = cargoIds != "" ? 1 : 0;
+                lookedUpId = cargoIds != "" ? TallyByPalletEntry.Text : null;
             }
         }
     }

@@ -104,7 +104,9 @@ namespace EvnoTro.WMS_Screen
 
                     unitBox.Text = record.DefaultProductUom;
                     statusBox.Text = record.DefaultStockStatus;
-                    quantityEntry.Text = record.DefaultQty.ToString();
+                    // A split label's own quantity stays.
+                    if (!gotSplitSKU)
+                        quantityEntry.Text = record.DefaultQty.ToString();
                     palletSize = record.PalletSize[0].Key;
 
                     units = new List<string>();
