@@ -150,6 +150,8 @@ namespace EvnoTro.Host
         {
             var o = Find(name, x => x is Picker || x is DatePicker || x is TimePicker || Devices.Pickable(x));
             if (o == null || Devices.Pick(o, value)) return;
+            // A phone's picker takes the focus as its dialog opens and loses it as the dialog closes.
+            if (o is Picker || o is DatePicker || o is TimePicker) Focus((VisualElement)o);
             switch (o)
             {
                 case Picker p:
@@ -162,6 +164,7 @@ namespace EvnoTro.Host
                 case DatePicker _: case TimePicker _: Console.WriteLine("[host] pick " + name + " yyyy-MM-dd or HH:mm"); break;
                 default: Console.WriteLine("[host] cannot pick in " + name); break;
             }
+            Unfocus(null);
         }
 
         void Check(string name)

@@ -71,6 +71,8 @@ namespace EvnoTro.Tests
             Assert.Contains("\"LinkId\":\"TI002\"", body);
             Assert.Contains("\"Quantity\":47,\"Uom\":\"CTN\",\"CargoId\":\"CG-77\"", body);
             Assert.Contains("\"Id\":\"P0001\"", body);
+            Sample.Run(phone, "answer OK", "tap TallyByPalletBarCode_icon", "scan P0001", "tap btnConfirmTallyByPallet");
+            Assert.Contains("\"Quantity\":48,\"Uom\":\"CTN\",\"CargoId\":\"CG-77\"", phone.Backend.Requests.Last(r => r.Method == "POST").Body);
         }
 
         [Fact]
@@ -87,7 +89,8 @@ namespace EvnoTro.Tests
             Assert.Contains("\"String01\":\"B88\"", Posted(phone, "New/Pallet?linkId=TI002"));
             Assert.Contains("\"Qty\":12,", Posted(phone, "New/Pallet?linkId=TI002"));
             phone.Run("answer OK");
-            Sample.Run(phone, "tap barcode_icon", "scan PHONE01");
+            Sample.Run(phone, "type qrCodeEntry PHONE01", "type batchNoEntry B1");
+            Assert.Contains("CustomEntry quantityEntry: \"2\"", phone.Run("show"));
             phone.Run("tap confirm_icon");
             phone.Run("answer OK");
             Assert.Contains("Label: Pallet Id: PLT-0099", phone.Run("show"));
@@ -176,9 +179,10 @@ namespace EvnoTro.Tests
             phone.Run("type palletNo PLT-0002");
             Assert.Contains("[alert] Missing field: Please fill in all mandatory field.", phone.Run("tap confirm_icon"));
             Assert.Equal(0, Sample.Count(phone, "POST", "New/Pallet?linkId=TI002"));
-            Sample.Run(phone, "answer OK", "type String01 B-77", "tap confirm_icon");
+            Sample.Run(phone, "answer OK", "type String01 B-77", "pick ExpiryDate " + System.DateTime.Today.ToString("yyyy-MM-dd"), "tap confirm_icon");
             var body = Posted(phone, "New/Pallet?linkId=TI002");
             Assert.Contains("\"String01\":\"B-77\"", body);
+            Assert.Contains("\"ExpiryDate\":\"" + System.DateTime.Today.ToString("yyyy-MM-dd") + "\"", body);
             Assert.Contains("\"MfgDate\":\"2024-11-30\"", body);
         }
 

@@ -90,8 +90,8 @@ namespace EvnoTro.WMS_Screen
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
                 // The record below is built from a lookup of this pallet ID: one is awaited unless the
-                // details shown (and perhaps changed since) are already this pallet's.
-                if (lookedUpId != TallyByPalletEntry.Text)
+                // details shown (and perhaps changed since) are still this pallet's.
+                if (lookedUpId != TallyByPalletEntry.Text || cargoIds == "")
                     await TallyInPalletCallWebService(recordIds);
                 // Saving goes ahead only when this lookup has returned a cargo ID.
                 if (incompletedFlag == 1)
@@ -112,6 +112,7 @@ namespace EvnoTro.WMS_Screen
                         TallyByPalletEntry.Text = "";
                         TallyByPalletQtyEntry.Text = "";
                         TallyByPalletQtyUOM.Text = "";
+                        lookedUpId = null;
                         TallyByPalletEntry.Focus();
                     }
 

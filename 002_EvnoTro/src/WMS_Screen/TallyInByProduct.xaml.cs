@@ -92,7 +92,7 @@ namespace EvnoTro.WMS_Screen
         /// in whenever the response arrives. An empty PalletSize list throws here and is shown as
         /// an alert.
         /// </summary>
-        private async void GetDropDownValue()
+        private async void GetDropDownValue(bool splitLabel = false)
         {
             try
             {
@@ -105,7 +105,7 @@ namespace EvnoTro.WMS_Screen
                     unitBox.Text = record.DefaultProductUom;
                     statusBox.Text = record.DefaultStockStatus;
                     // A split label's own quantity stays.
-                    if (!gotSplitSKU)
+                    if (!splitLabel)
                         quantityEntry.Text = record.DefaultQty.ToString();
                     palletSize = record.PalletSize[0].Key;
 
@@ -359,7 +359,6 @@ namespace EvnoTro.WMS_Screen
                         }
 
                         // Clears the values of the previous product before the new defaults load.
-                        gotSplitSKU = false;
                         quantityEntry.Text = "0";
                         statusEntry.Text = "0";
                         batchNoEntry.Text = string.Empty;
@@ -385,7 +384,8 @@ namespace EvnoTro.WMS_Screen
                 quantityEntry.Text = "0";
                 statusEntry.Text = "0";
                 batchNoEntry.Text = string.Empty;
-                // The batch field stays mandatory on confirm until a code without a batch comes.
+                // Once set, the batch field stays mandatory on confirm for the rest of this page's
+                // life, because nothing in this class sets the flag back to false.
                 gotSplitSKU = true;
                 var items = qrCodeEntry.Text.Split(',');
                 productCode = items[0].Replace("*", string.Empty);
@@ -406,7 +406,7 @@ namespace EvnoTro.WMS_Screen
                 batchNoEntry.Text = String01;
                 quantityEntry.Text = number.ToString();
 
-                GetDropDownValue();
+                GetDropDownValue(true);
             }
             catch (Exception ex)
             {
