@@ -32,10 +32,12 @@ namespace ZXing.Net.Mobile.Forms
 
         public void ResumeAnalysis() => IsAnalyzing = true;
 
-        /// <summary>The camera sees a code holding text; a paused scanner ignores it.</summary>
+        /// <summary>The camera sees a code holding text: as a code held before it stays in view, it is read on two
+        /// frames before the app's main thread runs; a paused scanner ignores a frame.</summary>
         internal void Scan(string text)
         {
-            if (IsAnalyzing) OnScanResult?.Invoke(new Result(text, null, null, BarcodeFormat.QR_CODE));
+            for (int frame = 0; frame < 2; frame++)
+                if (IsAnalyzing) OnScanResult?.Invoke(new Result(text, null, null, BarcodeFormat.QR_CODE));
         }
     }
 }
