@@ -12,8 +12,8 @@ namespace EvnoTro.Models
         {
             try
             {
-                RijndaelManaged aes = new RijndaelManaged();
-                MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+                using RijndaelManaged aes = new RijndaelManaged();
+                using MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
                 byte[] key = new byte[32];
                 byte[] temp = md5.ComputeHash(ASCIIEncoding.ASCII.GetBytes(EncryptionKey));
                 Array.Copy(temp, 0, key, 0, 16);
@@ -21,7 +21,7 @@ namespace EvnoTro.Models
                 aes.Key = key;
                 aes.Mode = CipherMode.ECB;
                 aes.Padding = PaddingMode.PKCS7;
-                ICryptoTransform AESTransform = aes.CreateEncryptor();
+                using ICryptoTransform AESTransform = aes.CreateEncryptor();
                 byte[] Data = ASCIIEncoding.ASCII.GetBytes(input);
                 return Convert.ToBase64String(AESTransform.TransformFinalBlock(Data, 0, Data.Length));
             }

@@ -99,16 +99,16 @@ namespace MiteRen.Models
                         throw new Exception("Event Date & Time cannot be future value");
                 }
 
-                // Any timed event, with or without an Action, needs truck and driver IC data.
+                // Any timed event, with or without an Action, needs truck data and a driver ID or IC.
                 if (DateTime.HasValue)
                 {
                     if(TruckId is null || TruckId.Length < 2 || TruckId.Length > 10)
                         throw new Exception("TruckId must be 2-10 chars");
 
-                    if (DriverIC is null || DriverIC.Length < 8 || DriverIC.Length > 20)
+                    if (!string.IsNullOrEmpty(DriverIC) && (DriverIC.Length < 8 || DriverIC.Length > 20))
                         throw new Exception("DriverIC must be 8-20 chars");
 
-                    if (DriverIC.Length == 0 && DriverId.Length == 0)
+                    if (string.IsNullOrEmpty(DriverIC) && string.IsNullOrEmpty(DriverId))
                         throw new Exception("Driver Id or IC is required");
                 }
             }
