@@ -59,7 +59,8 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("CycleCount");
             phone.Run("row 1");
-            phone.Run("type locationEntry B-09-09");
+            Sample.Run(phone, "tap locationScan", "scan B-09-09");
+            Assert.Contains("Entry locationEntry: \"B-09-09\"", phone.Run("show"));
             phone.Run("type productEntry SKU-300");
             phone.Run("type qtyEntry 0");
             phone.Run("tap Confirm");

@@ -179,6 +179,7 @@ namespace EvnoTro.WMS_Screen
                 // does not arrive there. Setting the text then triggers Handle_TextChanged.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         Navigation.PopAsync();

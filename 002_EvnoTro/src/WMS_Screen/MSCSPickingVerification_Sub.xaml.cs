@@ -234,6 +234,7 @@ namespace EvnoTro.WMS_Screen
                 // lookup in scan mode.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         Navigation.PopAsync();

@@ -77,6 +77,7 @@ namespace EvnoTro.WMS_Screen
                 ZXingScannerPage scanPage = new ZXingScannerPage();
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await Navigation.PopAsync();

@@ -368,6 +368,7 @@ namespace EvnoTro.WMS_Screen
                 await Navigation.PushAsync(scanPage);
 
                 scanPage.OnScanResult += (result) => {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(() => {
 
                         // The scanner page is popped from the main thread before the field is set,

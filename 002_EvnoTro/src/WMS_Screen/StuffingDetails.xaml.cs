@@ -341,6 +341,7 @@ namespace EvnoTro.WMS_Screen
                 // the number when the entry was empty.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         try

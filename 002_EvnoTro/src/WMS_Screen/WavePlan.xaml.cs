@@ -150,6 +150,7 @@ namespace EvnoTro.WMS_Screen
 
                 scanPage.OnScanResult += (result) =>
 				{
+					scanPage.IsAnalyzing = false;
 					Device.BeginInvokeOnMainThread(async() =>
                     {
                         // Set before the entry text changes so Handle_TextChanged ignores this
