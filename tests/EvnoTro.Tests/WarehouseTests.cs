@@ -85,6 +85,8 @@ namespace EvnoTro.Tests
             phone.Run("answer OK");
             Assert.Contains("Label: Completed: 10 / 10", phone.Run("show"));
             Assert.Contains("\"Quantity\":6,\"Uom\":\"CTN\"", Body(phone, "Verify/Picking?linkId=PK100&productCode=SKU-100"));
+            Sample.Run(phone, "tap palletIDScan", "scan PL9999", "answer OK", "type qtyEntry 3", "type uomEntry CTN", "tap Confirm");
+            Assert.DoesNotContain("PL0001", phone.Backend.Requests.Last(r => r.Method == "POST").Body);
         }
 
         [Fact]
@@ -107,6 +109,8 @@ namespace EvnoTro.Tests
             Assert.Contains("\"NewLocation\":\"B-05-01\",", body);
             Assert.Contains("\"CheckDigit\":7,", body);
             Assert.Contains("\"ReasonCode\":\"FULL\",", body);
+            Sample.Run(phone, "answer OK", "tap palletScan", "scan PL9999", "answer OK", "tap confirmScan", "scan B-05-02", "type checkDigitEntry 4", "pick reasonBox Location full", "tap Confirm");
+            Assert.DoesNotContain("PL0002", phone.Backend.Requests.Last(r => r.Method == "POST").Body);
         }
 
         [Fact]

@@ -308,13 +308,14 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
+                publicPicking = new clsPalletTrx();
                 var responseText = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getPickPalletURL(linkId, publicProduct.ProductCode, palletID), this);
                 var response = JsonConvert.DeserializeObject<clsResponse>(responseText);
 
                 if (response.IsGood)
                 {
                     // Result is read from the raw text into clsPalletTrx. A response that is not
-                    // good leaves the previous pallet and the qty and UOM fields unchanged.
+                    // good leaves the empty pallet and the qty and UOM fields unchanged.
                     publicPicking = JObject.Parse(responseText)["Result"].ToObject<clsPalletTrx>();
                     qtyEntry.Text = publicPicking.Quantity.ToString();
                     uomEntry.Text = publicPicking.Uom;

@@ -113,9 +113,10 @@ namespace EvnoTro.WMS_Screen
         /// </summary>
         private async void GetPageContent(string palletID)
         {
-            // Clears the previous pallet's summary before the call, so a failed lookup leaves the
-            // summary empty while suggestedEntry keeps its old text.
+            // Clears the previous pallet's summary and transaction before the call, so a failed
+            // lookup leaves the summary empty while suggestedEntry keeps its old text.
             summaryDescription.Children.Clear();
+            palletTrx = new clsPalletTrx();
 
             try
             {
