@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using EvnoTro.Host;
@@ -191,8 +192,10 @@ namespace EvnoTro.Tests
         [Fact]
         public void Wave_plan_posts_a_scanned_serial_and_shows_the_returned_card()
         {
-            using var phone = Open("Sorting");
-            phone.Run("row 1");
+            var folder = TestData.Folder(Sample.Menu(new[] { "Sorting" }));
+            using var phone = new PhoneHost(folder);
+            phone.Start();
+            Sample.Run(phone, "row 1", "row 1");
             phone.Run("tap barCode.png");
             phone.Run("scan SN0003");
             var screen = phone.Run("show");
@@ -201,6 +204,9 @@ namespace EvnoTro.Tests
             var body = Body(phone, "Save/WavePlanSerial");
             Assert.Contains("\"Items\":[{\"ProductCode\":\"SN0003\",\"OrderQty\":0,\"LoadQty\":1,", body);
             Assert.Contains("\"Id\":\"WP01\"", body);
+            File.WriteAllText(Path.Combine(folder, "Save", "WavePlanSerial.json"), Error);
+            Sample.Run(phone, "tap barCode.png", "scan SN0004", "answer OK");
+            Assert.Contains("1. Put to wall | Order: SO-1002 | Bin: 3", phone.Run("show"));
         }
 
         [Fact]

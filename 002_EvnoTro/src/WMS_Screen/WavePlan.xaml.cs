@@ -18,6 +18,7 @@ namespace EvnoTro.WMS_Screen
         public ObservableCollection<List<clsCaptionValue>> SerialCollection = new ObservableCollection<List<clsCaptionValue>>();
         public int serialCount;
         public bool skipTextChanged;
+        public bool savingSerial;
 
         /// <summary>
         /// Page for scanning serials during wave-plan sorting and showing the server's reply for
@@ -179,7 +180,8 @@ namespace EvnoTro.WMS_Screen
 			try
 			{
 				skipTextChanged = false;
-                if (!string.IsNullOrEmpty(SerialNoEntry.Text))
+				// A serial still being saved, e.g. a scanner burst followed by Return, is not posted again.
+                if (!string.IsNullOrEmpty(SerialNoEntry.Text) && !savingSerial)
 				{
 					var item = new clsWhsItem();
 					item.ProductCode = SerialNoEntry.Text;
@@ -189,7 +191,9 @@ namespace EvnoTro.WMS_Screen
 					lst.Add(item);
 					publicHeader.Items = lst;
 
+					savingSerial = true;
 					var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, publicHeader, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveWavePlanSerial(), this);
+					savingSerial = false;
 					var response = JsonConvert.DeserializeObject<clsResponse>(responseStr);
 
 					if (response.IsGood)
@@ -217,7 +221,9 @@ namespace EvnoTro.WMS_Screen
 							Padding = 5
 						};
 						// Each created cell takes the next unrendered group and advances
-						// serialCount; the break limits one cell to one group.
+						// serialCount; the break limits one cell to one group. Cells created
+						// again after the last group start over from the first.
+						if (serialCount >= SerialCollection.Count) serialCount = 0;
 						for (int i = serialCount; i < SerialCollection.Count; i++)
 						{
 							for (int j = 0; j < SerialCollection[i].Count; j++)
