@@ -22,6 +22,7 @@ namespace EvnoTro.WMS_Screen
         ObservableCollection<string> scannedDO = new ObservableCollection<string>();
         List<AppImage> images = new List<AppImage>();
         bool showAttachedPhoto = true;
+        bool addingJob;
         public StuffingDetails(List<clsCaptionValue> details, string id, string linkId,string orderNo, string jobNo)
         {
             InitializeComponent();
@@ -366,11 +367,14 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                // Empty input is ignored. The number is added to the list only after the server
-                // accepts it.
-                if (!String.IsNullOrEmpty(doNo))
+                // Empty input is ignored, and so is a number while one is still being added (a
+                // scanner burst followed by Return). The number is added to the list only after
+                // the server accepts it.
+                if (!String.IsNullOrEmpty(doNo) && !addingJob)
                 {
+                    addingJob = true;
                     clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, null, Settings.SessionBaseURI, ControllerUtil.postAddStuffingJob(this.publicId, doNo), this));
+                    addingJob = false;
                     if (result.IsGood)
                     {
                         this.UpdateScannedList(doNo);
