@@ -241,6 +241,9 @@ namespace EvnoTro.WMS_Screen
             {
                 CommonFunctionInterface commonFunctionInterface = DependencyService.Get<CommonFunctionInterface>();
                 string result = await commonFunctionInterface.CallWebService((short)0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSearchPickingNoURL(pickingNo), this);
+                // A reply for a number no longer in the entry is left to the lookup of the newer one.
+                if (pickingNo != pickingNoEntry.Text)
+                    return;
                 // The response is parsed twice. The first pass reads only the IsGood flag, and the
                 // second pulls the "Result" node into the header model.
                 if (JsonConvert.DeserializeObject<EvnoTro.Models.clsResponse>(result).IsGood)

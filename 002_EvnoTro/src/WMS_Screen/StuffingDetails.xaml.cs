@@ -477,6 +477,7 @@ namespace EvnoTro.WMS_Screen
                         stream2.CopyTo(ms);
                         imageByte = ms.ToArray();
                     }
+                    stream2.Dispose();
                     image.Source = ImageSource.FromStream(() => { return new MemoryStream(imageByte); });
 
                     this.AddThumbnailToImageGrid(image, Image);
