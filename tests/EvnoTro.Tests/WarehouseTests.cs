@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using EvnoTro.Host;
@@ -59,7 +60,8 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("CycleCount");
             phone.Run("row 1");
-            phone.Run("type locationEntry B-09-09");
+            Sample.Run(phone, "tap locationScan", "scan B-09-09");
+            Assert.Contains("Entry locationEntry: \"B-09-09\"", phone.Run("show"));
             phone.Run("type productEntry SKU-300");
             phone.Run("type qtyEntry 0");
             phone.Run("tap Confirm");
@@ -84,6 +86,8 @@ namespace EvnoTro.Tests
             phone.Run("answer OK");
             Assert.Contains("Label: Completed: 10 / 10", phone.Run("show"));
             Assert.Contains("\"Quantity\":6,\"Uom\":\"CTN\"", Body(phone, "Verify/Picking?linkId=PK100&productCode=SKU-100"));
+            Sample.Run(phone, "tap palletIDScan", "scan PL9999", "answer OK", "type qtyEntry 3", "type uomEntry CTN", "tap Confirm");
+            Assert.DoesNotContain("PL0001", phone.Backend.Requests.Last(r => r.Method == "POST").Body);
         }
 
         [Fact]
@@ -106,6 +110,8 @@ namespace EvnoTro.Tests
             Assert.Contains("\"NewLocation\":\"B-05-01\",", body);
             Assert.Contains("\"CheckDigit\":7,", body);
             Assert.Contains("\"ReasonCode\":\"FULL\",", body);
+            Sample.Run(phone, "answer OK", "tap palletScan", "scan PL9999", "answer OK", "tap confirmScan", "scan B-05-02", "type checkDigitEntry 4", "pick reasonBox Location full", "tap Confirm");
+            Assert.DoesNotContain("PL0002", phone.Backend.Requests.Last(r => r.Method == "POST").Body);
         }
 
         [Fact]
@@ -186,8 +192,10 @@ namespace EvnoTro.Tests
         [Fact]
         public void Wave_plan_posts_a_scanned_serial_and_shows_the_returned_card()
         {
-            using var phone = Open("Sorting");
-            phone.Run("row 1");
+            var folder = TestData.Folder(Sample.Menu(new[] { "Sorting" }));
+            using var phone = new PhoneHost(folder);
+            phone.Start();
+            Sample.Run(phone, "row 1", "row 1");
             phone.Run("tap barCode.png");
             phone.Run("scan SN0003");
             var screen = phone.Run("show");
@@ -196,6 +204,9 @@ namespace EvnoTro.Tests
             var body = Body(phone, "Save/WavePlanSerial");
             Assert.Contains("\"Items\":[{\"ProductCode\":\"SN0003\",\"OrderQty\":0,\"LoadQty\":1,", body);
             Assert.Contains("\"Id\":\"WP01\"", body);
+            File.WriteAllText(Path.Combine(folder, "Save", "WavePlanSerial.json"), Error);
+            Sample.Run(phone, "tap barCode.png", "scan SN0004", "answer OK");
+            Assert.Contains("1. Put to wall | Order: SO-1002 | Bin: 3", phone.Run("show"));
         }
 
         [Fact]
