@@ -134,10 +134,11 @@ namespace EvnoTro.FleetScreen
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
                 // The handler is attached after the push completes, and a result arriving before
-                // that is not seen. It is never detached, so every further result from the same
-                // scanner page also pops a page and runs a lookup.
+                // that is not seen. It stops the analysis at the first result, so a code still in
+                // view is not read again while the pop waits for the main thread.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     // Scan results arrive off the UI thread, and navigation and entry updates must
                     // run on the main thread.
                     Device.BeginInvokeOnMainThread(async () =>
