@@ -148,9 +148,16 @@ namespace EvnoTro.Tests
             using var phone = Phone(new[] { "FleetStockTake" });
             Sample.Run(phone, "row 1", "pick locationComboBox Store B", "type stockCodeEntry TYR001", "tap btnCheck");
             Assert.Contains("Editor descriptionEditor: \"Tyre 295/80R22.5\"", phone.Run("show"));
+            Assert.Contains("[alert] Error: Decimal number is not allowed!", phone.Run("type quantityEntry ."));
+            Assert.DoesNotContain("[host] unhandled", phone.Run("answer OK"));
             Assert.Contains("[alert] Success: Record updated successfully.", Sample.Run(phone, "type quantityEntry 4", "tap btnConfirm"));
             Assert.Equal(1, Sample.Count(phone, "GET", "Stock/Take?location=Store B&code=TYR001&qty=4"));
             phone.Run("answer OK");
+            Assert.DoesNotContain("btnConfirm", phone.Run("show"));
+            Sample.Run(phone, "tap confirmScan", "scan TYR001");
+            Assert.Contains("== Stock Take (StockTake)", phone.Run("show"));
+            Assert.Equal(2, Sample.Count(phone, "GET", "Stock/CodeDescription?code=TYR001"));
+            Sample.Run(phone, "type stockCodeEntry XYZ", "tap btnCheck", "answer OK");
             Assert.DoesNotContain("btnConfirm", phone.Run("show"));
         }
 

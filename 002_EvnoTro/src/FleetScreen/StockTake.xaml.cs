@@ -156,6 +156,7 @@ namespace EvnoTro.FleetScreen
                 await Navigation.PushAsync(scanPage);
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await Navigation.PopAsync();
@@ -189,7 +190,7 @@ namespace EvnoTro.FleetScreen
                 await DisplayAlert("Error", "Decimal number is not allowed!", "OK");
                 // Restoring the old text raises this event again with valid text, so the check
                 // runs a second time and passes.
-                quantityEntry.Text = e.OldTextValue;
+                quantityEntry.Text = e.OldTextValue ?? string.Empty;
             }
             else if (e.NewTextValue == "0")
             {
@@ -212,8 +213,8 @@ namespace EvnoTro.FleetScreen
 
                 clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
 
-                // Quantity and Confirm appear only after a good lookup. A failed lookup leaves any
-                // earlier fields visible.
+                // Quantity and Confirm appear only after a good lookup. A failed lookup hides them
+                // again, so no stock take is posted for a code that was not found.
                 if (response != null && data.IsGood)
                 {
                     JObject json = JObject.Parse(response);
@@ -223,6 +224,12 @@ namespace EvnoTro.FleetScreen
                     descriptionEditor.IsVisible = true;
                     quantityView.IsVisible = true;
                     btnConfirm.IsVisible = true;
+                }
+                else
+                {
+                    descriptionEditor.IsVisible = false;
+                    quantityView.IsVisible = false;
+                    btnConfirm.IsVisible = false;
                 }
             }
             catch (Exception ex)
