@@ -230,7 +230,9 @@ namespace EvnoTro.Tests
         {
             using var phone = NewWorkOrder(null, ("Work/Order.json", "{\"Message\":\"Odometer is below the last service.\",\"Result\":null}"));
             Assert.Contains("[alert] Error: Please fill in all the field.", phone.Run("tap Next"));
-            Sample.Run(phone, "answer OK", "type vendorRefEntry VR-88", "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon");
+            phone.Run("answer OK");
+            Assert.DoesNotContain("[host] unhandled", phone.Run("pick serviceTypeComboBox"));
+            Sample.Run(phone, "pick serviceTypeComboBox Repair", "type vendorRefEntry VR-88", "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon");
             Assert.Contains("[alert] Error: Odometer is below the last service.", phone.Run("tap confirm_icon"));
             phone.Run("answer OK");
             var screen = phone.Run("show");

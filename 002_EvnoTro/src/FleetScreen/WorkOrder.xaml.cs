@@ -85,9 +85,9 @@ namespace EvnoTro.FleetScreen
         {
             selectedIndex = serviceTypeComboBox.SelectedIndex;
             // The disclaimer and the vendor reference highlight follow the chosen type. Light
-            // yellow marks the vendor reference as required.
-            disclaimerLbl.Text = serviceTypeList[selectedIndex].Disclaimer;
-            if (serviceTypeList[selectedIndex].VendorRefMandatory)
+            // yellow marks the vendor reference as required. A cleared type has neither.
+            disclaimerLbl.Text = selectedIndex > -1 ? serviceTypeList[selectedIndex].Disclaimer : string.Empty;
+            if (selectedIndex > -1 && serviceTypeList[selectedIndex].VendorRefMandatory)
             {
                 vendorRefView.ContainerBackgroundColor = Color.LightYellow;
             }
