@@ -125,6 +125,7 @@ namespace EvnoTro.Tests
             phone.Run("tap btnCustomer");
             Assert.Contains("Entry icNoEntry", phone.Run("show"));
             Assert.Equal(1, Sample.Count(phone, "GET", "Check/RegNo?regNo=WXY1234"));
+            Assert.DoesNotContain("[host] unhandled", phone.Run("pick brandComboBox"));
         }
 
         [Fact]

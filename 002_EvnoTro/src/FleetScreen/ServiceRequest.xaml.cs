@@ -31,6 +31,8 @@ namespace EvnoTro.FleetScreen
             switch (currentComboBox.StyleId)
             {
                 case "brandComboBox":
+                    if (currentComboBox.SelectedValue == null)
+                        break;
                     string getModelResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getModelFromBrandURL(currentComboBox.SelectedValue.ToString()), this);
                     var getModelObj1 = JsonConvert.DeserializeObject<clsResponse>(getModelResponse);
                     if(getModelObj1.IsGood == true)
