@@ -242,6 +242,26 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void Work_order_photos_the_server_refuses_are_sent_again_by_the_next_confirm()
+        {
+            const string refused = "{\"Message\":\"Upload failed.\",\"Result\":null}", taken = "{\"Message\":\"\",\"Result\":null}";
+            var folder = TestData.Folder(Sample.Menu(new[] { "WorkOrder" }), ("Upload/Image.json", refused));
+            using var phone = new PhoneHost(folder);
+            phone.Start();
+            Sample.Run(phone, "row 1", "tap icon", "pick serviceTypeComboBox Repair", "type odometerEntry 120500", "type vendorRefEntry VR-88");
+            Sample.Run(phone, "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon", "tap confirm_icon", "answer OK", "answer OK");
+            Assert.Contains("Image confirm_icon: confirm.png", phone.Run("show"));
+            File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), taken);
+            Assert.Contains("[alert] Success: Work order created successfully.", phone.Run("tap confirm_icon"));
+            Assert.Contains("\"Id\":\"WO03\"", Body(phone, "POST", "Work/Order"));
+            File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), refused);
+            Sample.Run(phone, "answer OK", "row 1", "tap camera_icon", "tap confirm_icon", "answer OK", "answer OK");
+            Assert.Contains("Image confirm_icon: confirm.png", phone.Run("show"));
+            File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), taken);
+            Assert.Contains("[alert] Success: Work order updated successfully.", phone.Run("tap confirm_icon"));
+        }
+
+        [Fact]
         public void Stock_codes_left_empty_or_unknown_show_the_reason()
         {
             using var phone = Phone(new[] { "FleetStockBal" });

@@ -171,6 +171,7 @@ namespace EvnoTro.FleetScreen
                     }
             }
             catch (System.Exception o) {
+                showAttachedPhoto = true;
                 await DisplayAlert("Error",o.Message,"OK");
             }
         }
@@ -195,7 +196,7 @@ namespace EvnoTro.FleetScreen
                     }
                     foreach (AppImage Image in images)
                     {
-                        var stream = await (await PCLStorage.FileSystem.Current.GetFileFromPathAsync(Image.photoFileLocation)).OpenAsync(PCLStorage.FileAccess.Read);
+                        using var stream = await (await PCLStorage.FileSystem.Current.GetFileFromPathAsync(Image.photoFileLocation)).OpenAsync(PCLStorage.FileAccess.Read);
                         var image = new Xamarin.Forms.Image();
                         byte[] imageByte;
                         using (var memoryStream = new MemoryStream())
@@ -288,7 +289,9 @@ namespace EvnoTro.FleetScreen
                                     // allSuccess becomes true after any one upload succeeds and is
                                     // never reset, so a single good upload is enough to show
                                     // success and leave the page. Images that failed keep Uploaded
-                                    // false.
+                                    // false. When none succeeds, the page stays on the created
+                                    // order, so a second confirm sends it again by its id and
+                                    // retries the uploads.
                                     bool allSuccess = false;
                                     // The image list is reloaded from the database so every photo
                                     // stored against this work order id is uploaded, not just the
@@ -340,6 +343,7 @@ namespace EvnoTro.FleetScreen
                                             await Navigation.PopAsync();
                                         }
                                     }
+                                    else { Ultis.Settings.WorkOrderID = workOrder.Id; confirm_icon.IsEnabled = true; confirm_icon.Source = "confirm.png"; }
                                 }
 
                             }
@@ -451,9 +455,10 @@ namespace EvnoTro.FleetScreen
                         await DisplayAlert(Ultis.Settings.Language.Equals("English") ? "Success" : "Berjaya", display, "OK");
                         await Navigation.PopAsync();
                     }
-                    // After this the page is treated as a new-order page, so a later confirm takes
-                    // the create path.
-                    imageOnly = false;
+                    else { confirm_icon.IsEnabled = true; confirm_icon.Source = "confirm.png"; }
+                    // After a failed last upload the page stays an edit, so a later confirm sends
+                    // the remark again and retries the photos not yet uploaded.
+                    imageOnly = !allSuccess;
                 
 
             }
