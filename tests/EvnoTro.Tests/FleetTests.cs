@@ -125,6 +125,7 @@ namespace EvnoTro.Tests
             phone.Run("tap btnCustomer");
             Assert.Contains("Entry icNoEntry", phone.Run("show"));
             Assert.Equal(1, Sample.Count(phone, "GET", "Check/RegNo?regNo=WXY1234"));
+            Assert.DoesNotContain("[host] unhandled", phone.Run("pick brandComboBox"));
         }
 
         [Fact]
@@ -148,9 +149,16 @@ namespace EvnoTro.Tests
             using var phone = Phone(new[] { "FleetStockTake" });
             Sample.Run(phone, "row 1", "pick locationComboBox Store B", "type stockCodeEntry TYR001", "tap btnCheck");
             Assert.Contains("Editor descriptionEditor: \"Tyre 295/80R22.5\"", phone.Run("show"));
+            Assert.Contains("[alert] Error: Decimal number is not allowed!", phone.Run("type quantityEntry ."));
+            Assert.DoesNotContain("[host] unhandled", phone.Run("answer OK"));
             Assert.Contains("[alert] Success: Record updated successfully.", Sample.Run(phone, "type quantityEntry 4", "tap btnConfirm"));
             Assert.Equal(1, Sample.Count(phone, "GET", "Stock/Take?location=Store B&code=TYR001&qty=4"));
             phone.Run("answer OK");
+            Assert.DoesNotContain("btnConfirm", phone.Run("show"));
+            Sample.Run(phone, "tap confirmScan", "scan TYR001");
+            Assert.Contains("== Stock Take (StockTake)", phone.Run("show"));
+            Assert.Equal(2, Sample.Count(phone, "GET", "Stock/CodeDescription?code=TYR001"));
+            Sample.Run(phone, "type stockCodeEntry XYZ", "tap btnCheck", "answer OK");
             Assert.DoesNotContain("btnConfirm", phone.Run("show"));
         }
 
@@ -223,12 +231,34 @@ namespace EvnoTro.Tests
         {
             using var phone = NewWorkOrder(null, ("Work/Order.json", "{\"Message\":\"Odometer is below the last service.\",\"Result\":null}"));
             Assert.Contains("[alert] Error: Please fill in all the field.", phone.Run("tap Next"));
-            Sample.Run(phone, "answer OK", "type vendorRefEntry VR-88", "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon");
+            phone.Run("answer OK");
+            Assert.DoesNotContain("[host] unhandled", phone.Run("pick serviceTypeComboBox"));
+            Sample.Run(phone, "pick serviceTypeComboBox Repair", "type vendorRefEntry VR-88", "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon");
             Assert.Contains("[alert] Error: Odometer is below the last service.", phone.Run("tap confirm_icon"));
             phone.Run("answer OK");
             var screen = phone.Run("show");
             Assert.Contains("Image confirm_icon: confirm.png", screen);
             Assert.Equal(0, Sample.Count(phone, "POST", "Upload/Image?eventRecordId=5001"));
+        }
+
+        [Fact]
+        public void Work_order_photos_the_server_refuses_are_sent_again_by_the_next_confirm()
+        {
+            const string refused = "{\"Message\":\"Upload failed.\",\"Result\":null}", taken = "{\"Message\":\"\",\"Result\":null}";
+            var folder = TestData.Folder(Sample.Menu(new[] { "WorkOrder" }), ("Upload/Image.json", refused));
+            using var phone = new PhoneHost(folder);
+            phone.Start();
+            Sample.Run(phone, "row 1", "tap icon", "pick serviceTypeComboBox Repair", "type odometerEntry 120500", "type vendorRefEntry VR-88");
+            Sample.Run(phone, "tap \"Enter Remarks\"", "type remarkEditor Noise", "tap camera_icon", "tap confirm_icon", "answer OK", "answer OK");
+            Assert.Contains("Image confirm_icon: confirm.png", phone.Run("show"));
+            File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), taken);
+            Assert.Contains("[alert] Success: Work order created successfully.", phone.Run("tap confirm_icon"));
+            Assert.Contains("\"Id\":\"WO03\"", Body(phone, "POST", "Work/Order"));
+            File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), refused);
+            Sample.Run(phone, "answer OK", "row 1", "tap camera_icon", "tap confirm_icon", "answer OK", "answer OK");
+            Assert.Contains("Image confirm_icon: confirm.png", phone.Run("show"));
+            File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), taken);
+            Assert.Contains("[alert] Success: Work order updated successfully.", phone.Run("tap confirm_icon"));
         }
 
         [Fact]
