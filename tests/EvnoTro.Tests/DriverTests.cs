@@ -94,6 +94,18 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void MT_repo_reports_a_trailer_without_data_and_keeps_a_closed_job_from_saving()
+        {
+            var folder = TestData.Folder(("Validate/TrailerID/trailerId=TRL09.json", "{\"Message\":\"\",\"Result\":null}"),
+                ("MT/Repo.json", "{\"Message\":\"\",\"Result\":{\"Summary\":[{\"Caption\":\"Status\",\"Value\":\"Closed\",\"Display\":true}],\"TypeSizeList\":[\"20GP\"]}}"));
+            using var phone = Open("MTRepo", folder);
+            Assert.Contains("[alert] Error: ", phone.Run("type trailerIdEntry trl09"));
+            phone.Run("answer OK");
+            phone.Run("type trailerIdEntry trl01");
+            Assert.Contains("Image confirm_icon: confirmDisable.png", phone.Run("show"));
+        }
+
+        [Fact]
         public void Ticket_history_on_a_trucking_app_loads_the_trucking_history()
         {
             using var phone = Open("TicketHistory", session: Sample.Session(("App", "renratro.Mobile.TELDAVEXTrucking")));

@@ -89,9 +89,10 @@ namespace EvnoTro.HaulageScreen
                         }
 
                         // A "Closed" value in any summary row, shown or hidden, disables confirm,
-                        // but a later trailer check or EnableAllitem(true) enables it again.
+                        // and a later trailer check or EnableAllitem(true) leaves it disabled.
                         if (string.Equals(temp.Value, "Closed", StringComparison.CurrentCultureIgnoreCase))
                         {
+                            jobClosed = true;
                             confirm_icon.IsEnabled = false;
                             confirm_icon.Source = "confirmDisable.png";
                         }
@@ -127,39 +128,46 @@ namespace EvnoTro.HaulageScreen
         /// </summary>
         async void trailerIdEntry_Unfocused(object sender, FocusEventArgs e)
         {
-            if (!string.IsNullOrEmpty(trailerIdEntry.Text))
+            try
             {
-                string containerId = trailerIdEntry.Text;
-                string jsonData;
-                jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getValidateTrailerIDURL(containerId), this);
-                clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
-
-                if (response.IsGood)
+                if (!string.IsNullOrEmpty(trailerIdEntry.Text))
                 {
-                    JObject resultJOb = JObject.Parse(jsonData);
-                    clsKeyCaptionValue jobValidate = resultJOb["Result"].ToObject<clsKeyCaptionValue>();
+                    string containerId = trailerIdEntry.Text;
+                    string jsonData;
+                    jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getValidateTrailerIDURL(containerId), this);
+                    clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
 
-                    if (!string.IsNullOrEmpty(jobValidate.Caption))
+                    if (response.IsGood)
                     {
-                        await DisplayAlert("", jobValidate.Caption, "OK");
-                    }
+                        JObject resultJOb = JObject.Parse(jsonData);
+                        clsKeyCaptionValue jobValidate = resultJOb["Result"].ToObject<clsKeyCaptionValue>();
 
-                    // Value "B" locks the container fields and confirm and puts the driver back on
-                    // the trailer field; any other value unlocks them.
-                    if (jobValidate.Value == "B")
-                    {
-                        EnableAllitem(false);
-                        trailerIdEntry.Focus();
-                        confirm_icon.IsEnabled = false;
-                        confirm_icon.Source = "confirmDisable.png";
-                    }
-                    else
-                    {
-                        confirm_icon.IsEnabled = true;
-                        confirm_icon.Source = "confirm.png";
-                        EnableAllitem(true);
+                        if (!string.IsNullOrEmpty(jobValidate.Caption))
+                        {
+                            await DisplayAlert("", jobValidate.Caption, "OK");
+                        }
+
+                        // Value "B" locks the container fields and confirm and puts the driver back on
+                        // the trailer field; any other value unlocks them, confirm only on a job not closed.
+                        if (jobValidate.Value == "B")
+                        {
+                            EnableAllitem(false);
+                            trailerIdEntry.Focus();
+                            confirm_icon.IsEnabled = false;
+                            confirm_icon.Source = "confirmDisable.png";
+                        }
+                        else
+                        {
+                            confirm_icon.IsEnabled = !jobClosed;
+                            confirm_icon.Source = jobClosed ? "confirmDisable.png" : "confirm.png";
+                            EnableAllitem(true);
+                        }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
             }
         }
 
@@ -170,8 +178,8 @@ namespace EvnoTro.HaulageScreen
                 containerPrefix.IsEnabled = true;
                 containerNumber.IsEnabled = true;
                 typeSizeComboBox.IsEnabled = true;
-                confirm_icon.IsEnabled = true;
-                confirm_icon.Source = "confirm.png";
+                confirm_icon.IsEnabled = !jobClosed;
+                confirm_icon.Source = jobClosed ? "confirmDisable.png" : "confirm.png";
             }
             else
             {
@@ -330,6 +338,7 @@ namespace EvnoTro.HaulageScreen
 
         string publicJobID = "";
         string publicTruckID = "";
+        bool jobClosed;
 
         async void trailerIdEntry_Completed(object sender, EventArgs e)
         {
