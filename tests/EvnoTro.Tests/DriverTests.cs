@@ -114,6 +114,13 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void Support_codes_without_data_are_reported_and_the_page_stays()
+        {
+            using var phone = Open("Support", TestData.Folder(("Haulage/SupportCode.json", "{\"Message\":\"\",\"Result\":null}")));
+            Assert.Contains("[alert] Error: ", phone.Run("show"));
+        }
+
+        [Fact]
         public void Log_book_plus_records_a_trip_start_and_a_row_records_its_end()
         {
             using var phone = Open("LogBook");

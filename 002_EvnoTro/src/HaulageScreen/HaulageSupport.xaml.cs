@@ -65,23 +65,30 @@ namespace EvnoTro.HaulageScreen
 
         private async void GetHaulageSupportCode()
         {
-            string response = await DependencyService.Get<CommonFunctionInterface>().
-                CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getHaulageSupportCodeURL(), this);
-
-            // The response is deserialized before the null test; a null response therefore fails
-            // inside JsonConvert.
-            clsResponse result = JsonConvert.DeserializeObject<clsResponse>(response);
-
-            if(response != null && result.IsGood)
+            try
             {
-                // The "Result" array holds key/value pairs. Values fill the combo box, and keys
-                // are kept for sending.
-                itemList = JObject.Parse(response)["Result"].ToObject<List<clsKeyValue>>();
-                foreach(clsKeyValue item in itemList)
+                string response = await DependencyService.Get<CommonFunctionInterface>().
+                    CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getHaulageSupportCodeURL(), this);
+
+                // The response is deserialized before the null test; a null response therefore fails
+                // inside JsonConvert and, like a reply without a "Result" array, is shown as an error.
+                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(response);
+
+                if(response != null && result.IsGood)
                 {
-                    supportCodeList.Add(item.Value);
+                    // The "Result" array holds key/value pairs. Values fill the combo box, and keys
+                    // are kept for sending.
+                    itemList = JObject.Parse(response)["Result"].ToObject<List<clsKeyValue>>();
+                    foreach(clsKeyValue item in itemList)
+                    {
+                        supportCodeList.Add(item.Value);
+                    }
+                    supportCodeComboBox.ComboBoxSource = supportCodeList;
                 }
-                supportCodeComboBox.ComboBoxSource = supportCodeList;
+            }
+            catch (Exception ex)
+            {
+                await DisplayAlert("Error", ex.Message, "OK");
             }
         }
 
@@ -379,7 +386,7 @@ namespace EvnoTro.HaulageScreen
                 images = App.Database.GetRecordImagesAsync(eventRecordID.ToString(), false);
                 foreach (AppImage Image in images)
                 {
-                    Stream fileStream = await (await FileSystem.Current
+                    using Stream fileStream = await (await FileSystem.Current
                                     .GetFileFromPathAsync(Image.photoFileLocation))
                                     .OpenAsync(PCLStorage.FileAccess.Read);
 
