@@ -186,8 +186,9 @@ namespace EvnoTro
                         {
                             await DependencyService.Get<CommonFunctionInterface>().AttachPhoto(jobID, this, "NormalImage");
                             // The redraw after attaching is driven by a message, and only on iOS
-                            // when the sender string names this page. A new subscription is added
-                            // on every attach, with no unsubscribe shown.
+                            // when the sender string names this page. The subscription of an earlier
+                            // attach is dropped first, so one message gives one redraw.
+                            MessagingCenter.Unsubscribe<string>(this, "showPhoto");
                             MessagingCenter.Subscribe<string>(this, "showPhoto", (sender1) =>
                             {
                                 if ((sender1 == "RunSheetPhotoOnly") && (Device.RuntimePlatform == Device.iOS))
@@ -233,7 +234,7 @@ namespace EvnoTro
                 foreach (var Image in imgList)
                 {
                     var file = await FileSystem.Current.GetFileFromPathAsync(Image.photoFileLocation);
-                    var fileStream = await file.OpenAsync(FileAccess.Read);
+                    using var fileStream = await file.OpenAsync(FileAccess.Read);
                     byte[] imageByte;
                     using (var memoryStream = new System.IO.MemoryStream())
                     {
@@ -274,21 +275,28 @@ namespace EvnoTro
                 // constructor also disables the camera, attachment and confirm icons in that case.
                 if (publicEventRecordID != 0)
                 {
-                    foreach (AppImage Image in imgList) //This is here to upload to the runsheet.
+                    try
                     {
-                        byte[] imageArray = System.IO.File.ReadAllBytes(Image.photoFileLocation);
-                        // Each photo is scaled to fit within 1024 by 1024 before upload, so the
-                        // server never receives the full-size file from disk.
-                        scaledImageByte = DependencyService.Get<IThumbnailHelper>().ResizeImage(imageArray, 1024, 1024, 100);
-                        // The upload payload is a static object shared by every instance of this
-                        // page, so each loop pass overwrites its content and file name before the
-                        // call.
-                        RunSheetPhotoOnly.image.Content = scaledImageByte;
-                        RunSheetPhotoOnly.image.FileName = Image.photoFileName;
-                        response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString()), this));
-                        // Only an image the server accepted is marked uploaded; the others stay for the next confirm.
-                        Image.Uploaded = response.IsGood;
-                        App.Database.SaveRecordImageAsync(Image);
+                        foreach (AppImage Image in imgList) //This is here to upload to the runsheet.
+                        {
+                            byte[] imageArray = System.IO.File.ReadAllBytes(Image.photoFileLocation);
+                            // Each photo is scaled to fit within 1024 by 1024 before upload, so the
+                            // server never receives the full-size file from disk.
+                            scaledImageByte = DependencyService.Get<IThumbnailHelper>().ResizeImage(imageArray, 1024, 1024, 100);
+                            // The upload payload is a static object shared by every instance of this
+                            // page, so each loop pass overwrites its content and file name before the
+                            // call.
+                            RunSheetPhotoOnly.image.Content = scaledImageByte;
+                            RunSheetPhotoOnly.image.FileName = Image.photoFileName;
+                            response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString()), this));
+                            // Only an image the server accepted is marked uploaded; the others stay for the next confirm.
+                            Image.Uploaded = response.IsGood;
+                            App.Database.SaveRecordImageAsync(Image);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        await DisplayAlert("Error", ex.Message, "OK");
                     }
                     if (imgList.All(i => i.Uploaded))
                     {

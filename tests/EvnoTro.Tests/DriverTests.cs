@@ -250,5 +250,16 @@ namespace EvnoTro.Tests
             Assert.Contains("[alert] Success: Photo uploaded successfully. [OK]", phone.Run("tap confirm_icon"));
             Assert.Equal(2, Sample.Count(phone, "POST", "Upload/Image?eventRecordId=7001"));
         }
+
+        [Fact]
+        public void A_run_sheet_photo_gone_from_the_phone_is_reported_and_stays()
+        {
+            using var phone = Open("RunSheet");
+            phone.Run("row 1");
+            File.Delete(Regex.Match(phone.Run("tap camera_icon"), @"\[device\] camera: (\S+)").Groups[1].Value);
+            Assert.Contains("[alert] Error: Could not find file", phone.Run("tap confirm_icon"));
+            phone.Run("answer OK");
+            Assert.Contains("(RunSheetPhotoOnly)", phone.Run("show"));
+        }
     }
 }
