@@ -79,7 +79,6 @@ namespace EvnoTro
             StackLayout datePickerStackLayout = new StackLayout { Spacing = 15, Orientation = StackOrientation.Horizontal, Padding = new Thickness(15, 0, 15, 0) };
             Label label = new Label { Text = "Date", FontSize = 20, FontAttributes = FontAttributes.Bold, VerticalOptions = LayoutOptions.Center };
             datePicker = new DatePicker { BackgroundColor = Color.LightYellow, HorizontalOptions = LayoutOptions.FillAndExpand, Scale = 1 };
-            datePicker.DateSelected += DatePicker_DateSelected;
             StackLayout previousOrNextIconStackLayout = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 5 };
             previous_icon = new Image
             {
@@ -156,8 +155,8 @@ namespace EvnoTro
             // The layout goes on whichever carousel child is current. Every control field is
             // replaced on each call, so handlers and state must be re-attached here.
             CurrentPage.Content = mainLayout;
-            // DateSelected is attached above before Date is assigned. An assignment that changes
-            // the day runs DatePicker_DateSelected and starts another fetch.
+            // DateSelected is attached only after Date is assigned, so showing the day that the
+            // caller is already fetching starts no second fetch.
             if (changePage)
             {
                 datePicker.Date = currentDate;
@@ -166,6 +165,7 @@ namespace EvnoTro
             {
                 datePicker.Date = DateTime.Now;
             }
+            datePicker.DateSelected += DatePicker_DateSelected;
         }
 
         protected override void OnCurrentPageChanged()
@@ -222,10 +222,10 @@ namespace EvnoTro
             }
         }
 
-        private void PullToRefresh_Refreshing(object sender, EventArgs e)
+        private async void PullToRefresh_Refreshing(object sender, EventArgs e)
         {
             pullToRefresh.IsRefreshing = true;
-            Task.Delay(2000);
+            await Task.Delay(2000);
             DisplayAlert("Info", "List View is refreshing....", "OK");
             pullToRefresh.IsRefreshing = false;
         }
@@ -428,9 +428,9 @@ namespace EvnoTro
             }
             else
             {
-                // Contains is case-sensitive and the key is upper-cased. Only upper-case text in a
-                // summary can match.
-                runSheetListView.ItemsSource = new ObservableCollection<RunSheetClass>(runSheet.Where(x => x.Summary.Contains(searchKey)).ToList());
+                // The key is upper-cased, so the summary is compared upper-cased too and any case
+                // in a summary can match.
+                runSheetListView.ItemsSource = new ObservableCollection<RunSheetClass>(runSheet.Where(x => x.Summary.ToUpper().Contains(searchKey)).ToList());
             }
         }
 
@@ -453,6 +453,9 @@ namespace EvnoTro
 
                 scanPage.OnScanResult += (result) =>
                 {
+                    // Analysis stops at the first result, so a code still in view is not read
+                    // again and the page is popped once.
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         // Pop the page and show the result

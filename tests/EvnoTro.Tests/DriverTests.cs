@@ -80,6 +80,10 @@ namespace EvnoTro.Tests
             using var phone = Open("RunSheet");
             phone.Run("tap angleLeft.png");
             phone.Run("pick DatePicker 2024-01-15");
+            phone.Run("tap barCode.png");
+            var scanned = phone.Run("scan CSQU3054383") + phone.Run("show");
+            Assert.Contains("1. Job :  H001 | Container :  CSQU3054383", scanned);
+            Assert.DoesNotContain("TGHU1234560", scanned);
             var screen = phone.Run("type SearchBar tghu") + phone.Run("show");
             Assert.Contains("1 rows", screen);
             Assert.Contains("1. Job :  H002 | Container :  TGHU1234560", screen);
