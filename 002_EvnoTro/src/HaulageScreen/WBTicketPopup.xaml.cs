@@ -46,8 +46,8 @@ namespace EvnoTro.HaulageScreen
             string text2 = DateTime.Now.ToString("yyMM"); //date
             string edittext = "";
 
-            // An empty weight, or one longer than six characters, matches no branch. The ticket
-            // then ends at the date part.
+            // An empty weight matches no branch, so the ticket then ends at the date part; one of
+            // six or more characters is taken as it is.
             if (e.NewTextValue.Length == 1)
             {
                 edittext = "00000" + e.NewTextValue;
@@ -68,7 +68,7 @@ namespace EvnoTro.HaulageScreen
             {
                 edittext = "0" + e.NewTextValue;
             }
-            else if (e.NewTextValue.Length == 6)
+            else if (e.NewTextValue.Length >= 6)
             {
                 edittext = e.NewTextValue;
             }
@@ -112,7 +112,7 @@ namespace EvnoTro.HaulageScreen
             {
                 edittext = "0" + weightValue;
             }
-            else if (weightValue.Length == 6)
+            else if (weightValue.Length >= 6)
             {
                 edittext = weightValue;
             }
