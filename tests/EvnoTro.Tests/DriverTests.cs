@@ -80,6 +80,10 @@ namespace EvnoTro.Tests
             using var phone = Open("RunSheet");
             phone.Run("tap angleLeft.png");
             phone.Run("pick DatePicker 2024-01-15");
+            phone.Run("tap barCode.png");
+            var scanned = phone.Run("scan CSQU3054383") + phone.Run("show");
+            Assert.Contains("1. Job :  H001 | Container :  CSQU3054383", scanned);
+            Assert.DoesNotContain("TGHU1234560", scanned);
             var screen = phone.Run("type SearchBar tghu") + phone.Run("show");
             Assert.Contains("1 rows", screen);
             Assert.Contains("1. Job :  H002 | Container :  TGHU1234560", screen);
@@ -94,11 +98,30 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void MT_repo_reports_a_trailer_without_data_and_keeps_a_closed_job_from_saving()
+        {
+            var folder = TestData.Folder(("Validate/TrailerID/trailerId=TRL09.json", "{\"Message\":\"\",\"Result\":null}"),
+                ("MT/Repo.json", "{\"Message\":\"\",\"Result\":{\"Summary\":[{\"Caption\":\"Status\",\"Value\":\"Closed\",\"Display\":true}],\"TypeSizeList\":[\"20GP\"]}}"));
+            using var phone = Open("MTRepo", folder);
+            Assert.Contains("[alert] Error: ", phone.Run("type trailerIdEntry trl09"));
+            phone.Run("answer OK");
+            phone.Run("type trailerIdEntry trl01");
+            Assert.Contains("Image confirm_icon: confirmDisable.png", phone.Run("show"));
+        }
+
+        [Fact]
         public void Ticket_history_on_a_trucking_app_loads_the_trucking_history()
         {
             using var phone = Open("TicketHistory", session: Sample.Session(("App", "renratro.Mobile.TELDAVEXTrucking")));
             Assert.Contains("1. Job :  T001 | Route :  Port Klang - Shah Alam", phone.Run("show"));
             Assert.Equal(0, phone.Backend.Requests.Count(r => r.Path.StartsWith("Download/HaulageHistory")));
+        }
+
+        [Fact]
+        public void Support_codes_without_data_are_reported_and_the_page_stays()
+        {
+            using var phone = Open("Support", TestData.Folder(("Haulage/SupportCode.json", "{\"Message\":\"\",\"Result\":null}")));
+            Assert.Contains("[alert] Error: ", phone.Run("show"));
         }
 
         [Fact]
@@ -230,6 +253,17 @@ namespace EvnoTro.Tests
             File.WriteAllText(Path.Combine(folder, "Upload", "Image.json"), "{\"Message\":\"\",\"Result\":null}");
             Assert.Contains("[alert] Success: Photo uploaded successfully. [OK]", phone.Run("tap confirm_icon"));
             Assert.Equal(2, Sample.Count(phone, "POST", "Upload/Image?eventRecordId=7001"));
+        }
+
+        [Fact]
+        public void A_run_sheet_photo_gone_from_the_phone_is_reported_and_stays()
+        {
+            using var phone = Open("RunSheet");
+            phone.Run("row 1");
+            File.Delete(Regex.Match(phone.Run("tap camera_icon"), @"\[device\] camera: (\S+)").Groups[1].Value);
+            Assert.Contains("[alert] Error: Could not find file", phone.Run("tap confirm_icon"));
+            phone.Run("answer OK");
+            Assert.Contains("(RunSheetPhotoOnly)", phone.Run("show"));
         }
     }
 }
