@@ -78,7 +78,7 @@ namespace EvnoTro.Tests
         [Fact]
         public void Tally_in_by_product_posts_the_pallet_and_a_serial_product_its_serials()
         {
-            using var phone = Open("TallyInProduct", 2);
+            using var phone = Open("TallyInProduct", 2, "", ("New/Pallet.json", "{\"Message\":\"\",\"Result\":{\"Id\":\"PLT-0099\",\"ProductCode\":\"PHONE01\",\"Qty\":3}}"));
             Sample.Run(phone, "tap barcode_icon", "scan SKU100,B-88,12.00");
             var screen = phone.Run("show");
             Assert.Contains("Entry qrCodeEntry: \"SKU100\"", screen);
@@ -97,6 +97,9 @@ namespace EvnoTro.Tests
             phone.Run("type serialNoEntry SN-001");
             Assert.Contains("1. SN-001", phone.Run("show"));
             Assert.Contains("\"Id\":\"PLT-0099\"", Posted(phone, "Add/SerialNo?serialNo=SN-001"));
+            Sample.Run(phone, "tap Image", "scan SN-002");
+            Assert.Contains("2. SN-002", phone.Run("show"));
+            Assert.Equal(1, Sample.Count(phone, "POST", "Add/SerialNo?serialNo=SN-002"));
             phone.Run("back");
             phone.Run("answer No");
             Assert.Contains("Entry qrCodeEntry: \"\"", phone.Run("show"));

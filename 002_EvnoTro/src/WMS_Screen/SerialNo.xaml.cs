@@ -58,9 +58,11 @@ namespace EvnoTro.WMS_Screen
 				await Navigation.PushAsync(scanPage);
 
 				// The handler is attached after the push; a result is handled only once the
-				// scanner page is already on screen.
+				// scanner page is already on screen. The first result stops analysis, so one code
+				// pops the scanner and adds its serial once.
 				scanPage.OnScanResult += (result) =>
 				{
+					scanPage.IsAnalyzing = false;
 					Device.BeginInvokeOnMainThread(async () =>
 					{
 						await Navigation.PopAsync();

@@ -63,10 +63,11 @@ namespace EvnoTro.WMS_Screen
             {
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
-                // The handler is attached after the scanner page is pushed. It runs once for each
-                // scan result.
+                // The handler is attached after the scanner page is pushed. The first scan result
+                // stops analysis, so the scanner page is popped once.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     // The scan result may arrive off the UI thread, so navigation and the Entry
                     // update are sent to the main thread.
                     Device.BeginInvokeOnMainThread(async () =>

@@ -146,6 +146,8 @@ namespace EvnoTro.WMS_Screen
                 // processes the scanned code.
                 scanPage.OnScanResult += (result) =>
                 {
+                    // Analysis stops at the first result, so the scanner is popped once.
+                    scanPage.IsAnalyzing = false;
                     // Popping the scanner and updating the entry run on the UI thread, because the
                     // scan result is raised by the scanner.
                     Device.BeginInvokeOnMainThread(async () =>

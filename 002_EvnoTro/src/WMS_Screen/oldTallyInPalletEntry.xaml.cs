@@ -554,11 +554,12 @@ namespace EvnoTro.WMS_Screen
             {
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
-                // The handler is attached after the push and fires for every decode while the page
-                // is open. Each result is marshalled to the main thread before it touches
-                // controls.
+                // The handler is attached after the push and fires for a decode while the scanner
+                // analyses. A decode stops analysis; a path that keeps the scanner open resumes
+                // it. Each result is marshalled to the main thread before it touches controls.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         try
@@ -572,6 +573,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     await DisplayAlert("Error", "Please make sure pallet reference have 88 characters.", "OK");
                                     palletNo.Text = string.Empty;
+                                    scanPage.IsAnalyzing = true;
                                     return;
                                 }
                                 palletNo.Text = result.Text;
@@ -593,6 +595,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     palletNo.Text = "";
                                     await DisplayAlert("Error", "Invalid Product Code !", "OK");
+                                    scanPage.IsAnalyzing = true;
                                     return;
                                 }
 
@@ -620,6 +623,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     await DisplayAlert("Error", "Please make sure pallet reference have 28 characters.", "OK");
                                     palletNo.Text = string.Empty;
+                                    scanPage.IsAnalyzing = true;
                                     return;
                                 }
                                 productCode = result.Text.Substring(0, 16);
@@ -663,6 +667,7 @@ namespace EvnoTro.WMS_Screen
                         catch (System.Exception)
                         {
                             DisplayScanStatus("Please scan again");
+                            scanPage.IsAnalyzing = true;
                         }
                     }
                     );
@@ -862,6 +867,7 @@ namespace EvnoTro.WMS_Screen
 
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                        {
                            try
