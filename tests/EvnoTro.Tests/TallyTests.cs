@@ -200,7 +200,7 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
-        public void An_empty_or_unknown_pallet_id_is_not_posted()
+        public void An_empty_or_unknown_pallet_id_or_an_emptied_quantity_is_not_posted()
         {
             using var phone = Open("TallyInPallet", 2);
             phone.Run("tap Tally By Pallet");
@@ -209,6 +209,8 @@ namespace EvnoTro.Tests
             Assert.Contains("[alert] Error: Pallet not found.", phone.Run("type TallyByPalletEntry P9999"));
             phone.Run("answer OK");
             Assert.Contains("[alert] Error: Pallet not found.", phone.Run("tap btnConfirmTallyByPallet"));
+            Sample.Run(phone, "answer OK", "type TallyByPalletEntry P0001", "type TallyByPalletQtyEntry ");
+            Assert.Contains("[alert] Error: Quantity must be a whole number.", phone.Run("tap btnConfirmTallyByPallet"));
             Assert.Equal(0, Sample.Count(phone, "POST", "Tally/InPalletDetailRecord"));
         }
 

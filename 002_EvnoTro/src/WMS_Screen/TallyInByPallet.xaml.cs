@@ -99,9 +99,13 @@ namespace EvnoTro.WMS_Screen
                 {
                 tallyInPalletCallUrl.LinkId = recordIds;
                 tallyInPalletCallUrl.Id = TallyByPalletEntry.Text;
-                // Convert.ToInt32 gives 0 for null but throws FormatException for empty or
-                // non-numeric text.
-                tallyInPalletCallUrl.Quantity = Convert.ToInt32(TallyByPalletQtyEntry.Text);
+                // An empty or non-numeric quantity is refused, not saved.
+                if (!int.TryParse(TallyByPalletQtyEntry.Text, out int quantity))
+                {
+                    await DisplayAlert("Error", "Quantity must be a whole number.", "OK");
+                    return;
+                }
+                tallyInPalletCallUrl.Quantity = quantity;
                 tallyInPalletCallUrl.Uom = TallyByPalletQtyUOM.Text;
                 tallyInPalletCallUrl.CargoId = cargoIds;
 
