@@ -124,6 +124,9 @@ namespace EvnoTro.Tests
             Assert.Contains("\"Id\":\"TI002\",\"Qty\":24,\"Uom\":\"CTN\"", body);
             Assert.Contains("\"PalletId\":\"" + Daldania + "\",\"PalletSize\":\"STD\"", body);
             Assert.Contains("\"ProductCode\":\"DAL-CHAIR-000001\",\"StockStatus\":\"GOOD\",\"String01\":\"123456789\"", body);
+            phone.Run("answer OK");
+            Assert.DoesNotContain("[alert]", phone.Run("type palletNo " + Daldania));
+            Assert.Contains("CustomEntry String01: \"123456789\"", phone.Run("show"));
         }
 
         [Fact]

@@ -1089,11 +1089,12 @@ namespace EvnoTro.WMS_Screen
                     userInput = palletNo.Text;
                     try
                     {
-                        // With manual entry on, every change is checked, and any non-empty value
-                        // under 28 characters is rejected and cleared.
+                        // With manual entry on, every change is checked: a value of 28 characters is
+                        // cut into fields, and one under 28 that is not being typed is rejected and
+                        // cleared. A typed one is checked when the field is left.
                         if (actionID == "DALDANIA")
                         {
-                            if (userInput.Length < 28)
+                            if (userInput.Length < 28 && !palletNo.IsFocused)
                             {
                                 await DisplayAlert("Error", "Please make sure pallet reference have 28 characters.", "OK");
                                 palletNo.Text = string.Empty;
