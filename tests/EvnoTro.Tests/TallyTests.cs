@@ -78,7 +78,7 @@ namespace EvnoTro.Tests
         [Fact]
         public void Tally_in_by_product_posts_the_pallet_and_a_serial_product_its_serials()
         {
-            using var phone = Open("TallyInProduct", 2);
+            using var phone = Open("TallyInProduct", 2, "", ("New/Pallet.json", "{\"Message\":\"\",\"Result\":{\"Id\":\"PLT-0099\",\"ProductCode\":\"PHONE01\",\"Qty\":3}}"));
             Sample.Run(phone, "tap barcode_icon", "scan SKU100,B-88,12.00");
             var screen = phone.Run("show");
             Assert.Contains("Entry qrCodeEntry: \"SKU100\"", screen);
@@ -97,6 +97,9 @@ namespace EvnoTro.Tests
             phone.Run("type serialNoEntry SN-001");
             Assert.Contains("1. SN-001", phone.Run("show"));
             Assert.Contains("\"Id\":\"PLT-0099\"", Posted(phone, "Add/SerialNo?serialNo=SN-001"));
+            Sample.Run(phone, "tap Image", "scan SN-002");
+            Assert.Contains("2. SN-002", phone.Run("show"));
+            Assert.Equal(1, Sample.Count(phone, "POST", "Add/SerialNo?serialNo=SN-002"));
             phone.Run("back");
             phone.Run("answer No");
             Assert.Contains("Entry qrCodeEntry: \"\"", phone.Run("show"));
@@ -121,6 +124,9 @@ namespace EvnoTro.Tests
             Assert.Contains("\"Id\":\"TI002\",\"Qty\":24,\"Uom\":\"CTN\"", body);
             Assert.Contains("\"PalletId\":\"" + Daldania + "\",\"PalletSize\":\"STD\"", body);
             Assert.Contains("\"ProductCode\":\"DAL-CHAIR-000001\",\"StockStatus\":\"GOOD\",\"String01\":\"123456789\"", body);
+            phone.Run("answer OK");
+            Assert.DoesNotContain("[alert]", phone.Run("type palletNo " + Daldania));
+            Assert.Contains("CustomEntry String01: \"123456789\"", phone.Run("show"));
         }
 
         [Fact]
@@ -197,7 +203,7 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
-        public void An_empty_or_unknown_pallet_id_is_not_posted()
+        public void An_empty_or_unknown_pallet_id_or_an_emptied_quantity_is_not_posted()
         {
             using var phone = Open("TallyInPallet", 2);
             phone.Run("tap Tally By Pallet");
@@ -206,6 +212,8 @@ namespace EvnoTro.Tests
             Assert.Contains("[alert] Error: Pallet not found.", phone.Run("type TallyByPalletEntry P9999"));
             phone.Run("answer OK");
             Assert.Contains("[alert] Error: Pallet not found.", phone.Run("tap btnConfirmTallyByPallet"));
+            Sample.Run(phone, "answer OK", "type TallyByPalletEntry P0001", "type TallyByPalletQtyEntry ");
+            Assert.Contains("[alert] Error: Quantity must be a whole number.", phone.Run("tap btnConfirmTallyByPallet"));
             Assert.Equal(0, Sample.Count(phone, "POST", "Tally/InPalletDetailRecord"));
         }
 

@@ -63,10 +63,11 @@ namespace EvnoTro.WMS_Screen
             {
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
-                // The handler is attached after the scanner page is pushed. It runs once for each
-                // scan result.
+                // The handler is attached after the scanner page is pushed. The first scan result
+                // stops analysis, so the scanner page is popped once.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     // The scan result may arrive off the UI thread, so navigation and the Entry
                     // update are sent to the main thread.
                     Device.BeginInvokeOnMainThread(async () =>
@@ -98,9 +99,13 @@ namespace EvnoTro.WMS_Screen
                 {
                 tallyInPalletCallUrl.LinkId = recordIds;
                 tallyInPalletCallUrl.Id = TallyByPalletEntry.Text;
-                // Convert.ToInt32 gives 0 for null but throws FormatException for empty or
-                // non-numeric text.
-                tallyInPalletCallUrl.Quantity = Convert.ToInt32(TallyByPalletQtyEntry.Text);
+                // An empty or non-numeric quantity is refused, not saved.
+                if (!int.TryParse(TallyByPalletQtyEntry.Text, out int quantity))
+                {
+                    await DisplayAlert("Error", "Quantity must be a whole number.", "OK");
+                    return;
+                }
+                tallyInPalletCallUrl.Quantity = quantity;
                 tallyInPalletCallUrl.Uom = TallyByPalletQtyUOM.Text;
                 tallyInPalletCallUrl.CargoId = cargoIds;
 

@@ -554,11 +554,12 @@ namespace EvnoTro.WMS_Screen
             {
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
-                // The handler is attached after the push and fires for every decode while the page
-                // is open. Each result is marshalled to the main thread before it touches
-                // controls.
+                // The handler is attached after the push and fires for a decode while the scanner
+                // analyses. A decode stops analysis; a path that keeps the scanner open resumes
+                // it. Each result is marshalled to the main thread before it touches controls.
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         try
@@ -572,6 +573,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     await DisplayAlert("Error", "Please make sure pallet reference have 88 characters.", "OK");
                                     palletNo.Text = string.Empty;
+                                    scanPage.IsAnalyzing = true;
                                     return;
                                 }
                                 palletNo.Text = result.Text;
@@ -593,6 +595,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     palletNo.Text = "";
                                     await DisplayAlert("Error", "Invalid Product Code !", "OK");
+                                    scanPage.IsAnalyzing = true;
                                     return;
                                 }
 
@@ -620,6 +623,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     await DisplayAlert("Error", "Please make sure pallet reference have 28 characters.", "OK");
                                     palletNo.Text = string.Empty;
+                                    scanPage.IsAnalyzing = true;
                                     return;
                                 }
                                 productCode = result.Text.Substring(0, 16);
@@ -663,6 +667,7 @@ namespace EvnoTro.WMS_Screen
                         catch (System.Exception)
                         {
                             DisplayScanStatus("Please scan again");
+                            scanPage.IsAnalyzing = true;
                         }
                     }
                     );
@@ -862,6 +867,7 @@ namespace EvnoTro.WMS_Screen
 
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                        {
                            try
@@ -1083,11 +1089,12 @@ namespace EvnoTro.WMS_Screen
                     userInput = palletNo.Text;
                     try
                     {
-                        // With manual entry on, every change is checked, and any non-empty value
-                        // under 28 characters is rejected and cleared.
+                        // With manual entry on, every change is checked: a value of 28 characters is
+                        // cut into fields, and one under 28 that is not being typed is rejected and
+                        // cleared. A typed one is checked when the field is left.
                         if (actionID == "DALDANIA")
                         {
-                            if (userInput.Length < 28)
+                            if (userInput.Length < 28 && !palletNo.IsFocused)
                             {
                                 await DisplayAlert("Error", "Please make sure pallet reference have 28 characters.", "OK");
                                 palletNo.Text = string.Empty;
