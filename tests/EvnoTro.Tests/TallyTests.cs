@@ -89,7 +89,7 @@ namespace EvnoTro.Tests
             Assert.Contains("\"String01\":\"B88\"", Posted(phone, "New/Pallet?linkId=TI002"));
             Assert.Contains("\"Qty\":12,", Posted(phone, "New/Pallet?linkId=TI002"));
             phone.Run("answer OK");
-            Sample.Run(phone, "type qrCodeEntry PHONE01", "type batchNoEntry B1");
+            phone.Run("type qrCodeEntry PHONE01");
             Assert.Contains("CustomEntry quantityEntry: \"2\"", phone.Run("show"));
             phone.Run("tap confirm_icon");
             phone.Run("answer OK");

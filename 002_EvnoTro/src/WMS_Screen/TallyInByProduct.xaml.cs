@@ -94,6 +94,8 @@ namespace EvnoTro.WMS_Screen
         /// </summary>
         private async void GetDropDownValue(bool splitLabel = false)
         {
+            // Only a split label's batch is mandatory on confirm; a plain code's is not.
+            gotSplitSKU = splitLabel;
             try
             {
                 string strResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.loadNewPalletURL(publicLinkID, productCode), this);
@@ -386,8 +388,7 @@ namespace EvnoTro.WMS_Screen
                 quantityEntry.Text = "0";
                 statusEntry.Text = "0";
                 batchNoEntry.Text = string.Empty;
-                // Once set, the batch field stays mandatory on confirm for the rest of this page's
-                // life, because nothing in this class sets the flag back to false.
+                // The batch field stays mandatory on confirm until a plain code is taken.
                 gotSplitSKU = true;
                 var items = qrCodeEntry.Text.Split(',');
                 productCode = items[0].Replace("*", string.Empty);
