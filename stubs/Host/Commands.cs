@@ -12,7 +12,7 @@ namespace EvnoTro.Host
 {
     public sealed partial class PhoneHost
     {
-        const string Help = "commands: show, tap NAME, type NAME TEXT, pick NAME VALUE, check NAME, row N [LIST or NAME in the row], refresh, scan TEXT, sign, gps LAT,LNG, answer TEXT, back, quit";
+        const string Help = "commands: show, tap NAME, type NAME TEXT, pick NAME VALUE, check NAME, row N [LIST or NAME in the row], refresh, swipe left|right, scan TEXT, sign, gps LAT,LNG, answer TEXT, back, quit";
 
         void Execute(string line)
         {
@@ -35,6 +35,7 @@ namespace EvnoTro.Host
                 case "check": Check(Unquote(rest)); break;
                 case "row": Row(name, arg); break;
                 case "refresh": Refresh(); break;
+                case "swipe": Swipe(rest); break;
                 case "scan": if (!Devices.Scan(Chain(), rest)) Console.WriteLine("[host] no scanner is open"); break;
                 case "sign": if (!Visible(Leaf).ToList().Any(Devices.Sign)) Console.WriteLine("[host] no signature pad"); break;
                 case "gps": Gps(rest); break;
@@ -214,6 +215,15 @@ namespace EvnoTro.Host
             var views = Visible(Leaf).ToList();
             if (views.OfType<ListView>().FirstOrDefault(l => l.IsPullToRefreshEnabled) is ListView lv) ((IListViewController)lv).SendRefreshing();
             else if (!views.Any(Devices.Pull)) Console.WriteLine("[host] nothing to refresh");
+        }
+
+        // A finger across a carousel: left brings the next child, right the previous one.
+        void Swipe(string way)
+        {
+            var carousel = Chain().OfType<CarouselPage>().LastOrDefault();
+            int i = carousel == null ? -1 : carousel.Children.IndexOf(carousel.CurrentPage) + (way == "left" ? 1 : way == "right" ? -1 : 0);
+            if (carousel == null || (way != "left" && way != "right")) Console.WriteLine("[host] swipe left|right on a carousel");
+            else if (i >= 0 && i < carousel.Children.Count) carousel.CurrentPage = carousel.Children[i];
         }
 
         void Gps(string text)

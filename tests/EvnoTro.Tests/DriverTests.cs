@@ -79,7 +79,8 @@ namespace EvnoTro.Tests
         {
             using var phone = Open("RunSheet");
             phone.Run("tap angleLeft.png");
-            phone.Run("pick DatePicker 2024-01-15");
+            phone.Run("pick DatePicker 2024-01-16");
+            phone.Run("swipe right");
             phone.Run("tap barCode.png");
             var scanned = phone.Run("scan CSQU3054383") + phone.Run("show");
             Assert.Contains("1. Job :  H001 | Container :  CSQU3054383", scanned);
@@ -92,7 +93,7 @@ namespace EvnoTro.Tests
             Assert.Contains("Label: Job :  H001 | Container :  CSQU3054383", phone.Run("show"));
             phone.Run("tap camera_icon");
             Assert.Contains("[alert] Success: Photo uploaded successfully. [OK]", phone.Run("tap confirm_icon"));
-            var days = new[] { DateTime.Now, DateTime.Now.AddDays(-1), new DateTime(2024, 1, 15) };
+            var days = new[] { DateTime.Now, DateTime.Now.AddDays(-1), new DateTime(2024, 1, 16), new DateTime(2024, 1, 15) };
             Assert.All(days, d => Assert.Equal(1, Sample.Count(phone, "GET", "Download/HaulageHistory?date=" + d.ToString("yyyy MM dd"))));
             Assert.Contains("\"Content\":\"/9j/", Body(phone, "Upload/Image?eventRecordId=7001"));
         }
