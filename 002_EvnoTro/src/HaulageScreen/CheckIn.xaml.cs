@@ -62,6 +62,8 @@ namespace EvnoTro.HaulageScreen
 
                 scanPage.OnScanResult += (result) =>
                     {
+                        // The first result stops analysis, so a code held in view is handled once.
+                        scanPage.IsAnalyzing = false;
                         // The scan result arrives off the UI thread, so the navigation and the
                         // service call are posted to the main thread.
                         Device.BeginInvokeOnMainThread(async () =>

@@ -99,6 +99,7 @@ namespace EvnoTro.LGC
                 ZXingScannerPage scanPage = new ZXingScannerPage();
                 scanPage.OnScanResult += (result) =>
                 {
+                    scanPage.IsAnalyzing = false;
                     Device.BeginInvokeOnMainThread(async () =>
                     {
                         await Navigation.PopAsync();
