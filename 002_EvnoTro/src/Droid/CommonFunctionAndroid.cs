@@ -42,8 +42,8 @@ namespace EvnoTro.Droid
     public class CommonFunctionAndroid : CommonFunctionInterface
     {
         /// <summary>
-        /// Opened on the first print and kept open for all later prints. It is never reset, so
-        /// after a failed open it stays non-null and later prints reuse it.
+        /// Opened on the first print and kept open for all later prints. A print made while no
+        /// printer was got from it, as after a failed open, connects again.
         /// </summary>
         private static IConnection bluetoothConnection = null;
         private static IZebraPrinter bluetoothPrinter = null;
@@ -104,8 +104,7 @@ namespace EvnoTro.Droid
                 {
                     clsResponse responseObject = JsonConvert.DeserializeObject<clsResponse>(content);
 
-                    // A null page gets no alerts on this path. The catch blocks below still call
-                    // page.DisplayAlert, so a null page throws there.
+                    // A null page gets no alerts, on this path and in the catch blocks below.
                     if (page != null)
                     {
                         // The session message is matched exactly, including the space before "!".
@@ -134,7 +133,8 @@ namespace EvnoTro.Droid
                 DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
                 // Only the part of the URI before '?' is shown, so query values stay out of the
                 // alert.
-                await page.DisplayAlert("No internet", "Unable connect to internet.\nURL: " + calllUri.Split('?')[0], "OK");
+                if (page != null)
+                    await page.DisplayAlert("No internet", "Unable connect to internet.\nURL: " + calllUri.Split('?')[0], "OK");
 
                 UserDialogs.Instance.HideLoading();
 
@@ -143,7 +143,8 @@ namespace EvnoTro.Droid
             catch (TimeoutException toEx)
             {
                 DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                await page.DisplayAlert("Timeout", "Task was cancelled due to request timeout", "OK");
+                if (page != null)
+                    await page.DisplayAlert("Timeout", "Task was cancelled due to request timeout", "OK");
 
                 UserDialogs.Instance.HideLoading();
 
@@ -152,7 +153,8 @@ namespace EvnoTro.Droid
             catch (Exception ex)
             {
                 DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                await page.DisplayAlert(ex.GetType().ToString(), ex.Message, "OK");
+                if (page != null)
+                    await page.DisplayAlert(ex.GetType().ToString(), ex.Message, "OK");
 
                 UserDialogs.Instance.HideLoading();
 
@@ -380,13 +382,13 @@ namespace EvnoTro.Droid
 
                     string firebaseID = "";
 
-                    // The callback may run after the assignment below. If it does, the empty
-                    // string is stored in FireID.
+                    // The ID is stored when the callback runs, which may be after this method
+                    // returns.
                     OneSignal.Current.IdsAvailable((playerID, pushToken) =>
                     {
                         firebaseID = playerID;
+                        Settings.FireID = firebaseID;
                     });
-                    Settings.FireID = firebaseID;
                 }
             }
             catch (Exception ex)
@@ -396,14 +398,14 @@ namespace EvnoTro.Droid
         }
 
         /// <summary>
-        /// The first call connects to the fixed MAC address and keeps the connection. Later calls
-        /// reuse the printer without checking the connection.
+        /// A call with no printer yet connects to the fixed MAC address and keeps the connection.
+        /// Later calls reuse the printer without checking the connection.
         /// </summary>
         public void BluetoothPrinting(String filePath, Xamarin.Forms.Page page)
         {
             try
             {
-                if (bluetoothConnection == null)
+                if (bluetoothPrinter == null)
                 {
                     bluetoothConnection = new BluetoothConnection("AC:3F:A4:C8:9C:6D");
 
