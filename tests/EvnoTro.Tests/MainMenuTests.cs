@@ -81,6 +81,15 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void A_menu_with_no_entries_is_downloaded_once_more_then_shown_empty()
+        {
+            using var phone = new PhoneHost(TestData.Folder(Sample.Menu(new string[0], r => r["MainMenu"] = new JsonArray())));
+            phone.Start();
+            Assert.Contains("listView: 0 rows", phone.Run("show"));
+            Assert.Equal(2, Sample.Count(phone, "GET", "Download/Menu"));
+        }
+
+        [Fact]
         public void A_pending_check_list_opens_before_the_menu()
         {
             var menu = Sample.Menu(new[] { "LogBook" }, r =>

@@ -198,6 +198,7 @@ namespace EvnoTro.Droid
 									if (colcounter > 3)
 									{
 										rowcounter++;
+										colcounter = 0;
 									}
 								}
 							}
@@ -307,16 +308,16 @@ namespace EvnoTro.Droid
 							await Navigation.PushAsync(page);
 						}
 					}
-					// The loading indicator and the pull-to-refresh spinner are cleared only when
-					// the response is good. On a bad response they keep their current state.
-					loading.IsVisible = false;
-					pullToRefresh.IsRefreshing = false;
 				}
 			}
 			catch (Exception ex)
 			{
 				await DisplayAlert("Error", ex.Message, "OK");
 			}
+			// The loading indicator and the pull-to-refresh spinner are cleared whether the
+			// response is good, bad or failed.
+			loading.IsVisible = false;
+			pullToRefresh.IsRefreshing = false;
 		}
 
 		private void LoadMainMenu()
@@ -356,15 +357,16 @@ namespace EvnoTro.Droid
 			if (!string.IsNullOrEmpty(Settings.UpdateTime))
 			{
 				DateTime lastUpdateTime = DateTime.Parse(Settings.UpdateTime);
-				// Hours is only the hour part of the span: 1 h 30 min gives 1. A negative span, as
-				// after the device clock moves back, also triggers a refresh.
+				// TotalHours counts the whole span, days included. A negative span, as after the
+				// device clock moves back, also triggers a refresh.
 				ts = DateTime.Now.Subtract(lastUpdateTime);
 			}
 			if (NetworkCheck.IsInternet())
 			{
-				// A refresh happens only while online, and when the menu or profile is empty, a
-				// refresh was requested, or the last update is an hour or more old.
-				if (items.Count == 0 || userInfo.Children.Count == 0 || Settings.RefreshListView == "Yes" || ts.Hours >= 1 || ts.Hours < 0)
+				// A refresh happens only while online, and when the menu or profile is empty while
+				// no update time is stored, a refresh was requested, or the last update is an hour
+				// or more old.
+				if (((items.Count == 0 || userInfo.Children.Count == 0) && string.IsNullOrEmpty(Settings.UpdateTime)) || Settings.RefreshListView == "Yes" || ts.TotalHours >= 1 || ts.TotalHours < 0)
 				{
 					// GetMainMenu is async void and is not awaited, so the two settings below are
 					// written before the download has finished. Because GetMainMenu calls
@@ -819,10 +821,11 @@ namespace EvnoTro.Droid
 			{
 				ZXingScannerPage scanPage = new ZXingScannerPage();
 				await Navigation.PushAsync(scanPage);
-				// The handler is attached after the scanner page is pushed. Each result pops the
-				// scanner and posts the code as a check-in.
+				// The handler is attached after the scanner page is pushed. The first result stops
+				// analysis, pops the scanner and posts the code as a check-in.
 				scanPage.OnScanResult += (result) =>
 				{
+					scanPage.IsAnalyzing = false;
 					// Scan results are marshalled to the main thread because page navigation and
 					// alerts must run there.
 					Device.BeginInvokeOnMainThread(async () =>
