@@ -156,21 +156,33 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
-        public void A_MiteRen_code_for_a_container_not_listed_is_refused()
+        public void A_MiteRen_code_for_a_container_not_listed_or_with_too_few_fields_is_refused()
         {
             using var phone = Open("JobList");
             phone.Run("tap icon");
             Assert.Contains("[alert] Error: Container No. does not exist in Job List. [OK]", phone.Run("scan MiteRen;P1;D001;TGHU0000000"));
+            phone.Run("answer OK");
+            Assert.Contains("[alert] Error: Scanning fail, please try again. [OK]", phone.Run("scan MiteRen;P1;D001"));
             Assert.DoesNotContain(phone.Backend.Requests, r => r.Path.StartsWith("miteren/"));
+        }
+
+        [Fact]
+        public void A_MiteRen_code_on_a_job_list_that_failed_to_load_is_refused()
+        {
+            using var phone = Open("JobList", ("Haulage/JobList.json", "{\"Message\":\"Server busy\",\"Result\":null}"));
+            phone.Run("answer OK");
+            phone.Run("tap icon");
+            Assert.Contains("[alert] Error: Container No. does not exist in Job List. [OK]", phone.Run("scan MiteRen;P1;D001;MSKU7654321"));
         }
 
         [Fact]
         public void A_server_error_on_reload_shows_its_message_and_keeps_the_rows()
         {
             var folder = TestData.Folder(Sample.Menu(new[] { "JobList" }));
+            System.IO.File.Delete(System.IO.Path.Combine(folder, "WB", "Prefix.json"));
             using var phone = new PhoneHost(folder);
             phone.Start();
-            phone.Run("row 1");
+            Assert.DoesNotContain("[alert]", phone.Run("row 1"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Haulage", "JobList.json"), "{\"Message\":\"Server busy\",\"Result\":null}");
             Assert.Contains("[alert] Error: Server busy [OK]", phone.Run("refresh"));
             phone.Run("answer OK");

@@ -108,6 +108,8 @@ namespace EvnoTro.Tests
             Assert.Contains("\"Id\":\"PI01\"", phone.Backend.Requests.Last(r => r.Path == "Save/Yard?menuId=YardInbound").Body);
             Assert.Contains("== Yard Inbound", phone.Run("show"));
             Assert.Equal(5, Sample.Count(phone, "GET", "Pending/Inbound"));
+            Sample.Run(phone, "back", "row 1", "row 1", "tap btnConfirm");
+            Assert.Equal(8, Sample.Count(phone, "GET", "Pending/Inbound"));
         }
 
         [Fact]

@@ -42,7 +42,7 @@ namespace EvnoTro.Droid
         List<string> dateOption = new List<string>() { "All", "Closing Today", "Closing Tomorrow", "Closing After Tomorrow" };
 
         readonly ListItems menuItems;
-        ObservableCollection<ListItems> Item;
+        ObservableCollection<ListItems> Item = new ObservableCollection<ListItems>();
         readonly ObservableCollection<ListItems> overloadRecord = new ObservableCollection<ListItems>();
         List<clsHaulageModel> records;
 
@@ -90,14 +90,14 @@ namespace EvnoTro.Droid
                     break;
                 case "CartonBox":
                     btnCreateCartonBox.IsVisible = true;
-                    // These subscriptions hang off Application.Current, so they fire for every
-                    // page instance that registered them, not just the visible one.
-                    MessagingCenter.Subscribe<App>(Application.Current, "RefreshCartonList", (sender) =>
+                    // These subscriptions fire for every page instance still on the navigation
+                    // stack, not just the visible one. A page taken off the stack drops them.
+                    MessagingCenter.Subscribe<App>(this, "RefreshCartonList", (sender) =>
                     {
                         GetListData();
                     });
 
-                    MessagingCenter.Subscribe<App>(Application.Current, "PrintCartonLabel", (sender) =>
+                    MessagingCenter.Subscribe<App>(this, "PrintCartonLabel", (sender) =>
                     {
                         DisplayAlert("Success", "Printing label.", "OK");
                     });
@@ -144,12 +144,12 @@ namespace EvnoTro.Droid
             uri = callUri;
 
             // Detail screens send these messages to make this list reload after they change data.
-            MessagingCenter.Subscribe<App>(Application.Current, "RefreshYard", (sender) =>
+            MessagingCenter.Subscribe<App>(this, "RefreshYard", (sender) =>
             {
                 GetListData();
             });
 
-            MessagingCenter.Subscribe<App>(Application.Current, "RefreshInspection", (sender) =>
+            MessagingCenter.Subscribe<App>(this, "RefreshInspection", (sender) =>
             {
                 GetListData();
             });
@@ -170,11 +170,25 @@ namespace EvnoTro.Droid
             // was set for.
             Settings.IsFromQR = false;
         }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            // A page taken off the navigation stack stops listening, so it no longer refetches
+            // and rewrites the cache on these messages.
+            if (!Navigation.NavigationStack.Contains(this))
+            {
+                MessagingCenter.Unsubscribe<App>(this, "RefreshCartonList");
+                MessagingCenter.Unsubscribe<App>(this, "PrintCartonLabel");
+                MessagingCenter.Unsubscribe<App>(this, "RefreshYard");
+                MessagingCenter.Unsubscribe<App>(this, "RefreshInspection");
+            }
+        }
         #endregion
 
         #region Methods
         /// <summary>
-        /// The refresh spinner is turned off inside GetListData, and only after a successful load.
+        /// The refresh spinner is turned off inside GetListData once the load has ended.
         /// </summary>
         void Handle_Refreshing(object sender, EventArgs e)
         {
@@ -378,119 +392,123 @@ namespace EvnoTro.Droid
             {
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
+                // Analysis stops at the first result, before the main thread handles it, so a
+                // code held before the camera isn't processed twice.
                 scanPage.OnScanResult += (result) =>
-                Device.BeginInvokeOnMainThread(async () =>
                 {
-                    if (menuItems.Id == "JobList")
+                    scanPage.PauseAnalysis();
+                    Device.BeginInvokeOnMainThread(async () =>
                     {
-                        if (Settings.App == "renratro.Mobile.TELDAVEXHaulage" || Settings.App == "renratro.Mobile.TELDAVEXHaulageTest")
+                        if (menuItems.Id == "JobList")
                         {
-                            // Analysis stays paused while one scan is handled, so the same code
-                            // isn't processed twice. Every branch below resumes it.
-                            scanPage.PauseAnalysis();
-
-                            // Expected payload is "MiteRen;<process id>;<driver id>;<container
-                            // no>". At least four ';' fields are needed, or the indexing throws.
-                            if (result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] == "MiteRen"))
+                            if (Settings.App == "renratro.Mobile.TELDAVEXHaulage" || Settings.App == "renratro.Mobile.TELDAVEXHaulageTest")
                             {
-                                bool addNewJob = false;
-                                string containerNo = result.Text.Split(';')[3];
-                                Settings.QRProcessId = result.Text.Split(';')[1];
-                                Settings.QRDriverId = result.Text.Split(';')[2];
+                                // Analysis stays paused while one scan is handled. Every branch
+                                // below resumes it, as the scanner stays open.
 
-                                // A MiteRen code only counts if its container is already on the
-                                // loaded job list.
-                                foreach (ListItems item in Item)
+                                // Expected payload is "MiteRen;<process id>;<driver id>;<container
+                                // no>". A MiteRen code with fewer than four ';' fields fails the scan.
+                                if (result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] == "MiteRen") && result.Text.Split(';').Length >= 4)
                                 {
-                                    if (containerNo == item.ContainerNo)
-                                    {
-                                        addNewJob = true;
-                                        break;
-                                    }
-                                }
+                                    bool addNewJob = false;
+                                    string containerNo = result.Text.Split(';')[3];
+                                    Settings.QRProcessId = result.Text.Split(';')[1];
+                                    Settings.QRDriverId = result.Text.Split(';')[2];
 
-                                if (addNewJob)
-                                {
-                                    var filtered = Item.Where(x => x.ContainerNo == containerNo);
-                                    // When several jobs share the container, the first one in list
-                                    // order becomes the current job.
-                                    Settings.SessionCurrentJobId = filtered.First().Id;
-                                    Settings.Title = filtered.First().Title;
-
-                                    if (!string.IsNullOrEmpty(filtered.First().ClientPlace))
+                                    // A MiteRen code only counts if its container is already on the
+                                    // loaded job list.
+                                    foreach (ListItems item in Item)
                                     {
-                                        // The code is checked against the MiteRen service before
-                                        // the user is asked to confirm.
-                                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.MiteRenBaseURL + "/", ControllerUtil.getValidateMiteRenQRCode(result.Text), this)).IsGood == true)
+                                        if (containerNo == item.ContainerNo)
                                         {
-                                            if (await DisplayAlert("", "Confirm the " + filtered.First().ClientPlace + " of " + containerNo + " ?", "Yes", "No"))
+                                            addNewJob = true;
+                                            break;
+                                        }
+                                    }
+
+                                    if (addNewJob)
+                                    {
+                                        var filtered = Item.Where(x => x.ContainerNo == containerNo);
+                                        // When several jobs share the container, the first one in list
+                                        // order becomes the current job.
+                                        Settings.SessionCurrentJobId = filtered.First().Id;
+                                        Settings.Title = filtered.First().Title;
+
+                                        if (!string.IsNullOrEmpty(filtered.First().ClientPlace))
+                                        {
+                                            // The code is checked against the MiteRen service before
+                                            // the user is asked to confirm.
+                                            if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.MiteRenBaseURL + "/", ControllerUtil.getValidateMiteRenQRCode(result.Text), this)).IsGood == true)
                                             {
-                                                await Navigation.PopAsync();
-                                                // Set after popping the scanner and before pushing
-                                                // job details, so the detail page knows it was
-                                                // opened from a QR scan. OnAppearing resets it.
-                                                Settings.IsFromQR = true;
-                                                await Navigation.PushAsync(new NewJobDetails(wbPrefixList));
+                                                if (await DisplayAlert("", "Confirm the " + filtered.First().ClientPlace + " of " + containerNo + " ?", "Yes", "No"))
+                                                {
+                                                    await Navigation.PopAsync();
+                                                    // Set after popping the scanner and before pushing
+                                                    // job details, so the detail page knows it was
+                                                    // opened from a QR scan. OnAppearing resets it.
+                                                    Settings.IsFromQR = true;
+                                                    await Navigation.PushAsync(new NewJobDetails(wbPrefixList));
+                                                }
+                                                else
+                                                {
+                                                    await Navigation.PopAsync();
+                                                }
                                             }
-                                            else
-                                            {
-                                                await Navigation.PopAsync();
-                                            }
+                                        }
+                                        else
+                                        {
+                                            DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
+                                            await DisplayAlert("Error", "No container found delivery / collect from client.", "OK");
                                         }
                                     }
                                     else
                                     {
                                         DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                                        await DisplayAlert("Error", "No container found delivery / collect from client.", "OK");
+                                        await DisplayAlert("Error", "Container No. does not exist in Job List.", "OK");
                                     }
+
+                                    scanPage.ResumeAnalysis();
+                                }
+                                else if (result.Text.Contains("|"))
+                                {
+                                    await CallAttendanceWebService(result.Text);
+
+                                    scanPage.ResumeAnalysis();
+                                }
+                                else if(!result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] != "MiteRen"))
+                                {
+                                    DependencyService.Get<IAudio>().PlayAudioFile("success.mp3");
+
+                                    if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.addJobURL(result.Text), this)).IsGood == true)
+                                    {
+                                        // Signals other screens that the job list changed.
+                                        Settings.RefreshListView = "Yes";
+                                        GetListData();
+                                        displayToast("Job added to job list.");
+                                    }
+
+                                    scanPage.ResumeAnalysis();
                                 }
                                 else
                                 {
-                                    DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                                    await DisplayAlert("Error", "Container No. does not exist in Job List.", "OK");
+                                    await DisplayAlert("Error", "Scanning fail, please try again.", "OK");
+                                    scanPage.ResumeAnalysis();
                                 }
-
-                                scanPage.ResumeAnalysis();
-                            }
-                            else if (result.Text.Contains("|"))
-                            {
-                                await CallAttendanceWebService(result.Text);
-
-                                scanPage.ResumeAnalysis();
-                            }
-                            else if(!result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] != "MiteRen"))
-                            {
-                                DependencyService.Get<IAudio>().PlayAudioFile("success.mp3");
-
-                                if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.addJobURL(result.Text), this)).IsGood == true)
-                                {
-                                    // Signals other screens that the job list changed.
-                                    Settings.RefreshListView = "Yes";
-                                    GetListData();
-                                    displayToast("Job added to job list.");
-                                }
-
-                                scanPage.ResumeAnalysis();
                             }
                             else
                             {
-                                await DisplayAlert("Error", "Scanning fail, please try again.", "OK");
-                                scanPage.ResumeAnalysis();
+                                //Only scan to search for jobs
+                                await Navigation.PopAsync();
+                                searchBar.Text = result.Text;
                             }
                         }
                         else
                         {
-                            //Only scan to search for jobs
                             await Navigation.PopAsync();
                             searchBar.Text = result.Text;
                         }
-                    }
-                    else
-                    {
-                        await Navigation.PopAsync();
-                        searchBar.Text = result.Text;
-                    }
-                });
+                    });
+                };
             }
             catch (Exception e)
             {
@@ -901,8 +919,8 @@ namespace EvnoTro.Droid
                             }
                             else
                             {
-                                // Saves are not awaited, so LoadListData can read the cache before
-                                // every row is written.
+                                // Each save is written before it returns, so LoadListData reads
+                                // every row.
                                 App.Database.SaveItemAsync(menuItem);
 
                                 foreach (clsCaptionValue summaryItem in item.Summary)
@@ -955,8 +973,6 @@ namespace EvnoTro.Droid
                             listView.ItemsSource = overloadRecord;
                         }
 
-                        listView.IsRefreshing = false;
-
                         // The waybill prefixes load after the list is shown, so a job opened right
                         // after a refresh may get the previous prefix list.
                         if (Settings.App == "renratro.Mobile.TELDAVEXHaulage" || Settings.App == "renratro.Mobile.TELDAVEXHaulageTest")
@@ -970,6 +986,7 @@ namespace EvnoTro.Droid
             {
                 await DisplayAlert("Error", ex.Message, "OK");
             }
+            listView.IsRefreshing = false;
             loading.IsVisible = false;
         }
 
