@@ -93,6 +93,17 @@ namespace EvnoTro.Tests
         }
 
         [Fact]
+        public void An_attachment_named_in_capitals_or_jpeg_opens_as_an_image()
+        {
+            string Data(params string[] path) => System.IO.File.ReadAllText(System.IO.Path.Combine(new[] { Repo.Root, "stubs", "Backend", "data" }.Concat(path).ToArray()));
+            using var phone = Open(new[] { "JobList" }, true, ("Haulage/JobList.json", Data("Trucking", "List.json")),
+                ("Files/Content/recordId=501.json", Data("Files", "Content", "recordId=501.json").Replace("photo.png", "PHOTO.JPEG")));
+            phone.Run("row 1");
+            phone.Run("row 1 fileList");
+            Assert.Contains("Image img: image", phone.Run("show"));
+        }
+
+        [Fact]
         public void Bus_trip_shows_its_stops_and_daily_cash_checks_out()
         {
             using var phone = Open(new[] { "InboundTrip", "DailyCash" });

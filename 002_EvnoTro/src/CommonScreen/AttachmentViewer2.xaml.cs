@@ -35,9 +35,10 @@ namespace EvnoTro.CommonScreen
 						// only used for IsGood and the null check.
 						var fileObject = (JObject.Parse(attachmentDetail)["Result"]).ToObject<EvnoTro.Models.clsFileObject>();
 
-						// The viewer is chosen by substring anywhere in the name, with png and jpg
-						// tested before pdf.
-						if (fileObject.FileName.Contains("png") || fileObject.FileName.Contains("jpg"))
+						// The viewer is chosen by substring anywhere in the name, in any case, with
+						// png, jpg and jpeg tested before pdf.
+						string fileName = fileObject.FileName.ToLower();
+						if (fileName.Contains("png") || fileName.Contains("jpg") || fileName.Contains("jpeg"))
 						{
 							img.IsVisible = true;
 							img.Source = ImageSource.FromStream(() =>
@@ -45,7 +46,7 @@ namespace EvnoTro.CommonScreen
 								return new MemoryStream(fileObject.Content);
 							});
 						}
-						else if (fileObject.FileName.Contains("pdf"))
+						else if (fileName.Contains("pdf"))
 						{
 							MemoryStream stream = new MemoryStream(fileObject.Content);
 							pdfViewGrid.IsVisible = true;

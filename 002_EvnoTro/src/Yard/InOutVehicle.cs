@@ -417,7 +417,7 @@ namespace EvnoTro.Yard
 					// missing file throws, and the catch then ends the loop for all remaining
 					// thumbnails.
 					IFile f = await FileSystem.Current.GetFileFromPathAsync(Image.photoFileLocation);
-					Stream stream = await f.OpenAsync(PCLStorage.FileAccess.Read);
+					using Stream stream = await f.OpenAsync(PCLStorage.FileAccess.Read);
 
 					Xamarin.Forms.Image image = new Xamarin.Forms.Image();
 					byte[] imageByte;
