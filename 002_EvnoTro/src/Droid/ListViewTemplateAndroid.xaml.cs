@@ -392,123 +392,122 @@ namespace EvnoTro.Droid
             {
                 var scanPage = new ZXingScannerPage();
                 await Navigation.PushAsync(scanPage);
-                // Analysis stops at the first result, before the main thread handles it, so a
-                // code held before the camera isn't processed twice.
+                // Analysis stops at each result before the main thread handles it, so a code held
+                // before the camera isn't processed twice.
+                scanPage.OnScanResult += (result) => scanPage.PauseAnalysis();
                 scanPage.OnScanResult += (result) =>
+                Device.BeginInvokeOnMainThread(async () =>
                 {
-                    scanPage.PauseAnalysis();
-                    Device.BeginInvokeOnMainThread(async () =>
+                    if (menuItems.Id == "JobList")
                     {
-                        if (menuItems.Id == "JobList")
+                        if (Settings.App == "renratro.Mobile.TELDAVEXHaulage" || Settings.App == "renratro.Mobile.TELDAVEXHaulageTest")
                         {
-                            if (Settings.App == "renratro.Mobile.TELDAVEXHaulage" || Settings.App == "renratro.Mobile.TELDAVEXHaulageTest")
+                            // Analysis stays paused while one scan is handled, so the same code
+                            // isn't processed twice. Every branch below resumes it.
+                            scanPage.PauseAnalysis();
+
+                            // Expected payload is "MiteRen;<process id>;<driver id>;<container
+                            // no>". A MiteRen code with fewer than four ';' fields fails the scan.
+                            if (result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] == "MiteRen") && result.Text.Split(';').Length >= 4)
                             {
-                                // Analysis stays paused while one scan is handled. Every branch
-                                // below resumes it, as the scanner stays open.
+                                bool addNewJob = false;
+                                string containerNo = result.Text.Split(';')[3];
+                                Settings.QRProcessId = result.Text.Split(';')[1];
+                                Settings.QRDriverId = result.Text.Split(';')[2];
 
-                                // Expected payload is "MiteRen;<process id>;<driver id>;<container
-                                // no>". A MiteRen code with fewer than four ';' fields fails the scan.
-                                if (result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] == "MiteRen") && result.Text.Split(';').Length >= 4)
+                                // A MiteRen code only counts if its container is already on the
+                                // loaded job list.
+                                foreach (ListItems item in Item)
                                 {
-                                    bool addNewJob = false;
-                                    string containerNo = result.Text.Split(';')[3];
-                                    Settings.QRProcessId = result.Text.Split(';')[1];
-                                    Settings.QRDriverId = result.Text.Split(';')[2];
-
-                                    // A MiteRen code only counts if its container is already on the
-                                    // loaded job list.
-                                    foreach (ListItems item in Item)
+                                    if (containerNo == item.ContainerNo)
                                     {
-                                        if (containerNo == item.ContainerNo)
-                                        {
-                                            addNewJob = true;
-                                            break;
-                                        }
+                                        addNewJob = true;
+                                        break;
                                     }
+                                }
 
-                                    if (addNewJob)
+                                if (addNewJob)
+                                {
+                                    var filtered = Item.Where(x => x.ContainerNo == containerNo);
+                                    // When several jobs share the container, the first one in list
+                                    // order becomes the current job.
+                                    Settings.SessionCurrentJobId = filtered.First().Id;
+                                    Settings.Title = filtered.First().Title;
+
+                                    if (!string.IsNullOrEmpty(filtered.First().ClientPlace))
                                     {
-                                        var filtered = Item.Where(x => x.ContainerNo == containerNo);
-                                        // When several jobs share the container, the first one in list
-                                        // order becomes the current job.
-                                        Settings.SessionCurrentJobId = filtered.First().Id;
-                                        Settings.Title = filtered.First().Title;
-
-                                        if (!string.IsNullOrEmpty(filtered.First().ClientPlace))
+                                        // The code is checked against the MiteRen service before
+                                        // the user is asked to confirm.
+                                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.MiteRenBaseURL + "/", ControllerUtil.getValidateMiteRenQRCode(result.Text), this)).IsGood == true)
                                         {
-                                            // The code is checked against the MiteRen service before
-                                            // the user is asked to confirm.
-                                            if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.MiteRenBaseURL + "/", ControllerUtil.getValidateMiteRenQRCode(result.Text), this)).IsGood == true)
+                                            if (await DisplayAlert("", "Confirm the " + filtered.First().ClientPlace + " of " + containerNo + " ?", "Yes", "No"))
                                             {
-                                                if (await DisplayAlert("", "Confirm the " + filtered.First().ClientPlace + " of " + containerNo + " ?", "Yes", "No"))
-                                                {
-                                                    await Navigation.PopAsync();
-                                                    // Set after popping the scanner and before pushing
-                                                    // job details, so the detail page knows it was
-                                                    // opened from a QR scan. OnAppearing resets it.
-                                                    Settings.IsFromQR = true;
-                                                    await Navigation.PushAsync(new NewJobDetails(wbPrefixList));
-                                                }
-                                                else
-                                                {
-                                                    await Navigation.PopAsync();
-                                                }
+                                                await Navigation.PopAsync();
+                                                // Set after popping the scanner and before pushing
+                                                // job details, so the detail page knows it was
+                                                // opened from a QR scan. OnAppearing resets it.
+                                                Settings.IsFromQR = true;
+                                                await Navigation.PushAsync(new NewJobDetails(wbPrefixList));
                                             }
-                                        }
-                                        else
-                                        {
-                                            DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                                            await DisplayAlert("Error", "No container found delivery / collect from client.", "OK");
+                                            else
+                                            {
+                                                await Navigation.PopAsync();
+                                            }
                                         }
                                     }
                                     else
                                     {
                                         DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                                        await DisplayAlert("Error", "Container No. does not exist in Job List.", "OK");
+                                        await DisplayAlert("Error", "No container found delivery / collect from client.", "OK");
                                     }
-
-                                    scanPage.ResumeAnalysis();
-                                }
-                                else if (result.Text.Contains("|"))
-                                {
-                                    await CallAttendanceWebService(result.Text);
-
-                                    scanPage.ResumeAnalysis();
-                                }
-                                else if(!result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] != "MiteRen"))
-                                {
-                                    DependencyService.Get<IAudio>().PlayAudioFile("success.mp3");
-
-                                    if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.addJobURL(result.Text), this)).IsGood == true)
-                                    {
-                                        // Signals other screens that the job list changed.
-                                        Settings.RefreshListView = "Yes";
-                                        GetListData();
-                                        displayToast("Job added to job list.");
-                                    }
-
-                                    scanPage.ResumeAnalysis();
                                 }
                                 else
                                 {
-                                    await DisplayAlert("Error", "Scanning fail, please try again.", "OK");
-                                    scanPage.ResumeAnalysis();
+                                    DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
+                                    await DisplayAlert("Error", "Container No. does not exist in Job List.", "OK");
                                 }
+
+                                scanPage.ResumeAnalysis();
+                            }
+                            else if (result.Text.Contains("|"))
+                            {
+                                await CallAttendanceWebService(result.Text);
+
+                                scanPage.ResumeAnalysis();
+                            }
+                            else if(!result.Text.Contains("MiteRen") && ((result.Text).Split(';')[0] != "MiteRen"))
+                            {
+                                DependencyService.Get<IAudio>().PlayAudioFile("success.mp3");
+
+                                if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.addJobURL(result.Text), this)).IsGood == true)
+                                {
+                                    // Signals other screens that the job list changed.
+                                    Settings.RefreshListView = "Yes";
+                                    GetListData();
+                                    displayToast("Job added to job list.");
+                                }
+
+                                scanPage.ResumeAnalysis();
                             }
                             else
                             {
-                                //Only scan to search for jobs
-                                await Navigation.PopAsync();
-                                searchBar.Text = result.Text;
+                                await DisplayAlert("Error", "Scanning fail, please try again.", "OK");
+                                scanPage.ResumeAnalysis();
                             }
                         }
                         else
                         {
+                            //Only scan to search for jobs
                             await Navigation.PopAsync();
                             searchBar.Text = result.Text;
                         }
-                    });
-                };
+                    }
+                    else
+                    {
+                        await Navigation.PopAsync();
+                        searchBar.Text = result.Text;
+                    }
+                });
             }
             catch (Exception e)
             {
