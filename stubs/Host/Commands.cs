@@ -313,7 +313,7 @@ namespace EvnoTro.Host
         {
             string name = e.StyleId, v = Devices.Describe(e) ?? ValueOf(e);
             if (e is Label && string.IsNullOrWhiteSpace(v) && name == null) return null;
-            if (e is ListView lv) v = $"{lv.TemplatedItems.Count} {(lv.IsGroupingEnabled ? "groups" : "rows")}";
+            if (e is ListView lv) v = $"{lv.TemplatedItems.Count} {(lv.IsGroupingEnabled ? "groups" : "rows")}{(lv.IsRefreshing ? " (refreshing)" : "")}";
             if (v == null && (e is Image || TapOf(e) != null) && name != null) v = "(tap)";
             if (v == null) return null;
             v = Flat(v);

@@ -186,7 +186,7 @@ namespace EvnoTro.Tests
             System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Haulage", "JobList.json"), "{\"Message\":\"Server busy\",\"Result\":null}");
             Assert.Contains("[alert] Error: Server busy [OK]", phone.Run("refresh"));
             phone.Run("answer OK");
-            Assert.Contains("listView: 2 rows", phone.Run("show"));
+            Assert.Contains("listView: 2 rows\n", phone.Run("show").Replace("\r", ""));
         }
     }
 }
