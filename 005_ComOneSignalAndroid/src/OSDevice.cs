@@ -115,10 +115,7 @@ namespace Com.OneSignal.Android {
 			get {
 				// The id is "name.signature"; ()Z means a no-argument method returning boolean,
 				// and both parts must match the Java method.
-				const string __id = "isNotificationEnabled.()Z";
-
-				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod ("isNotificationEnabled.()Z", this, null);
 			}
 		}
 
@@ -138,10 +135,7 @@ namespace Com.OneSignal.Android {
 		public virtual unsafe bool IsSubscribed {
 			[Register ("isSubscribed", "()Z", "GetIsSubscribedHandler")]
 			get {
-				const string __id = "isSubscribed.()Z";
-
-				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod ("isSubscribed.()Z", this, null);
 			}
 		}
 
@@ -161,10 +155,7 @@ namespace Com.OneSignal.Android {
 		public virtual unsafe bool IsUserSubscribed {
 			[Register ("isUserSubscribed", "()Z", "GetIsUserSubscribedHandler")]
 			get {
-				const string __id = "isUserSubscribed.()Z";
-
-				var __rm = _members.InstanceMethods.InvokeVirtualBooleanMethod (__id, this, null);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualBooleanMethod ("isUserSubscribed.()Z", this, null);
 			}
 		}
 
