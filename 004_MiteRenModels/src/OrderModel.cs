@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Diagnostics;
 using System.Linq;
 using Newtonsoft.Json;
 
@@ -141,7 +140,7 @@ namespace MiteRen.Models
             // Null SenderContRef values count as one distinct value, so two containers without a
             // ref also fail the uniqueness check. For example, refs A, A, B give 2 distinct values
             // against 3 containers and throw.
-            var count = Containers.Cast<ContainerModel>().Select(item => item.SenderContRef).Distinct().Count();
+            var count = Containers.Select(item => item.SenderContRef).Distinct().Count();
             if (count != Containers.Count)
                 throw new Exception("Sender Cont Ref must be unique for each container");
         }
@@ -153,20 +152,8 @@ namespace MiteRen.Models
         public string ProcessId { get; set; }
         [StringLength(10, ErrorMessage = "{0} must be {2}-{1} chars")]
         public string DriverId { get; set; }
-        public double? Lat
-        {
-            get => lat;
-            set => lat = value;
-        }
-        public double? Lng
-        {
-            get => lng;
-            set => lng = value;
-        }
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        double? lat = null;
-        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        double? lng = null;
+        public double? Lat { get; set; }
+        public double? Lng { get; set; }
 
         public bool ViaQRScan { get; set; } = false;
         public void Validate()

@@ -56,13 +56,9 @@ namespace MiteRen.Models
         public string Action { get; set; } = string.Empty;
 
 
-        private double? lat = null;
+        public double? Lat { get; set; }
 
-        private double? lng = null;
-
-        public double? Lat { get => lat; set => lat = value; }
-
-        public double? Lng { get => lng; set => lng = value; }
+        public double? Lng { get; set; }
 
         /// <summary>
         /// Normalises letter case first, then validates. The comparisons with "UNPLAN" and
