@@ -127,7 +127,7 @@ namespace Tspl
             try {
                 JniArgumentValue* __args = stackalloc JniArgumentValue [1];
                 // A null bitmap reaches Java as a null reference.
-                __args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+                __args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
                 var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("PrintDataFormat.(Landroid/graphics/Bitmap;)[B", this, __args);
                 // Copies the returned Java byte array into a new managed array and releases the
                 // local reference to it.

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
-using JMaths = Java.Lang.Math;
 
 namespace Tspl
 {
@@ -10,11 +9,11 @@ namespace Tspl
 	public class DALNERIXConst : global::Java.Lang.Object {
 		// Metadata.xml XPath field reference: path="/api/package[@name='tspl']/class[@name='DALNERIXConst']/field[@name='FOLDER']"
 		[Register ("FOLDER")]
-		public const string Folder = (string) "DALNERIX_SDK";
+		public const string Folder = "DALNERIX_SDK";
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='tspl']/class[@name='DALNERIXConst']/field[@name='FOLDER_NAME']"
 		[Register ("FOLDER_NAME")]
-		public const string FolderName = (string) "SDK_log.txt";
+		public const string FolderName = "SDK_log.txt";
 
 		internal static IntPtr class_ref {
 			get {
@@ -71,7 +70,7 @@ namespace Tspl
 
 			// The runtime type is passed rather than DALNERIXConst, so a managed subclass is
 			// created as its own Java type.
-			global::Java.Interop.JniObjectReference peer = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null);
+			global::Java.Interop.JniObjectReference peer = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 			// The handle must be set before FinishCreateInstance, which runs the constructor on
 			// this instance. TransferLocalRef hands the local reference from StartCreateInstance
 			// over to this object.

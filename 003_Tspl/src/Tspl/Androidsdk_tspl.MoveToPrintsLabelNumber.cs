@@ -28,8 +28,7 @@ namespace Tspl
 				__args [3] = new JniArgumentValue (native_p3);
 				// Virtual dispatch, so a Java subclass that overrides the method is the one that
 				// runs.
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				// Copy-back and release sit in finally so they run even when the Java call throws.
 				// Anything the Java side wrote into an array before failing still reaches the
@@ -118,8 +117,7 @@ namespace Tspl
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				// Each array is checked and released on its own, so a null in one position does
 				// not skip copy-back for the others.
@@ -189,8 +187,7 @@ namespace Tspl
 				__args [3] = new JniArgumentValue (native_p3);
 				__args [4] = new JniArgumentValue (p4);
 				__args [5] = new JniArgumentValue (native_p5);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -273,8 +270,7 @@ namespace Tspl
 				__args [7] = new JniArgumentValue (native_p7);
 				__args [8] = new JniArgumentValue (p8);
 				__args [9] = new JniArgumentValue (native_p9);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -382,8 +378,7 @@ namespace Tspl
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -448,8 +443,7 @@ namespace Tspl
 				__args [3] = new JniArgumentValue (native_p3);
 				__args [4] = new JniArgumentValue (p4);
 				__args [5] = new JniArgumentValue (native_p5);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -520,8 +514,7 @@ namespace Tspl
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);

@@ -79,7 +79,7 @@ namespace Com.Tspl {
 			try {
 				// The local reference from StartCreateInstance goes to SetHandle before
 				// FinishCreateInstance runs.
-				var __r = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null);
+				var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 			} finally {

@@ -51,7 +51,7 @@ namespace LZO_Compress {
 				// The local reference returned by StartCreateInstance is handed to SetHandle
 				// before FinishCreateInstance runs, so the peer is bound when the Java constructor
 				// completes.
-				var __r = _members.InstanceMethods.StartCreateInstance ("()V", ((object) this).GetType (), null);
+				var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 			} finally {
@@ -112,8 +112,7 @@ namespace LZO_Compress {
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (native_p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
 			} finally {
 				// Runs even when the Java call throws. Whatever Java wrote into the arrays is
 				// copied back to the caller's arrays, and each local reference is then freed. Null

@@ -75,8 +75,7 @@ namespace Tspl {
                 // Invokes the Java method virtually, so a Java-side override of
                 // dalnerix_cmd_tspl_putbmp runs instead of the base implementation. The int it
                 // returns is passed through unchanged.
-                var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-                return __rm;
+                return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
             } finally {
                 // This runs in finally so that anything Java wrote into the arrays reaches the
                 // caller's managed arrays even if the call throws. The local reference is then
@@ -177,8 +176,7 @@ namespace Tspl {
                 __args [4] = new JniArgumentValue (native_p4);
                 __args [5] = new JniArgumentValue (p5);
                 __args [6] = new JniArgumentValue (native_p6);
-                var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-                return __rm;
+                return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
             } finally {
                 // Copies the Java data back, then deletes the local reference, for each non-null
                 // array. This holds even when Java throws.
@@ -303,8 +301,7 @@ namespace Tspl {
                 __args [10] = new JniArgumentValue (native_p10);
                 __args [11] = new JniArgumentValue (p11);
                 __args [12] = new JniArgumentValue (native_p12);
-                var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-                return __rm;
+                return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
             } finally {
                 // Every non-null array, not just the int array, is copied back, because Java may
                 // write into any of them.
@@ -424,8 +421,7 @@ namespace Tspl {
                 __args [3] = new JniArgumentValue (native_p3);
                 __args [4] = new JniArgumentValue (p4);
                 __args [5] = new JniArgumentValue (native_p5);
-                var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-                return __rm;
+                return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
             } finally {
                 // Copy back and release each non-null local reference, even if the Java call
                 // throws.
@@ -519,8 +515,7 @@ namespace Tspl {
                 __args [5] = new JniArgumentValue (native_p5);
                 __args [6] = new JniArgumentValue (p6);
                 __args [7] = new JniArgumentValue (native_p7);
-                var __rm = _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
-                return __rm;
+                return _members.InstanceMethods.InvokeVirtualInt32Method (__id, this, __args);
             } finally {
                 // Copies back before the delete, for each non-null array, inside finally.
                 if (p1 != null) {

@@ -25,8 +25,7 @@ namespace Tspl
 				// The string must match the Register signature exactly, name and descriptor both.
 				// The five arguments must stay in the descriptor's order: int, byte[], byte[],
 				// int, int[].
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_run.(I[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_run.(I[B[BI[I)I", this, __args);
 			} finally {
 				// Java may change the array it was given, so its contents are copied back into the
 				// caller's array before the local reference is deleted; deleting first would leave
@@ -110,8 +109,7 @@ namespace Tspl
 				__args [1] = new JniArgumentValue (native_p1);
 				__args [2] = new JniArgumentValue (p2);
 				__args [3] = new JniArgumentValue (native_p3);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_selftest.(I[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_selftest.(I[BI[I)I", this, __args);
 			} finally {
 				// Copy back, then free, each array that was actually created; a null argument is
 				// skipped.
@@ -187,8 +185,7 @@ namespace Tspl
 				// moving arguments around must keep this position.
 				__args [5] = new JniArgumentValue (p5);
 				__args [6] = new JniArgumentValue (native_p6);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_counter.(I[B[B[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_counter.(I[B[B[B[BI[I)I", this, __args);
 			} finally {
 				// Each of the five arrays is copied back and its local reference released on its
 				// own, so one null argument does not skip the others.
@@ -268,8 +265,7 @@ namespace Tspl
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_cutter.(I[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_cutter.(I[B[BI[I)I", this, __args);
 			} finally {
 				// Each array is copied back, then its local reference freed, in that order.
 				if (p1 != null) {
@@ -342,8 +338,7 @@ namespace Tspl
 				// Index 4 is the plain int p4. The order must match the descriptor (I[B[B[BI[I)I.
 				__args [4] = new JniArgumentValue (p4);
 				__args [5] = new JniArgumentValue (native_p5);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_gap.(I[B[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_gap.(I[B[B[BI[I)I", this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -415,8 +410,7 @@ namespace Tspl
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
 				// The name and descriptor must match the Register attribute of this method.
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_head.(I[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_head.(I[B[BI[I)I", this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -481,8 +475,7 @@ namespace Tspl
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_peel.(I[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_peel.(I[B[BI[I)I", this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
@@ -547,8 +540,7 @@ namespace Tspl
 				__args [2] = new JniArgumentValue (native_p2);
 				__args [3] = new JniArgumentValue (p3);
 				__args [4] = new JniArgumentValue (native_p4);
-				var __rm = _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_printkey.(I[B[BI[I)I", this, __args);
-				return __rm;
+				return _members.InstanceMethods.InvokeVirtualInt32Method ("dalnerix_cmd_tspl_set_printkey.(I[B[BI[I)I", this, __args);
 			} finally {
 				if (p1 != null) {
 					global::Android.Runtime.JNIEnv.CopyArray (native_p1, p1);
