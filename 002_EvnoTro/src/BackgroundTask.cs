@@ -49,7 +49,7 @@ namespace EvnoTro
                     clsFileObject file = new clsFileObject { FileName = image.photoFileName };
                     file.Content = File.Exists(image.photoFileLocation) ? DependencyService.Get<IThumbnailHelper>().ResizeImage(File.ReadAllBytes(image.photoFileLocation)) : image.imageData;
                     string recordId = image.type == "SupportPhoto" ? Settings.SupportEventRecordID : image.id;
-                    string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, file, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(recordId));
+                    string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, file, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(recordId));
                     if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                     {
                         image.Uploaded = true;

@@ -7,7 +7,7 @@ namespace EvnoTro
 {
     /// <summary>
     /// The phone services the pages reach through DependencyService (Droid/CommonFunctionAndroid).
-    /// method: 0 = GET, 1 = POST (data as JSON).
+    /// method: ControllerUtil.SERVICE_GET or SERVICE_SET (a POST, data as JSON).
     /// </summary>
     public interface CommonFunctionInterface
     {

@@ -1,5 +1,4 @@
 using EvnoTro.Models;
-using EvnoTro.Models;
 using EvnoTro.Ultis;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -255,11 +254,11 @@ namespace EvnoTro
             // the same date string.
             if (Settings.App.Contains("Haulage"))
             {
-                result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getDownloadHaulageHistoryURL(date), this);
+                result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getDownloadHaulageHistoryURL(date), this);
             }
             else
             {
-                result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getDownloadTruckingHistoryURL(date), this);
+                result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getDownloadTruckingHistoryURL(date), this);
             }
             // The reply is read twice. clsResponse gives IsGood, then the raw JSON gives the
             // "Result" array of jobs. When IsGood is false, nothing below runs and the activity

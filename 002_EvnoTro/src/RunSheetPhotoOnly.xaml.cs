@@ -1,5 +1,4 @@
 using EvnoTro.Models;
-using EvnoTro.Models;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
 using Newtonsoft.Json;
@@ -288,7 +287,7 @@ namespace EvnoTro
                             // call.
                             RunSheetPhotoOnly.image.Content = scaledImageByte;
                             RunSheetPhotoOnly.image.FileName = Image.photoFileName;
-                            response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString()), this));
+                            response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString()), this));
                             // Only an image the server accepted is marked uploaded; the others stay for the next confirm.
                             Image.Uploaded = response.IsGood;
                             App.Database.SaveRecordImageAsync(Image);

@@ -24,7 +24,7 @@ namespace EvnoTro.BusTicketing
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getDailyCashURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getDailyCashURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     foreach (clsCaptionValue row in JObject.Parse(response)["Result"].ToObject<List<clsCaptionValue>>())
@@ -47,7 +47,7 @@ namespace EvnoTro.BusTicketing
                     return;
                 }
                 double cash = Convert.ToDouble(cashEntry.Text);
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, cash, Settings.SessionBaseURI, ControllerUtil.postCheckOutURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, cash, Settings.SessionBaseURI, ControllerUtil.postCheckOutURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     await DisplayAlert("Success", "Check out success.", "OK");

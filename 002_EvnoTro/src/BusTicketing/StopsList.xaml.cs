@@ -31,7 +31,7 @@ namespace EvnoTro.BusTicketing
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStopsListURL(tripName), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStopsListURL(tripName), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                     stopsList.ItemsSource = JObject.Parse(response)["Result"].ToObject<List<clsBusStop>>();
             }

@@ -24,7 +24,7 @@ namespace EvnoTro.CommonScreen
 		{
 			try
 			{
-				var attachmentDetail = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null,  EvnoTro.Ultis.Settings.SessionBaseURI, EvnoTro.Utils.ControllerUtil.getFilesContentURL(recordId.ToString()), this);
+				var attachmentDetail = await DependencyService.Get<CommonFunctionInterface>().CallWebService(EvnoTro.Utils.ControllerUtil.SERVICE_GET, null,  EvnoTro.Ultis.Settings.SessionBaseURI, EvnoTro.Utils.ControllerUtil.getFilesContentURL(recordId.ToString()), this);
 				var result = JsonConvert.DeserializeObject<EvnoTro.Models.clsResponse>(attachmentDetail);               
 
 				if (result.IsGood)

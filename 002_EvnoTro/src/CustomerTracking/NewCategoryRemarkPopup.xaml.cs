@@ -40,7 +40,7 @@ namespace EvnoTro.CustomerTracking
 
             var url = ControllerUtil.updatePODURL(HaulierCode, ID, remarkStr);
 
-            string reponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, url, this);
+            string reponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, url, this);
 
             clsResponse clsResponse = JsonConvert.DeserializeObject<clsResponse>(reponse);
 

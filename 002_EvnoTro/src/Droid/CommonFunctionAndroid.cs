@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Android.Widget;
 using EvnoTro.Droid;
-using EvnoTro.Core;
 using EvnoTro.Utility;
 using Android.App;
 using Android.Content;
@@ -18,7 +17,6 @@ using EvnoTro.Ultis;
 using Plugin.Media;
 using System.Threading;
 using Plugin.Media.Abstractions;
-using EvnoTro.Models;
 using EvnoTro.Utils;
 using PCLStorage;
 using Rg.Plugins.Popup.Services;
@@ -56,12 +54,12 @@ namespace EvnoTro.Droid
         private static string returnResult;
 
         /// <summary>
-        /// method 0 sends a GET and method 1 sends a POST with data serialized as JSON. Any other
+        /// SERVICE_GET sends a GET and SERVICE_SET sends a POST with data serialized as JSON. Any other
         /// value sends nothing, so content stays "" and is deserialized as if it were a reply. On
         /// transport failure a JSON string with IsGood false is returned, so callers can always
         /// parse the result.
         /// </summary>
-        public async Task<string> CallWebService(int method, Object data, string baseAdd, string calllUri, Page page)
+        public async Task<string> CallWebService(int method, Object data, string baseAdd, string callUri, Page page)
         {
             string result = null;
             string content = "";
@@ -70,15 +68,15 @@ namespace EvnoTro.Droid
             {
                 // Calls whose URI names LoadType or ServiceCode run without the loading overlay.
                 // Every return path below hides it again.
-                if (!calllUri.Contains("LoadType") && !calllUri.Contains("ServiceCode"))
+                if (!callUri.Contains("LoadType") && !callUri.Contains("ServiceCode"))
                     UserDialogs.Instance.ShowLoading("Loading...");
 
                 HttpClient httpClient = new HttpClient();
                 httpClient.BaseAddress = new Uri(baseAdd);
 
-                string uri = calllUri;
+                string uri = callUri;
 
-                if (method == 0)
+                if (method == ControllerUtil.SERVICE_GET)
                 {
                     HttpResponseMessage response = await httpClient.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead);
                     // A GET fails here on a non-success status and falls into the
@@ -90,7 +88,7 @@ namespace EvnoTro.Droid
                     response.Dispose();
 
                 }
-                else if (method == 1)
+                else if (method == ControllerUtil.SERVICE_SET)
                 {
                     var content2 = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
                     var response = await httpClient.PostAsync(uri, content2);
@@ -115,10 +113,10 @@ namespace EvnoTro.Droid
                             BackgroundTask.Logout(page);
                             await page.DisplayAlert("Error", responseObject.Message, "OK");
                         }
-                        else if (!responseObject.IsGood && !calllUri.Contains("FuelCost/ValidateOdo"))
+                        else if (!responseObject.IsGood && !callUri.Contains("FuelCost/ValidateOdo"))
                         {
                             DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
-                            await page.DisplayAlert(calllUri.Contains("public/UpdateProcess") ? "MiteRen Error" : "Error", responseObject.Message, "OK");
+                            await page.DisplayAlert(callUri.Contains("public/UpdateProcess") ? "MiteRen Error" : "Error", responseObject.Message, "OK");
                         }
                     }
 
@@ -134,7 +132,7 @@ namespace EvnoTro.Droid
                 // Only the part of the URI before '?' is shown, so query values stay out of the
                 // alert.
                 if (page != null)
-                    await page.DisplayAlert("No internet", "Unable connect to internet.\nURL: " + calllUri.Split('?')[0], "OK");
+                    await page.DisplayAlert("No internet", "Unable connect to internet.\nURL: " + callUri.Split('?')[0], "OK");
 
                 UserDialogs.Instance.HideLoading();
 

@@ -3,7 +3,6 @@ using EvnoTro.Models.Warehouse;
 using EvnoTro.FleetScreen;
 using EvnoTro.HaulageScreen;
 using EvnoTro.ZENVIVEL;
-using EvnoTro.Models;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
 using EvnoTro.WMS_Screen;
@@ -438,7 +437,7 @@ namespace EvnoTro.Droid
                                     {
                                         // The code is checked against the MiteRen service before
                                         // the user is asked to confirm.
-                                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.MiteRenBaseURL + "/", ControllerUtil.getValidateMiteRenQRCode(result.Text), this)).IsGood == true)
+                                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.MiteRenBaseURL + "/", ControllerUtil.getValidateMiteRenQRCode(result.Text), this)).IsGood == true)
                                         {
                                             if (await DisplayAlert("", "Confirm the " + filtered.First().ClientPlace + " of " + containerNo + " ?", "Yes", "No"))
                                             {
@@ -479,7 +478,7 @@ namespace EvnoTro.Droid
                             {
                                 DependencyService.Get<IAudio>().PlayAudioFile("success.mp3");
 
-                                if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.addJobURL(result.Text), this)).IsGood == true)
+                                if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.addJobURL(result.Text), this)).IsGood == true)
                                 {
                                     // Signals other screens that the job list changed.
                                     Settings.RefreshListView = "Yes";
@@ -638,7 +637,7 @@ namespace EvnoTro.Droid
                             {
                                 if (await DisplayAlert("", "Do you want to start movement?", "Yes", "No"))
                                 {
-                                    if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1,
+                                    if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET,
                                         (clsHaulageModel)records.Where(x => x.Id == Settings.SessionCurrentJobId).First(), Settings.SessionBaseURI, ControllerUtil.postStartJob(), this)).IsGood == true)
                                     {
                                         GetListData();
@@ -774,7 +773,7 @@ namespace EvnoTro.Droid
                 // Cleared before each fetch so that, for lists other than CycleCount, the filters
                 // fall back to Item instead of stale rows.
                 overloadRecord.Clear();
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, uri, this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, uri, this);
                 // A null response leaves the old list and cache untouched.
                 if (response != null)
                 {
@@ -1023,7 +1022,7 @@ namespace EvnoTro.Droid
         {
             try
             {
-                var getBlockId = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, getBlockIdUri, this);
+                var getBlockId = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, getBlockIdUri, this);
                 bool success = JsonConvert.DeserializeObject<clsResponse>(getBlockId).IsGood;
 
                 if (success)
@@ -1138,12 +1137,12 @@ namespace EvnoTro.Droid
                     case "btnPrint":
                         // The print request is sent and its result isn't checked. Success is
                         // reported through the PrintCartonLabel message.
-                        JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI,
+                        JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
                         ControllerUtil.printCartonLabelURL(menuItems.Id), this));
                         break;
                     case "btnCancel":
                         if (JsonConvert.DeserializeObject<clsResponse>
-                        (await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI,
+                        (await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
                         ControllerUtil.cancelCartonURL(menuItems.Id), this)).IsGood == true)
                         {
                             if(Settings.Language == "Chinese")
@@ -1157,7 +1156,7 @@ namespace EvnoTro.Droid
                         }
                         break;
                     case "btnCreateCartonBox":
-                        string addNewCartonBoxResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null,
+                        string addNewCartonBoxResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null,
                                                        Settings.SessionBaseURI, ControllerUtil.getNewCartonBoxURL(), null);
                         if (JsonConvert.DeserializeObject<clsResponse>(addNewCartonBoxResult).IsGood == true)
                         {
@@ -1183,7 +1182,7 @@ namespace EvnoTro.Droid
 
                         if (await DisplayAlert("", "Confirm done Cycle Count ?", "Yes", "No"))
                         {
-                            if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, null,
+                            if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, null,
                                Settings.SessionBaseURI, ControllerUtil.postDoneCycleCountProduct(getListItem.Id, Convert.ToInt16(getListItem.Name.Split("/")[1])), this)).IsGood == true)
                             {
                                 await DisplayAlert("Success", "Cycle Count done.", "OK");
@@ -1201,7 +1200,7 @@ namespace EvnoTro.Droid
 
         public async Task<List<string>> GetWBprefixList()
         {
-            string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI,
+            string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
                                     ControllerUtil.getWBPrefixURL(), null);
             bool success = JsonConvert.DeserializeObject<clsResponse>(response).IsGood;
 
@@ -1227,7 +1226,7 @@ namespace EvnoTro.Droid
                     qrString = qrString.Remove(0, 4);
                 }
 
-                if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, qrString, Settings.SessionBaseURI,
+                if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, qrString, Settings.SessionBaseURI,
                     ControllerUtil.postCheckInURL(), this)).IsGood == true)
                 {
                     // The scanner page is closed only when check-in succeeds. On failure the
@@ -1251,7 +1250,7 @@ namespace EvnoTro.Droid
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getNewFuelCostURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getNewFuelCostURL(), this);
 
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood == true)
                 {
@@ -1290,7 +1289,7 @@ namespace EvnoTro.Droid
         {
             try
             {
-                if(JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, publicFuelCardNo, Settings.SessionBaseURI, ControllerUtil.postAcknowledgeFuelCardURL(), this)).IsGood == true)
+                if(JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, publicFuelCardNo, Settings.SessionBaseURI, ControllerUtil.postAcknowledgeFuelCardURL(), this)).IsGood == true)
                 {
                     return true;
                 }
@@ -1312,7 +1311,7 @@ namespace EvnoTro.Droid
 
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getWMSCheckList(id), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getWMSCheckList(id), this);
 
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood == true)
                 {

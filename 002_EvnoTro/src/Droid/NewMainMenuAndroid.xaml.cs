@@ -9,7 +9,6 @@ using EvnoTro.CommonScreen;
 using EvnoTro.FleetScreen;
 using EvnoTro.HaulageScreen;
 using EvnoTro.LGC;
-using EvnoTro.Models;
 using EvnoTro.Planner;
 using EvnoTro.TransportScreen;
 using EvnoTro.Ultis;
@@ -104,7 +103,7 @@ namespace EvnoTro.Droid
 			try
 			{
 				DependencyService.Get<CommonFunctionInterface>().GetFireBaseID();
-				string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null,
+				string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null,
 																						Settings.SessionBaseURI,
 																						ControllerUtil.getDownloadMenuURL(),
 																						this);
@@ -852,7 +851,7 @@ namespace EvnoTro.Droid
 				{
 					qrString = qrString.Remove(0, 4);
 				}
-				string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, qrString,
+				string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, qrString,
 																										Settings.SessionBaseURI,
 																										ControllerUtil.postCheckInURL(),
 																										this);

@@ -27,7 +27,7 @@ namespace EvnoTro.FleetScreen
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getEqCategoryURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getEqCategoryURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     categories = JObject.Parse(response)["Result"].ToObject<List<clsKeyValue>>();
@@ -46,7 +46,7 @@ namespace EvnoTro.FleetScreen
             {
                 if (categoryPicker.SelectedIndex < 0)
                     return;
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getEqListURL(categories[categoryPicker.SelectedIndex].Key), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getEqListURL(categories[categoryPicker.SelectedIndex].Key), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     List<clsDataRow> equipment = JObject.Parse(response)["Result"].ToObject<List<clsDataRow>>();

@@ -28,7 +28,7 @@ namespace EvnoTro.FleetScreen
                     await DisplayAlert("Error", "Please fill in all the field.", "OK");
                     return;
                 }
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getEquipmentInquiryURL(equipmentEntry.Text), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getEquipmentInquiryURL(equipmentEntry.Text), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     clsDataRow equipment = JObject.Parse(response)["Result"].ToObject<clsDataRow>();

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 using System.Net.Http;
 using EvnoTro.Models;
 using Newtonsoft.Json;
-using EvnoTro.Models;
 using EvnoTro.Utils;
 using Newtonsoft.Json.Linq;
 
@@ -87,7 +86,7 @@ namespace EvnoTro.FleetScreen
             {
                 // The record check runs before the check list loads; a non-empty Result is shown
                 // as a YES/NO question, and only YES goes on to load the list.
-                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, recordURL, this);
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, recordURL, this);
 
                 if (response != null)
                 {
@@ -123,7 +122,7 @@ namespace EvnoTro.FleetScreen
         {
             try
             {
-                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, ControllerUtil.getNewFleetCheckListURL(""), this);
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, ControllerUtil.getNewFleetCheckListURL(""), this);
 
                 // A null response is taken to mean the call failed, so the page is left empty
                 // without an error.
@@ -174,7 +173,7 @@ namespace EvnoTro.FleetScreen
                         checkItems.Add(new clsKeyValue(item.Category, item.Name));
                     }
                 }
-                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, ControllerUtil.getDownloadMenuURL(), this);
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, ControllerUtil.getDownloadMenuURL(), this);
                 // If the response is not good, nothing happens and the page stays open with
                 // checkItems already rebuilt.
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)

@@ -5,7 +5,6 @@ using PCLStorage;
 using EvnoTro.Models;
 using System.Net.Http;
 using EvnoTro.Utils;
-using EvnoTro.Models;
 using Newtonsoft.Json;
 using EvnoTro.Ultis;
 using Newtonsoft.Json.Linq;
@@ -78,7 +77,7 @@ namespace EvnoTro.FleetScreen
 
                 if (signatureImage != null)
                 {
-                    string callApprovePOResp = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, null, Settings.SessionBaseURI, ControllerUtil.getApprovePO(jobID), this);
+                    string callApprovePOResp = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, null, Settings.SessionBaseURI, ControllerUtil.getApprovePO(jobID), this);
                     var resultApprovePOObj = JsonConvert.DeserializeObject<clsResponse>(callApprovePOResp);
                     
                     if (resultApprovePOObj.IsGood == true)
@@ -114,7 +113,7 @@ namespace EvnoTro.FleetScreen
                     mPhotoDetail.Content = recordImage.type == "signature" ? recordImage.imageData : File.ReadAllBytes(recordImage.photoFileLocation);
 
                     mPhotoDetail.FileName = recordImage.photoFileName;
-                    string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, mPhotoDetail, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(eventRecordID), this);
+                    string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, mPhotoDetail, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(eventRecordID), this);
 
                     var responseObj = JsonConvert.DeserializeObject<clsResponse>(response);
 

@@ -2,7 +2,6 @@ using System;
 using EvnoTro.Models;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
-using EvnoTro.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
@@ -33,7 +32,7 @@ namespace EvnoTro.FleetScreen
                 case "brandComboBox":
                     if (currentComboBox.SelectedValue == null)
                         break;
-                    string getModelResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getModelFromBrandURL(currentComboBox.SelectedValue.ToString()), this);
+                    string getModelResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getModelFromBrandURL(currentComboBox.SelectedValue.ToString()), this);
                     var getModelObj1 = JsonConvert.DeserializeObject<clsResponse>(getModelResponse);
                     if(getModelObj1.IsGood == true)
                     {
@@ -56,7 +55,7 @@ namespace EvnoTro.FleetScreen
                 switch (currentButton.StyleId)
                 {
                     case "btnCheckRegNo":
-                        string getOrderListResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getCheckRegNo(regNoEntry.Text), this);
+                        string getOrderListResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getCheckRegNo(regNoEntry.Text), this);
                         var getOrderListObj1 = JsonConvert.DeserializeObject<clsResponse>(getOrderListResponse);
                         if (getOrderListObj1.IsGood == true)
                         {

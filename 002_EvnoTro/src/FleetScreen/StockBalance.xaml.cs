@@ -166,7 +166,7 @@ namespace EvnoTro.FleetScreen
             {
                 var code = stockCodeEntry.Text;
 
-                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStockBalanceURL(code), this);
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStockBalanceURL(code), this);
 
                 // Deserialisation runs before the null check below, so that check does not guard
                 // this line.

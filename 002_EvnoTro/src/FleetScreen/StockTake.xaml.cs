@@ -42,7 +42,7 @@ namespace EvnoTro.FleetScreen
         {
             try
             {
-                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStockTakeLocationListURL(), this);
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStockTakeLocationListURL(), this);
 
                 clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
 
@@ -209,7 +209,7 @@ namespace EvnoTro.FleetScreen
                 var code = stockCodeEntry.Text;
 
                 // Sends only the code. Location is not needed until Confirm.
-                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStockCodeDescriptionURL(code), this);
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStockCodeDescriptionURL(code), this);
 
                 clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
 
@@ -268,7 +268,7 @@ namespace EvnoTro.FleetScreen
                 {
                     // The stock take is posted through the same call shape as the lookups, with
                     // the values carried in the URL built by postStockTakeURL.
-                    var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.postStockTakeURL(locationChosen, stockCodeEntry.Text, quantityEntry.Text), this);
+                    var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.postStockTakeURL(locationChosen, stockCodeEntry.Text, quantityEntry.Text), this);
 
                     clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
 

@@ -36,7 +36,7 @@ namespace EvnoTro.FleetScreen
             try
             {
                 equipmentEntry.Text = Settings.EquipmentID;
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(CommonFunctionProvider.co.GET_List, null, Settings.SessionBaseURI, ControllerUtil.getNewWorkOrderDetailsURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getNewWorkOrderDetailsURL(), this);
                 clsResponse list = JsonConvert.DeserializeObject<clsResponse>(response);
                 // The response is deserialized before the null check. A null response therefore
                 // throws inside DeserializeObject and reaches the catch block.

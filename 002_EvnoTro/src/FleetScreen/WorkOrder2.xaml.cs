@@ -1,5 +1,4 @@
 using EvnoTro.Models;
-using EvnoTro.Models;
 using System;
 using System.Collections.Generic;
 using Syncfusion.XForms.Buttons;

@@ -5,10 +5,7 @@ using static EvnoTro.Models.clsKeyValue;
 using PCLStorage;
 using EvnoTro.Models;
 using System.IO;
-using EvnoTro.Models;
-using static EvnoTro.Constants.StringConstants;
 using System.Net.Http;
-using static EvnoTro.Utils.clsCommonFunction;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
 using Plugin.Geolocator;
@@ -239,7 +236,7 @@ namespace EvnoTro.FleetScreen
                             wo.DateTime = DateTime.Now;
                             wo.Odometer = publicOdometer;
                             wo.Description = remarkEditor.Text;
-                            var result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, wo, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postWorkOrderURL(), this);
+                            var result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, wo, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postWorkOrderURL(), this);
                             var response = JsonConvert.DeserializeObject<clsResponse>(result);
                             if (response.IsGood)
                             {
@@ -309,7 +306,7 @@ namespace EvnoTro.FleetScreen
                                         attachment.Content = scaledImageByte;
                                         // Attachments are posted against the event record id
                                         // returned by the create call, not the work order id.
-                                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID), this);
+                                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID), this);
                                         var uploadResponse = JsonConvert.DeserializeObject<clsResponse>(uploadResult);
                                         if (!uploadResponse.IsGood)
                                         {
@@ -377,7 +374,7 @@ namespace EvnoTro.FleetScreen
                         clsWorkOrder wo = new clsWorkOrder();
                         wo.Id = Ultis.Settings.WorkOrderID;
                         wo.Description = remarkEditor.Text;
-                        var result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, wo, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postWorkOrderURL(), this);
+                        var result = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, wo, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postWorkOrderURL(), this);
                         var response = JsonConvert.DeserializeObject<clsResponse>(result);
                         if (response.IsGood)
                         {
@@ -435,7 +432,7 @@ namespace EvnoTro.FleetScreen
                         var storedImage = File.ReadAllBytes(Image.photoFileLocation);
                         scaledImageByte = DependencyService.Get<IThumbnailHelper>().ResizeImage(storedImage);
                         attachment.Content = scaledImageByte;
-                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(QueryType.Create, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID), this);
+                        var uploadResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, attachment, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(publicEventRecordID), this);
                         var uploadResponse = JsonConvert.DeserializeObject<clsResponse>(uploadResult);
                         if (!uploadResponse.IsGood)
                         {

@@ -8,7 +8,6 @@ using EvnoTro.Models;
 using Newtonsoft.Json;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using EvnoTro.Models;
 using EvnoTro.Utils;
 using EvnoTro.Ultis;
 using System.Net.Http;

@@ -40,7 +40,7 @@ namespace EvnoTro.HaulageScreen
                     await DisplayAlert("Error", Settings.Language.Equals("English") ? "Please fill in all the field." : "Sila isi semua data yang diperlukan.", "OK");
                     return;
                 }
-                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, rfc, Settings.MiteRenBaseURL + "/", ControllerUtil.postDriverRFCURL(), this);
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, rfc, Settings.MiteRenBaseURL + "/", ControllerUtil.postDriverRFCURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(jsonData).IsGood)
                 {
                     await DisplayAlert("Success", "Request for change sent.", "OK");

@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PCLStorage;
 using EvnoTro.Models;
-using EvnoTro.Screens;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
 
@@ -14,7 +13,6 @@ using Xamarin.Forms;
 using Syncfusion.XForms.ComboBox;
 using Plugin.Permissions.Abstractions;
 
-using EvnoTro.Models;
 
 namespace EvnoTro.HaulageScreen
 {
@@ -68,7 +66,7 @@ namespace EvnoTro.HaulageScreen
             try
             {
                 string response = await DependencyService.Get<CommonFunctionInterface>().
-                    CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getHaulageSupportCodeURL(), this);
+                    CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getHaulageSupportCodeURL(), this);
 
                 // The response is deserialized before the null test; a null response therefore fails
                 // inside JsonConvert and, like a reply without a "Result" array, is shown as an error.
@@ -226,7 +224,7 @@ namespace EvnoTro.HaulageScreen
 
 
 				string response = await DependencyService.Get<CommonFunctionInterface>().
-					CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI,
+					CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI,
                                    ControllerUtil.getSaveHaulageSupportURL(container, publicSupportCode, remark), this);
 
 				clsResponse result = JsonConvert.DeserializeObject<clsResponse>(response);

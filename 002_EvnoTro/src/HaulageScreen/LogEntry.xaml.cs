@@ -30,7 +30,7 @@ namespace EvnoTro.HaulageScreen
         {
             try
             {
-                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getLogEntryURL(id), this);
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getLogEntryURL(id), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(jsonData).IsGood)
                 {
                     trip = JObject.Parse(jsonData)["Result"].ToObject<clsTrip>();
@@ -79,7 +79,7 @@ namespace EvnoTro.HaulageScreen
                     trip.StartLocationName = (string)locationPicker.SelectedItem;
                     trip.StartGeoLoc = ControllerUtil.getPositionAsync(false);
                 }
-                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, trip, Settings.SessionBaseURI, ControllerUtil.postSaveLogEntryURL(), this);
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, trip, Settings.SessionBaseURI, ControllerUtil.postSaveLogEntryURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(jsonData).IsGood)
                 {
                     await DisplayAlert("Success", "Record saved successfully.", "OK");

@@ -7,7 +7,6 @@ using EvnoTro.Ultis;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
-using EvnoTro.Models;
 using EvnoTro.Utils;
 
 namespace EvnoTro.HaulageScreen
@@ -60,7 +59,7 @@ namespace EvnoTro.HaulageScreen
                 // would otherwise repeat them.
                 labelStackLayout.Children.Clear();
                 string jsonData;
-                jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getMTRepoURL(jobID), this);
+                jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getMTRepoURL(jobID), this);
                 clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
                 if (response.IsGood)
                 {
@@ -134,7 +133,7 @@ namespace EvnoTro.HaulageScreen
                 {
                     string containerId = trailerIdEntry.Text;
                     string jsonData;
-                    jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getValidateTrailerIDURL(containerId), this);
+                    jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getValidateTrailerIDURL(containerId), this);
                     clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
 
                     if (response.IsGood)
@@ -303,7 +302,7 @@ namespace EvnoTro.HaulageScreen
 
             // The trailer ID goes with every save, so each entry records the trailer current at
             // the time of saving.
-            jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSaveMTRepoURL(publicJobID, containerPrefixNumber, typeSizeComboBox.Text, publicTruckID, trailerIdEntry.Text), this);
+            jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSaveMTRepoURL(publicJobID, containerPrefixNumber, typeSizeComboBox.Text, publicTruckID, trailerIdEntry.Text), this);
 
             clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
             if (response.IsGood)

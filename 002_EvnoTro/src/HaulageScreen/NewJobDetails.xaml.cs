@@ -138,7 +138,7 @@ namespace EvnoTro.HaulageScreen
                     process.Validate();
                     Validator.ValidateObject(process, new ValidationContext(process), true);
 
-                    if (!JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, process, Settings.MiteRenBaseURL + "/", ControllerUtil.publicUpdateProcessURL(), this)).IsGood)
+                    if (!JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, process, Settings.MiteRenBaseURL + "/", ControllerUtil.publicUpdateProcessURL(), this)).IsGood)
                         return;
                 }
 
@@ -150,7 +150,7 @@ namespace EvnoTro.HaulageScreen
                     ActionId = (clsHaulageModel.HaulageActionEnum)Enum.Parse(typeof(clsHaulageModel.HaulageActionEnum), job.ActionId), ActionMessage = job.ActionMessage,
                     SealNo = sealEntry.IsVisible ? (sealEntry.Text ?? "").ToUpper() : job.SealNo, WBTicketNo = wbTicketEntry.Text ?? ""
                 };
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, model, Settings.SessionBaseURI, ControllerUtil.postUpdateJobURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, model, Settings.SessionBaseURI, ControllerUtil.postUpdateJobURL(), this);
                 clsResponse result = JsonConvert.DeserializeObject<clsResponse>(response);
                 if (!result.IsGood)
                     return;
@@ -161,7 +161,7 @@ namespace EvnoTro.HaulageScreen
                     foreach (AppImage image in App.Database.GetRecordImagesAsync(job.Id, false).Where(x => x.type == "signature"))
                     {
                         clsFileObject photo = new clsFileObject { FileName = image.photoFileName, Content = image.imageData };
-                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, photo, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(Convert.ToString(result.Result)), this)).IsGood)
+                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, photo, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(Convert.ToString(result.Result)), this)).IsGood)
                         {
                             image.Uploaded = true;
                             App.Database.SaveRecordImageAsync(image);

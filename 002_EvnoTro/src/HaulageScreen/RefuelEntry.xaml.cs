@@ -32,7 +32,7 @@ namespace EvnoTro.HaulageScreen
         {
             try
             {
-                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getNewFuelCostURL(), this);
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getNewFuelCostURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(jsonData).IsGood)
                 {
                     fuelCostNew = JObject.Parse(jsonData)["Result"].ToObject<clsFuelCostNew>();
@@ -68,7 +68,7 @@ namespace EvnoTro.HaulageScreen
                     return;
 
                 // CallWebService shows no error for this check, so its message is asked here.
-                clsResponse odometerCheck = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getValidateOdoURL(odometerEntry.Text), this));
+                clsResponse odometerCheck = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getValidateOdoURL(odometerEntry.Text), this));
                 if (!odometerCheck.IsGood && !await DisplayAlert("Odometer", odometerCheck.Message + " Continue?", "Yes", "No"))
                     return;
 
@@ -86,7 +86,7 @@ namespace EvnoTro.HaulageScreen
                     VoucherNo = voucherEntry.Text ?? "",
                     OtherRef = otherRefEntry.Text ?? ""
                 };
-                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, fuelCost, Settings.SessionBaseURI, ControllerUtil.postSaveFuelCostURL(), this);
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, fuelCost, Settings.SessionBaseURI, ControllerUtil.postSaveFuelCostURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(jsonData).IsGood)
                 {
                     await DisplayAlert("Success", "Record saved successfully.", "OK");

@@ -50,7 +50,7 @@ namespace EvnoTro.HaulageScreen
                 if (Settings.SessionUserItem.GetGPS && !await DependencyService.Get<CommonFunctionInterface>().ValidateGPSAtConfirm(this))
                     return;
 
-                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI,
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
                     ControllerUtil.getSaveShuntingURL(containerNo, Settings.SessionUserItem.TruckId, trailerIdEntry.Text.Trim().ToUpper()), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(jsonData).IsGood)
                 {

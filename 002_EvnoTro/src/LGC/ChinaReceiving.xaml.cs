@@ -76,7 +76,7 @@ namespace EvnoTro.LGC
                     return;
                 }
                 clsParcelModel parcel = new clsParcelModel { TrackingNo = code };
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, parcel, Settings.SessionBaseURI, PostUri(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, parcel, Settings.SessionBaseURI, PostUri(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     JToken result = JObject.Parse(response)["Result"];

@@ -44,7 +44,7 @@ namespace EvnoTro.LGC
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getPendingCargoURL(menu), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getPendingCargoURL(menu), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     cargoItems = JObject.Parse(response)["Result"].ToObject<List<clsCargoItem>>();
@@ -138,7 +138,7 @@ namespace EvnoTro.LGC
                 }
                 else
                     selected.Qty = qty;
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, selected, Settings.SessionBaseURI, ControllerUtil.postSaveCargoURL(menu), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, selected, Settings.SessionBaseURI, ControllerUtil.postSaveCargoURL(menu), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     await DisplayAlert("Success", "Cargo updated.", "OK");

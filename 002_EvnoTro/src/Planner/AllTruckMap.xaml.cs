@@ -35,7 +35,7 @@ namespace EvnoTro.Planner
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getTruckPositionURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getTruckPositionURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     List<clsTruckingModel> trucks = JObject.Parse(response)["Result"].ToObject<List<clsTruckingModel>>();

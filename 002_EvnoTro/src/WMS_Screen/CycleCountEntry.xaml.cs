@@ -86,7 +86,7 @@ namespace EvnoTro.WMS_Screen
                     return;
                 }
                 clsWhsItem count = new clsWhsItem { LocationId = locationEntry.Text, ProductCode = productEntry.Text, LoadQty = Convert.ToInt32(qtyEntry.Text) };
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, count, Settings.SessionBaseURI, ControllerUtil.postCycleCountEntryURL(selectedItem.Id, countVer), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, count, Settings.SessionBaseURI, ControllerUtil.postCycleCountEntryURL(selectedItem.Id, countVer), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     await DisplayAlert("Success", "Count saved.", "OK");

@@ -86,7 +86,7 @@ namespace EvnoTro.WMS_Screen
 		{
 			try
 			{
-				var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, ControllerUtil.getCycleCountProduct(selectedItem.Id, countVer), this);
+				var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, ControllerUtil.getCycleCountProduct(selectedItem.Id, countVer), this);
 				var whStatus = JsonConvert.DeserializeObject<clsResponse>(responseStr);
 
 				if (whStatus.IsGood)
@@ -139,7 +139,7 @@ namespace EvnoTro.WMS_Screen
 				{
 					case "btnDone":
 						{
-							var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, null, Ultis.Settings.SessionBaseURI, ControllerUtil.postDoneCycleCountProduct(selectedItem.Id, countVer), this);
+							var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, null, Ultis.Settings.SessionBaseURI, ControllerUtil.postDoneCycleCountProduct(selectedItem.Id, countVer), this);
 							var whStatus = JsonConvert.DeserializeObject<clsResponse>(responseStr);
 
 							if (whStatus.IsGood)

@@ -240,7 +240,7 @@ namespace EvnoTro.WMS_Screen
             try
             {
                 CommonFunctionInterface commonFunctionInterface = DependencyService.Get<CommonFunctionInterface>();
-                string result = await commonFunctionInterface.CallWebService((short)0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSearchPickingNoURL(pickingNo), this);
+                string result = await commonFunctionInterface.CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSearchPickingNoURL(pickingNo), this);
                 // A reply for a number no longer in the entry is left to the lookup of the newer one.
                 if (pickingNo != pickingNoEntry.Text)
                     return;

@@ -264,7 +264,7 @@ namespace EvnoTro.WMS_Screen
                     // object sent is the empty one created at construction.
                     publicPicking.Quantity = Convert.ToInt32(qtyEntry.Text);
 
-                    var responseText = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, publicPicking, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.postVerifyPickingURL(linkId, publicProduct.ProductCode), this);
+                    var responseText = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, publicPicking, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.postVerifyPickingURL(linkId, publicProduct.ProductCode), this);
                     var response = JsonConvert.DeserializeObject<clsResponse>(responseText);
 
                     if (response.IsGood)
@@ -309,7 +309,7 @@ namespace EvnoTro.WMS_Screen
             try
             {
                 publicPicking = new clsPalletTrx();
-                var responseText = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getPickPalletURL(linkId, publicProduct.ProductCode, palletID), this);
+                var responseText = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getPickPalletURL(linkId, publicProduct.ProductCode, palletID), this);
                 var response = JsonConvert.DeserializeObject<clsResponse>(responseText);
 
                 if (response.IsGood)

@@ -51,7 +51,7 @@ namespace EvnoTro.WMS_Screen
             oldLocationEntry.Text = "";
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getPalletTrxURL(record.Id, palletId), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getPalletTrxURL(record.Id, palletId), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     palletTrx = JObject.Parse(response)["Result"].ToObject<clsPalletTrx>();
@@ -108,7 +108,7 @@ namespace EvnoTro.WMS_Screen
                     return;
                 }
                 palletTrx.NewLocation = newLocationEntry.Text;
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, palletTrx, Settings.SessionBaseURI, ControllerUtil.postSavePalletTrxURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, palletTrx, Settings.SessionBaseURI, ControllerUtil.postSavePalletTrxURL(), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     await DisplayAlert("Success", "Pallet moved.", "OK");

@@ -47,7 +47,7 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.getPutawayReasonListURL(), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.getPutawayReasonListURL(), this);
 
                 if (response != null && JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
@@ -120,7 +120,7 @@ namespace EvnoTro.WMS_Screen
 
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.getPutawayURL(palletIdEntry.Text), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.getPutawayURL(palletIdEntry.Text), this);
 
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
@@ -421,7 +421,7 @@ namespace EvnoTro.WMS_Screen
                             palletTrx.ReasonCode = reasonList[reasonBox.SelectedIndex].Key;
                         }
 
-                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, palletTrx, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postSavePutawayURL(), this)).IsGood)
+                        if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, palletTrx, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postSavePutawayURL(), this)).IsGood)
                         {
                             await DisplayAlert("Success", "New putaway recorded.", "OK");
 

@@ -103,7 +103,7 @@ namespace EvnoTro.WMS_Screen
 				{
 					if (serialNoList.Count < scannedSerialCount)
 					{
-						var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, publicPallet, Ultis.Settings.SessionBaseURI, ControllerUtil.postAddSerialNo(serialNo), this);
+						var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, publicPallet, Ultis.Settings.SessionBaseURI, ControllerUtil.postAddSerialNo(serialNo), this);
 						var response = JsonConvert.DeserializeObject<clsResponse>(responseStr);
 
 						if (response.IsGood)

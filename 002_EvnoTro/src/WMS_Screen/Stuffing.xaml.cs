@@ -56,7 +56,7 @@ namespace EvnoTro.WMS_Screen
             {
                 List<string> portStringList = new List<string>();
                 string response = await DependencyService.Get<CommonFunctionInterface>().
-                    CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStuffingPortList(), this);
+                    CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStuffingPortList(), this);
                 clsResponse result = JsonConvert.DeserializeObject<clsResponse>(response);
                 if (result.IsGood)
                 {
@@ -101,7 +101,7 @@ namespace EvnoTro.WMS_Screen
                 if (index > -1)
                 {
                     string response = await DependencyService.Get<CommonFunctionInterface>().
-                  CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStuffingContainerList(portId), this);
+                  CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStuffingContainerList(portId), this);
                     clsResponse res = JsonConvert.DeserializeObject<clsResponse>(response);
                     if (res.IsGood)
                     {

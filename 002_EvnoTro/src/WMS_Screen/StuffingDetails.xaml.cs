@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using EvnoTro.Models;
-using EvnoTro.Models;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
 using Newtonsoft.Json;
@@ -97,9 +96,8 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                // Method 0 is used for reads here and 1 for the posts below. A good response with
-                // an empty Result leaves the list empty.
-                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStuffingLastScan(containerId), this));
+                // A good response with an empty Result leaves the list empty.
+                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStuffingLastScan(containerId), this));
 
                 if (result.IsGood && !String.IsNullOrEmpty(Convert.ToString(result.Result)))
                 {
@@ -116,7 +114,7 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getStuffingEventRecordId(linkId, orderNo, jobNo), this));
+                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStuffingEventRecordId(linkId, orderNo, jobNo), this));
                 if (result.IsGood)
                 {
                     publicEventRecordId = Convert.ToInt64(result.Result);
@@ -373,7 +371,7 @@ namespace EvnoTro.WMS_Screen
                 if (!String.IsNullOrEmpty(doNo) && !addingJob)
                 {
                     addingJob = true;
-                    clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, null, Settings.SessionBaseURI, ControllerUtil.postAddStuffingJob(this.publicId, doNo), this));
+                    clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, null, Settings.SessionBaseURI, ControllerUtil.postAddStuffingJob(this.publicId, doNo), this));
                     addingJob = false;
                     if (result.IsGood)
                     {
@@ -391,7 +389,7 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, null, Settings.SessionBaseURI, ControllerUtil.postUpdateStuffingSeal(this.publicId, sealNo), this));
+                clsResponse result = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, null, Settings.SessionBaseURI, ControllerUtil.postUpdateStuffingSeal(this.publicId, sealNo), this));
                 if (result.IsGood)
                 {
                     // After a good response the confirm icon is disabled, so the seal can only be

@@ -12,7 +12,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZXing.Mobile;
 using ZXing.Net.Mobile.Forms;
-using EvnoTro.Msgs;
 
 namespace EvnoTro.WMS_Screen
 {
@@ -109,7 +108,7 @@ namespace EvnoTro.WMS_Screen
                 tallyInPalletCallUrl.Uom = TallyByPalletQtyUOM.Text;
                 tallyInPalletCallUrl.CargoId = cargoIds;
 
-                    string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, tallyInPalletCallUrl, Settings.SessionBaseURI, ControllerUtil.postTallyInPalletDetailRecordURL(), this);
+                    string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, tallyInPalletCallUrl, Settings.SessionBaseURI, ControllerUtil.postTallyInPalletDetailRecordURL(), this);
                     if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
                     {
                         await DisplayAlert("Success", "Pallet has been saved successfully.", "OK");
@@ -145,7 +144,7 @@ namespace EvnoTro.WMS_Screen
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
                 cargoIds = "";
-                string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.loadTallyInPalletDetailRecordURL(recordId, TallyByPalletEntry.Text), this);
+                string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.loadTallyInPalletDetailRecordURL(recordId, TallyByPalletEntry.Text), this);
                 if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
                 {
                     // The reply is parsed twice: once as a plain clsResponse to check IsGood, then

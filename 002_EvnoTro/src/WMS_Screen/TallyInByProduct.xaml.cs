@@ -98,7 +98,7 @@ namespace EvnoTro.WMS_Screen
             gotSplitSKU = splitLabel;
             try
             {
-                string strResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.loadNewPalletURL(publicLinkID, productCode), this);
+                string strResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.loadNewPalletURL(publicLinkID, productCode), this);
                 clsResponse objResponse = JsonConvert.DeserializeObject<clsResponse>(strResult);
                 if (objResponse.IsGood)
                 {
@@ -257,7 +257,7 @@ namespace EvnoTro.WMS_Screen
                                 pallet.ProductCode = "";
                             }
 
-                            string strResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, pallet, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.postNewPalletURL(publicLinkID), this);
+                            string strResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, pallet, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.postNewPalletURL(publicLinkID), this);
                             clsResponse objResponse = JsonConvert.DeserializeObject<clsResponse>(strResult);
                             if (objResponse.IsGood)
                             {

@@ -1,8 +1,5 @@
 using EvnoTro.Models;
-using EvnoTro.Models.Charge;
-using EvnoTro.Models.Setup;
 using EvnoTro.Models.Warehouse;
-using EvnoTro.Models;
 using EvnoTro.Ultis;
 using EvnoTro.Utils;
 using Newtonsoft.Json;
@@ -53,7 +50,7 @@ namespace EvnoTro.WMS_Screen
 		{
 			try
 			{
-				string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.getVASChargeList(id), this);
+				string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_GET, null, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.getVASChargeList(id), this);
 
 				if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
 				{
@@ -109,7 +106,7 @@ namespace EvnoTro.WMS_Screen
 
 				if (valid)
 				{
-					if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, _list1, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveVASChargeList(documentNo), this)).IsGood)
+					if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, _list1, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveVASChargeList(documentNo), this)).IsGood)
 					{
 						await DisplayAlert("Success", "VAS recorded successfully.", "OK");
 						// Returns to the previous page only after the save reports success.

@@ -46,7 +46,7 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, detailUri, this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, detailUri, this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     header = JObject.Parse(response)["Result"].ToObject<clsWhsHeader>();

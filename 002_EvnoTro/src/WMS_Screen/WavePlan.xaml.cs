@@ -192,7 +192,7 @@ namespace EvnoTro.WMS_Screen
 					publicHeader.Items = lst;
 
 					savingSerial = true;
-					var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, publicHeader, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveWavePlanSerial(), this);
+					var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, publicHeader, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveWavePlanSerial(), this);
 					savingSerial = false;
 					var response = JsonConvert.DeserializeObject<clsResponse>(responseStr);
 

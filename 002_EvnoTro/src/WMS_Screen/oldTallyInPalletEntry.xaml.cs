@@ -198,7 +198,7 @@ namespace EvnoTro.WMS_Screen
             try
             {
                 string viewPalletResponse = await DependencyService.Get<CommonFunctionInterface>()
-                         .CallWebService(0, null, Settings.SessionBaseURI,
+                         .CallWebService(Utils.ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
                               Utils.ControllerUtil.loadNewPalletURL(id, productPallet.ProductLinkId), this);
                 clsResponse response = JsonConvert.DeserializeObject<clsResponse>(viewPalletResponse);
                 // Only a good response fills the lists. Otherwise the combo boxes stay empty and
@@ -492,7 +492,7 @@ namespace EvnoTro.WMS_Screen
                             }
 
                             string saveResponse = await DependencyService.Get<CommonFunctionInterface>()
-                                .CallWebService(1, pallet, Settings.SessionBaseURI, Utils.ControllerUtil.postNewPalletURL(id), this);
+                                .CallWebService(Utils.ControllerUtil.SERVICE_SET, pallet, Settings.SessionBaseURI, Utils.ControllerUtil.postNewPalletURL(id), this);
                             // On success the form is cleared for the next pallet. Size, unit and
                             // status keep their values.
                             if (JsonConvert.DeserializeObject<clsResponse>(saveResponse).IsGood)
@@ -688,7 +688,7 @@ namespace EvnoTro.WMS_Screen
             try
             {
                 string getPalletInfo = await DependencyService.Get<CommonFunctionInterface>()
-                    .CallWebService(0, null, Settings.SessionBaseURI, Utils.ControllerUtil.getDefaultPalletURL(id,
+                    .CallWebService(Utils.ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, Utils.ControllerUtil.getDefaultPalletURL(id,
                          productPallet.ProductLinkId,
                         refCode), this);
                 clsResponse response = JsonConvert.DeserializeObject<clsResponse>(getPalletInfo);

@@ -6,8 +6,6 @@ namespace EvnoTro.Yard
 	using System.Linq;
 	using EvnoTro;
 	using EvnoTro.Models;
-	using EvnoTro.Models;
-	using EvnoTro.Resources.Strings;
 	using EvnoTro.Ultis;
 	using EvnoTro.Utils;
 	using Newtonsoft.Json;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using EvnoTro.Models;
-using EvnoTro.Models;
 using Newtonsoft.Json;
 using PCLStorage;
 using Plugin.Permissions.Abstractions;
@@ -226,7 +225,7 @@ namespace EvnoTro.Yard
                 TempScale = lblTemperature.Text.Substring(1, 1)
             };
 
-            clsResponse obj = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService((int)RequestType.POST, inspectionItem, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postSaveInspection(), this));
+            clsResponse obj = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, inspectionItem, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.postSaveInspection(), this));
 
             if (obj.IsGood)
             {
@@ -343,7 +342,7 @@ namespace EvnoTro.Yard
 
                     item.FileName = recordImage.photoFileName;
 
-                    clsResponse getResult = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService((int)RequestType.POST, item, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(imageEventID), this));
+                    clsResponse getResult = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(Utils.ControllerUtil.SERVICE_SET, item, Ultis.Settings.SessionBaseURI, Utils.ControllerUtil.UploadImageURL(imageEventID), this));
 
                     if (getResult.IsGood)
                     {

@@ -60,7 +60,7 @@ namespace EvnoTro.Yard
                 if (containerEntry.IsVisible)
                     row.Summary = new List<clsCaptionValue> { new clsCaptionValue("Container No", containerEntry.Text) };
 
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1, row, Settings.SessionBaseURI, ControllerUtil.postSaveYardURL(menuId), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, row, Settings.SessionBaseURI, ControllerUtil.postSaveYardURL(menuId), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     await PopupNavigation.Instance.PopAsync();

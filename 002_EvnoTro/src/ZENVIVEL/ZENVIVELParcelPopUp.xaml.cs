@@ -29,7 +29,7 @@ namespace EvnoTro.ZENVIVEL
         {
             try
             {
-                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(0, null, Settings.SessionBaseURI, ControllerUtil.getParcelURL(parcelItem.Id), this);
+                string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getParcelURL(parcelItem.Id), this);
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
                     clsParcelModel parcel = JObject.Parse(response)["Result"].ToObject<clsParcelModel>();
