@@ -13,7 +13,7 @@ namespace EvnoTro.WMS_Screen
 	public partial class CycleCountProduct : ContentPage
 	{
 		private EvnoTro.Models.ListItems selectedItem;
-		private clsWhsHeader publicCycleCountC;
+		private clsWhsHeader publicCycleCount;
 		private int countVer;
 		/// <summary>
 		/// Page listing cycle-count locations for one product; the user can open a location to
@@ -45,7 +45,7 @@ namespace EvnoTro.WMS_Screen
                 NavigationPage.SetTitleView(this, sl);
 
                 selectedItem = item;
-				publicCycleCountC = cycleCount;
+				publicCycleCount = cycleCount;
 				// Item name is expected as "x/version"; the part after the first slash is the
 				// count version sent with every request. A name without a slash throws here and is
 				// shown as an error.

@@ -23,20 +23,20 @@ namespace EvnoTro.WMS_Screen
                 record = item;
                 chkScan.Checked = true;
                 StackLayout stackLayout = new StackLayout();
-                Label label = new Label
+                Label titleLabel = new Label
                 {
                     Text = "Picking Verification",
                     FontSize = 15,
                     TextColor = Color.White
                 };
-                Label label2 = new Label
+                Label subTitleLabel = new Label
                 {
                     Text = EvnoTro.Ultis.Settings.SubTitle,
                     FontSize = 10f,
                     TextColor = Color.White
                 };
-                stackLayout.Children.Add(label);
-                stackLayout.Children.Add(label2);
+                stackLayout.Children.Add(titleLabel);
+                stackLayout.Children.Add(subTitleLabel);
                 NavigationPage.SetTitleView(this, stackLayout);
 			}
 			catch (System.Exception)
@@ -333,10 +333,9 @@ namespace EvnoTro.WMS_Screen
         {
             try
             {
-                EvnoTro.Models.Warehouse.clsWhsItem item = new EvnoTro.Models.Warehouse.clsWhsItem();
                 // RowData is the clsWhsItem bound to the tapped row. Only picking.Id and this item
                 // are passed to the detail screen.
-                item = ((EvnoTro.Models.Warehouse.clsWhsItem)((Syncfusion.SfDataGrid.XForms.GridTappedEventsArgs)e).RowData);
+                EvnoTro.Models.Warehouse.clsWhsItem item = (EvnoTro.Models.Warehouse.clsWhsItem)e.RowData;
                 await Navigation.PushAsync(new MSCSPickingVerification_Sub(picking.Id, item));
             }
             catch (System.Exception ex)

@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using EvnoTro.WMS_Screen;
 using EvnoTro.Models.Warehouse;
 using System.Net.Http;
 using Newtonsoft.Json;
@@ -46,7 +45,7 @@ namespace EvnoTro.WMS_Screen
             chkScan.Checked = true;
 
             var stackLayout = new StackLayout();
-            var lblWarehouse = new Label
+            var lblTitle = new Label
             {
                 Text = "Picking Verification #" + product.ProductCode,
                 FontSize = 15,
@@ -58,7 +57,7 @@ namespace EvnoTro.WMS_Screen
                 FontSize = 10,
                 TextColor = Color.White
             };
-            stackLayout.Children.Add(lblWarehouse);
+            stackLayout.Children.Add(lblTitle);
             stackLayout.Children.Add(lblCompanyInfo);
             NavigationPage.SetTitleView(this, stackLayout);
 

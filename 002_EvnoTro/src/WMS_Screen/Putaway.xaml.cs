@@ -54,9 +54,9 @@ namespace EvnoTro.WMS_Screen
                     reasonList = JObject.Parse(response)["Result"].ToObject<List<clsKeyValue>>();
                     List<string> tempList = new List<string>();
 
-                    foreach (clsKeyValue location in reasonList)
+                    foreach (clsKeyValue reason in reasonList)
                     {
-                        tempList.Add(location.Value);
+                        tempList.Add(reason.Value);
                     }
 
                     reasonBox.ComboBoxSource = tempList;

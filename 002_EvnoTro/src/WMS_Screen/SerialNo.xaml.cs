@@ -16,7 +16,7 @@ namespace EvnoTro.WMS_Screen
 		private bool previousPageIsClear = false;
 		private ObservableCollection<string> serialNoList = new ObservableCollection<string>();
 		private bool useCamera = false;
-		private int scannedSerialCount = 0;
+		private int remainingSerialCount = 0;
 		public clsPallet publicPallet = new clsPallet();
 
 		/// <summary>
@@ -36,7 +36,7 @@ namespace EvnoTro.WMS_Screen
 			publicPallet = plt;
 			// Remaining serials to accept: pallet quantity minus serials already counted, e.g. Qty
 			// 10 with serialCount 3 allows 7 more scans here.
-			scannedSerialCount = (int)plt.Qty - serialCount;
+			remainingSerialCount = plt.Qty - serialCount;
 		}
 
 		protected override async void OnAppearing()
@@ -101,7 +101,7 @@ namespace EvnoTro.WMS_Screen
 				// remaining pallet quantity.
 				if (serialNoList.Count <= 25)
 				{
-					if (serialNoList.Count < scannedSerialCount)
+					if (serialNoList.Count < remainingSerialCount)
 					{
 						var responseStr = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, publicPallet, Ultis.Settings.SessionBaseURI, ControllerUtil.postAddSerialNo(serialNo), this);
 						var response = JsonConvert.DeserializeObject<clsResponse>(responseStr);
@@ -188,7 +188,7 @@ namespace EvnoTro.WMS_Screen
 		{
 			// While serials are still outstanding, back is intercepted and the user is asked
 			// before leaving; returning true cancels the default pop.
-			if (serialNoList.Count < scannedSerialCount)
+			if (serialNoList.Count < remainingSerialCount)
 			{
 				Device.BeginInvokeOnMainThread(async () =>
 				{

@@ -105,8 +105,7 @@ namespace EvnoTro.WMS_Screen
                     clsResponse res = JsonConvert.DeserializeObject<clsResponse>(response);
                     if (res.IsGood)
                     {
-                        var containerList = JObject.Parse(response)["Result"].ToObject<List<clsDataRow>>();
-                        this.containerList.ItemsSource = containerList;
+                        containerList.ItemsSource = JObject.Parse(response)["Result"].ToObject<List<clsDataRow>>();
                     }
                 }
             }
@@ -121,9 +120,8 @@ namespace EvnoTro.WMS_Screen
             try
             {
                 var stuff = (clsDataRow)e.Item;
-                // Details is passed on as the summary. Summary itself is searched only for the job
+                // Details is passed on to the details page. Summary itself is searched only for the job
                 // and order numbers.
-                List<clsCaptionValue> summary = stuff.Details;
                 var jobNo = "";
                 var orderNo = "";
                 foreach (var item in stuff.Summary)
@@ -133,7 +131,7 @@ namespace EvnoTro.WMS_Screen
                     if (item.Caption == "JobNo") jobNo = item.Value;
                     else if (item.Caption == "OrderNo") orderNo = item.Value;
                 }
-                await Navigation.PushAsync(new StuffingDetails(summary, stuff.Id, stuff.Caption, orderNo, jobNo));
+                await Navigation.PushAsync(new StuffingDetails(stuff.Details, stuff.Id, stuff.Caption, orderNo, jobNo));
             }
             catch (Exception ex)
             {

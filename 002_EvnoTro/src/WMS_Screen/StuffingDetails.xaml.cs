@@ -154,8 +154,7 @@ namespace EvnoTro.WMS_Screen
                     // Writing the upper-cased text back raises TextChanged again. The second pass
                     // sees the same text, so it stops there, and it does not add the job again
                     // because OldTextValue is no longer empty.
-                    string value = this.doNoEntry.Text.ToUpper();
-                    this.doNoEntry.Text = value;
+                    this.doNoEntry.Text = this.doNoEntry.Text.ToUpper();
 
                     // Only a jump from empty to more than one character adds the number at once,
                     // which is how a pasted or scanned value arrives. Typing one key at a time
@@ -168,8 +167,7 @@ namespace EvnoTro.WMS_Screen
                 else
                 {
                     // Any Entry other than doNoEntry is treated as the seal field.
-                    string value = this.sealNoEntry.Text.ToUpper();
-                    this.sealNoEntry.Text = value;
+                    this.sealNoEntry.Text = this.sealNoEntry.Text.ToUpper();
                 }
                
             }
@@ -460,25 +458,25 @@ namespace EvnoTro.WMS_Screen
                 images = App.Database.GetUplodedRecordImagesAsync(publicEventRecordId.ToString(), "NormalImage");
 
                 //Loop the record one by one 
-                foreach (AppImage Image in images)
+                foreach (AppImage appImage in images)
                 {
-                    IFile file1 = await FileSystem.Current.GetFileFromPathAsync(Image.photoFileLocation);
+                    IFile file = await FileSystem.Current.GetFileFromPathAsync(appImage.photoFileLocation);
 
-                    Stream stream2 = await file1.OpenAsync(PCLStorage.FileAccess.Read);
+                    Stream stream = await file.OpenAsync(PCLStorage.FileAccess.Read);
                     Xamarin.Forms.Image image = new Xamarin.Forms.Image();
                     byte[] imageByte;
                     // The bytes are copied once so the image source can open a new stream every
                     // time it is asked, instead of reading a stream that is already used up.
                     using (MemoryStream ms = new MemoryStream())
                     {
-                        stream2.Position = 0;
-                        stream2.CopyTo(ms);
+                        stream.Position = 0;
+                        stream.CopyTo(ms);
                         imageByte = ms.ToArray();
                     }
-                    stream2.Dispose();
+                    stream.Dispose();
                     image.Source = ImageSource.FromStream(() => { return new MemoryStream(imageByte); });
 
-                    this.AddThumbnailToImageGrid(image, Image);
+                    this.AddThumbnailToImageGrid(image, appImage);
                 }
 
             }

@@ -18,14 +18,14 @@ namespace EvnoTro.WMS_Screen
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TallyInByPallet : ContentPage
     {
-        string recordIds;
-        string cargoIds;
+        string recordId;
+        string cargoId;
         int incompletedFlag;
         string lookedUpId;
         public TallyInByPallet(string recordId)
         {
             InitializeComponent();
-            recordIds = recordId;
+            this.recordId = recordId;
             Title = "Tally In By Pallet";
         }
         async void Handle_Tapped(object sender, System.EventArgs e)
@@ -86,29 +86,29 @@ namespace EvnoTro.WMS_Screen
 
         async void Handle_Clicked(object sender, System.EventArgs e)
         {
-            clsPalletTrx tallyInPalletCallUrl = new clsPalletTrx();
+            clsPalletTrx palletTrx = new clsPalletTrx();
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
                 // The record below is built from a lookup of this pallet ID: one is awaited unless the
                 // details shown (and perhaps changed since) are still this pallet's.
-                if (lookedUpId != TallyByPalletEntry.Text || cargoIds == "")
-                    await TallyInPalletCallWebService(recordIds);
+                if (lookedUpId != TallyByPalletEntry.Text || cargoId == "")
+                    await TallyInPalletCallWebService(recordId);
                 // Saving goes ahead only when this lookup has returned a cargo ID.
                 if (incompletedFlag == 1)
                 {
-                tallyInPalletCallUrl.LinkId = recordIds;
-                tallyInPalletCallUrl.Id = TallyByPalletEntry.Text;
+                palletTrx.LinkId = recordId;
+                palletTrx.Id = TallyByPalletEntry.Text;
                 // An empty or non-numeric quantity is refused, not saved.
                 if (!int.TryParse(TallyByPalletQtyEntry.Text, out int quantity))
                 {
                     await DisplayAlert("Error", "Quantity must be a whole number.", "OK");
                     return;
                 }
-                tallyInPalletCallUrl.Quantity = quantity;
-                tallyInPalletCallUrl.Uom = TallyByPalletQtyUOM.Text;
-                tallyInPalletCallUrl.CargoId = cargoIds;
+                palletTrx.Quantity = quantity;
+                palletTrx.Uom = TallyByPalletQtyUOM.Text;
+                palletTrx.CargoId = cargoId;
 
-                    string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, tallyInPalletCallUrl, Settings.SessionBaseURI, ControllerUtil.postTallyInPalletDetailRecordURL(), this);
+                    string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, palletTrx, Settings.SessionBaseURI, ControllerUtil.postTallyInPalletDetailRecordURL(), this);
                     if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
                     {
                         await DisplayAlert("Success", "Pallet has been saved successfully.", "OK");
@@ -127,7 +127,7 @@ namespace EvnoTro.WMS_Screen
             {
                 // An empty ID clears the cargo ID so a later save cannot reuse the previous
                 // pallet's value.
-                cargoIds = "";
+                cargoId = "";
                 DependencyService.Get<IAudio>().PlayAudioFile("error.mp3");
                 await DisplayAlert("Error", "Pallet ID cannot be empty.", "OK");
             }
@@ -136,14 +136,14 @@ namespace EvnoTro.WMS_Screen
         {
             // The cargo ID is cleared before each lookup, so a lookup that fails or is rejected
             // leaves it empty.
-            cargoIds = "";
-            TallyInPalletCallWebService(recordIds);
+            cargoId = "";
+            TallyInPalletCallWebService(recordId);
         }
         async Task TallyInPalletCallWebService(string recordId)
         {
             if (!string.IsNullOrEmpty(TallyByPalletEntry.Text))
             {
-                cargoIds = "";
+                cargoId = "";
                 string status = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.loadTallyInPalletDetailRecordURL(recordId, TallyByPalletEntry.Text), this);
                 if (status != null && JsonConvert.DeserializeObject<clsResponse>(status).IsGood)
                 {
@@ -152,15 +152,14 @@ namespace EvnoTro.WMS_Screen
                     clsPalletTrx result = JObject.Parse(status)["Result"].ToObject<clsPalletTrx>();
                     TallyByPalletQtyEntry.Text = result.Quantity.ToString();
                     TallyByPalletQtyUOM.Text = result.Uom;
-                    cargoIds = result.CargoId;
+                    cargoId = result.CargoId;
 
                     desc.Children.Clear();
-                    clsPalletTrx resultSum = (JObject.Parse(status)["Result"].ToObject<clsPalletTrx>());
                     // Blank labels before and after the summary add spacing around it.
                     Label blanks = new Label(); //blanks added to cover label space
                     desc.Children.Add(blanks);
 
-                    foreach (var cv in resultSum.Summary)
+                    foreach (var cv in result.Summary)
                     {
                         Label sumLabel = new Label();
                         sumLabel.FontSize = 13;
@@ -181,8 +180,8 @@ namespace EvnoTro.WMS_Screen
                     desc.Children.Add(blanks2);
                 }
                 // A non-empty cargo ID from this lookup turns on saving; a failed lookup turns it off.
-                incompletedFlag = cargoIds != "" ? 1 : 0;
-                lookedUpId = cargoIds != "" ? TallyByPalletEntry.Text : null;
+                incompletedFlag = cargoId != "" ? 1 : 0;
+                lookedUpId = cargoId != "" ? TallyByPalletEntry.Text : null;
             }
         }
     }

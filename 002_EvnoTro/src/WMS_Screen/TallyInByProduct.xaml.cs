@@ -50,7 +50,7 @@ namespace EvnoTro.WMS_Screen
                     quantityEntry.Text = "0";
                     unitBox.ComboBoxSource = null;
                     unitBox.Text = string.Empty;
-                    statusEntry.Text = "0";
+                    weightEntry.Text = "0";
                     statusBox.ComboBoxSource = null;
                     statusBox.Text = string.Empty;
                     batchNoEntry.Text = string.Empty;
@@ -177,7 +177,7 @@ namespace EvnoTro.WMS_Screen
                 // Enter on the quantity field moves focus to the weight field.
                 if ((sender as CustomRenderer.CustomEntry).StyleId == "quantityEntry")
                 {
-                    statusEntry.Focus();
+                    weightEntry.Focus();
                 }
             }
             catch (Exception ex)
@@ -225,7 +225,7 @@ namespace EvnoTro.WMS_Screen
                     {
                         // Every field is mandatory, and the batch also becomes mandatory once a
                         // comma-separated code has been split.
-                        if (!String.IsNullOrEmpty(qrCodeEntry.Text) && !String.IsNullOrEmpty(quantityEntry.Text) && !String.IsNullOrEmpty(unitBox.Text) && !String.IsNullOrEmpty(statusEntry.Text) && !String.IsNullOrEmpty(statusBox.Text) && ((gotSplitSKU && !String.IsNullOrEmpty(batchNoEntry.Text)) || !gotSplitSKU))
+                        if (!String.IsNullOrEmpty(qrCodeEntry.Text) && !String.IsNullOrEmpty(quantityEntry.Text) && !String.IsNullOrEmpty(unitBox.Text) && !String.IsNullOrEmpty(weightEntry.Text) && !String.IsNullOrEmpty(statusBox.Text) && ((gotSplitSKU && !String.IsNullOrEmpty(batchNoEntry.Text)) || !gotSplitSKU))
                         {
                             clsPallet pallet = new clsPallet
                             {
@@ -245,7 +245,7 @@ namespace EvnoTro.WMS_Screen
                                 ExpiryDate = string.Empty,
                                 MfgDate = string.Empty,
                                 Volume = 0.0d,
-                                Weight = Convert.ToDouble(statusEntry.Text)
+                                Weight = Convert.ToDouble(weightEntry.Text)
                             };
 
                             if (!String.IsNullOrEmpty(qrCodeEntry.Text))
@@ -273,7 +273,7 @@ namespace EvnoTro.WMS_Screen
                                 {
                                     qrCodeEntry.Text = "";
                                     quantityEntry.Text = 0.ToString();
-                                    statusEntry.Text = 0.ToString();
+                                    weightEntry.Text = "0";
                                     batchNoEntry.Text = "";
 
                                     qrCodeEntry.Focus();
@@ -364,7 +364,7 @@ namespace EvnoTro.WMS_Screen
 
                         // Clears the values of the previous product before the new defaults load.
                         quantityEntry.Text = "0";
-                        statusEntry.Text = "0";
+                        weightEntry.Text = "0";
                         batchNoEntry.Text = string.Empty;
                         GetDropDownValue();
                     }
@@ -386,7 +386,7 @@ namespace EvnoTro.WMS_Screen
             try
             {
                 quantityEntry.Text = "0";
-                statusEntry.Text = "0";
+                weightEntry.Text = "0";
                 batchNoEntry.Text = string.Empty;
                 // The batch field stays mandatory on confirm until a plain code is taken.
                 gotSplitSKU = true;

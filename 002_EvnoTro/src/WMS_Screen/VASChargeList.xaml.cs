@@ -54,10 +54,10 @@ namespace EvnoTro.WMS_Screen
 
 				if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
 				{
-					var _list = JObject.Parse(response)["Result"].ToObject<List<clsVasModel>>();
-					if (_list.Count > 0)
+					var charges = JObject.Parse(response)["Result"].ToObject<List<clsVasModel>>();
+					if (charges.Count > 0)
 					{
-						this.BindingContext = new VASListViewModel(_list);
+						this.BindingContext = new VASListViewModel(charges);
 					}
 					else
 					{
@@ -83,10 +83,10 @@ namespace EvnoTro.WMS_Screen
 			try
 			{
 				bool valid = true;
-				List<clsVasModel> _list1 = new List<clsVasModel>();
+				List<clsVasModel> charges = new List<clsVasModel>();
 				foreach (VASChargeListItem item in VASListViewModel.VASList)
 				{
-					clsVasModel yourDevice = new clsVasModel
+					clsVasModel charge = new clsVasModel
 					{
 						ChargeCode = item.ChargeCode,
 						Description = item.Description,
@@ -94,11 +94,11 @@ namespace EvnoTro.WMS_Screen
 						Qty = item.Qty,
 						IsSelected = item.IsSelected
 					};
-					_list1.Add(yourDevice);
-					if (yourDevice.IsSelected && yourDevice.Qty <= 0)
+					charges.Add(charge);
+					if (charge.IsSelected && charge.Qty <= 0)
 					{
 						valid = false;
-						// Stops at the first invalid row, so _list1 is incomplete but is never
+						// Stops at the first invalid row, so charges is incomplete but is never
 						// sent.
 						break;
 					}
@@ -106,7 +106,7 @@ namespace EvnoTro.WMS_Screen
 
 				if (valid)
 				{
-					if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, _list1, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveVASChargeList(documentNo), this)).IsGood)
+					if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, charges, Ultis.Settings.SessionBaseURI, ControllerUtil.postSaveVASChargeList(documentNo), this)).IsGood)
 					{
 						await DisplayAlert("Success", "VAS recorded successfully.", "OK");
 						// Returns to the previous page only after the save reports success.
@@ -128,13 +128,13 @@ namespace EvnoTro.WMS_Screen
 		{
 			try
 			{
-				var entry = sender as Editor;
-				// Prevent user from entering decimal points into the entry since only integers are allowed.
+				var editor = sender as Editor;
+				// Prevent user from entering decimal points into the editor since only integers are allowed.
 				if (e.NewTextValue.Contains("."))
 				{
 					// Reverts to the previous text; this assignment raises TextChanged again with
 					// text that has no dot.
-					entry.Text = e.OldTextValue;
+					editor.Text = e.OldTextValue;
 				}
 			}
 			catch (Exception ex)

@@ -177,14 +177,14 @@ namespace EvnoTro.WMS_Screen
             var box = sender as Syncfusion.XForms.ComboBox.SfComboBox;
             if (box.StyleId == "unitBox")
             {
-                foreach (var db in sizeBox.ComboBoxSource)
+                foreach (var size in sizeBox.ComboBoxSource)
                 {
                     // Each size entry must contain "(" with the unit after it, or Split(...)[1]
                     // throws. For example, "1200x1000 (CTN)" is chosen when the unit is CTN. If
                     // several sizes match, the last one wins.
-                    if ((db as string).Split('(')[1].Contains(unitBox.Text))
+                    if ((size as string).Split('(')[1].Contains(unitBox.Text))
                     {
-                        sizeBox.Text = db as string;
+                        sizeBox.Text = size as string;
                     }
                 }
             }
@@ -216,24 +216,24 @@ namespace EvnoTro.WMS_Screen
 
                         //Switching sizeBox value if it compatible with unitBox.
 
-                        if ((size.Value as string).Split('(')[1].Contains(newPallet.DefaultProductUom))
+                        if (size.Value.Split('(')[1].Contains(newPallet.DefaultProductUom))
                         {
                             sizeBox.Text = size.Value;
                         }
                     }
 
                     //Populate spinner for UOM according from response.
-                    foreach (var box in newPallet.ProductUom)
+                    foreach (var uom in newPallet.ProductUom)
                     {
                         // For EVMEVO only PCS is offered and selected, and the loop stops there.
                         // Any units listed before PCS remain in the list too.
-                        if (actionID == "EVMEVO" && box.Key == "PCS")
+                        if (actionID == "EVMEVO" && uom.Key == "PCS")
                         {
-                            unitBox.Text = box.Key;
-                            units.Add(box.Key);
+                            unitBox.Text = uom.Key;
+                            units.Add(uom.Key);
                             break;
                         }
-                        units.Add(box.Key);
+                        units.Add(uom.Key);
                     }
 
 
@@ -408,18 +408,18 @@ namespace EvnoTro.WMS_Screen
             {
                 if (grd.StyleId == customDatePicker.StyleId)
                 {
-                    var grookidg = grd as StackLayout;
+                    var container = grd as StackLayout;
 
-                    foreach (var y in grookidg.Children)
+                    foreach (var y in container.Children)
                     {
                         if (y.StyleId == customDatePicker.StyleId && y.GetType().ToString() == "EvnoTro.CustomRenderer.CustomDatePicker")
                         {
-                            CustomDatePicker cu = (CustomDatePicker)y;
+                            CustomDatePicker picker = (CustomDatePicker)y;
                             // Only a date equal to today is copied here. Other dates are left to
                             // the picker itself.
-                            if (cu.Date.ToString("yyyy-MM-dd").Equals(DateTime.Now.ToString("yyyy-MM-dd")))
+                            if (picker.Date.ToString("yyyy-MM-dd").Equals(DateTime.Now.ToString("yyyy-MM-dd")))
                             {
-                                cu.NullableDate = cu.Date;
+                                picker.NullableDate = picker.Date;
                             }
                         }
                     }
@@ -695,70 +695,68 @@ namespace EvnoTro.WMS_Screen
                 if (response.IsGood == true)
                 {
                     confirm_icon.IsEnabled = true;
-                    // This local shadows the page's newPallet field. The attribute list used at
-                    // confirm is not changed.
-                    clsPallet newPallet = JObject.Parse(getPalletInfo)["Result"].ToObject<clsPallet>();
+                    clsPallet defaultPallet = JObject.Parse(getPalletInfo)["Result"].ToObject<clsPallet>();
                     
-                    if (newPallet.Qty != 0)
-                        quantity.Text = newPallet.Qty.ToString();
+                    if (defaultPallet.Qty != 0)
+                        quantity.Text = defaultPallet.Qty.ToString();
 
-                    if (!string.IsNullOrEmpty(newPallet.Uom))
+                    if (!string.IsNullOrEmpty(defaultPallet.Uom))
                     {
-                        unitBox.Text = newPallet.Uom;
+                        unitBox.Text = defaultPallet.Uom;
                     }
 
-                    if (!string.IsNullOrEmpty(newPallet.PalletSize))
+                    if (!string.IsNullOrEmpty(defaultPallet.PalletSize))
                     {
                         // The reply names the size by its key; the box shows the size's value.
-                        sizeBox.Text = this.newPallet?.PalletSize.Find(x => x.Key == newPallet.PalletSize)?.Value ?? newPallet.PalletSize;
+                        sizeBox.Text = newPallet?.PalletSize.Find(x => x.Key == defaultPallet.PalletSize)?.Value ?? defaultPallet.PalletSize;
                     }
 
-                    if (!string.IsNullOrEmpty(newPallet.StockStatus))
+                    if (!string.IsNullOrEmpty(defaultPallet.StockStatus))
                     {
-                        statusBox.Text = newPallet.StockStatus;
+                        statusBox.Text = defaultPallet.StockStatus;
                     }
 
-                    if (!string.IsNullOrEmpty(newPallet.String01))
+                    if (!string.IsNullOrEmpty(defaultPallet.String01))
                     {
-                        SearchControl("String01", "SetValue", newPallet.String01);
+                        SearchControl("String01", "SetValue", defaultPallet.String01);
                     }
-                    if (!string.IsNullOrEmpty(newPallet.String02))
+                    if (!string.IsNullOrEmpty(defaultPallet.String02))
                     {
-                        SearchControl("String02", "SetValue", newPallet.String02);
+                        SearchControl("String02", "SetValue", defaultPallet.String02);
                     }
-                    if (!string.IsNullOrEmpty(newPallet.String03))
+                    if (!string.IsNullOrEmpty(defaultPallet.String03))
                     {
-                        SearchControl("String03", "SetValue", newPallet.String03);
+                        SearchControl("String03", "SetValue", defaultPallet.String03);
                     }
-                    if (!string.IsNullOrEmpty(newPallet.String04))
+                    if (!string.IsNullOrEmpty(defaultPallet.String04))
                     {
-                        SearchControl("String04", "SetValue", newPallet.String04);
+                        SearchControl("String04", "SetValue", defaultPallet.String04);
                     }
-                    if (!string.IsNullOrEmpty(newPallet.String05))
+                    if (!string.IsNullOrEmpty(defaultPallet.String05))
                     {
-                        SearchControl("String05", "SetValue", newPallet.String05);
+                        SearchControl("String05", "SetValue", defaultPallet.String05);
                     }
-                    if (!string.IsNullOrEmpty(newPallet.String06))
+                    if (!string.IsNullOrEmpty(defaultPallet.String06))
                     {
-                        SearchControl("String06", "SetValue", newPallet.String06);
+                        SearchControl("String06", "SetValue", defaultPallet.String06);
                     }
-                    if (!string.IsNullOrEmpty(newPallet.ExpiryDate))
+                    if (!string.IsNullOrEmpty(defaultPallet.ExpiryDate))
                     {
-                        SearchControl("ExpiryDate", "SetValue", newPallet.ExpiryDate);
+                        SearchControl("ExpiryDate", "SetValue", defaultPallet.ExpiryDate);
                         
                     }
-                    if (!string.IsNullOrEmpty(newPallet.MfgDate))
+                    if (!string.IsNullOrEmpty(defaultPallet.MfgDate))
                     {
-                        SearchControl("MfgDate", "SetValue", newPallet.MfgDate);
+                        SearchControl("MfgDate", "SetValue", defaultPallet.MfgDate);
                         
                     }
-                    if (newPallet.Weight!=0)
+                    if (defaultPallet.Weight!=0)
                     {
-                        SearchControl("KG", "SetValue", newPallet.Weight.ToString());
+                        SearchControl("KG", "SetValue", defaultPallet.Weight.ToString());
                     }
-                    if (newPallet.Volume != 0)
+                    if (defaultPallet.Volume != 0)
                     {
-                        SearchControl("M3", "SetValue", newPallet.Volume.ToString());
+                        SearchControl("M3", "SetValue", defaultPallet.Volume.ToString());
                         
                     }
 
@@ -881,15 +879,15 @@ namespace EvnoTro.WMS_Screen
                                {
                                    if (grd.StyleId == image.StyleId)
                                    {
-                                       var grookidg = grd as StackLayout;
+                                       var container = grd as StackLayout;
 
-                                       foreach (var y in grookidg.Children)
+                                       foreach (var y in container.Children)
                                        {
                                            if (y.StyleId == image.StyleId )
                                            {
-                                               var data = ((y as View).GetType()).ToString();
+                                               var typeName = y.GetType().ToString();
 
-                                               if (data == "EvnoTro.CustomRenderer.CustomEntry")
+                                               if (typeName == "EvnoTro.CustomRenderer.CustomEntry")
                                                {
                                                    customEntry = ((CustomEntry)y);
 
@@ -921,7 +919,7 @@ namespace EvnoTro.WMS_Screen
                                                    }
 
                                                }
-                                               else if (data == "EvnoTro.CustomRenderer.CustomDatePicker")
+                                               else if (typeName == "EvnoTro.CustomRenderer.CustomDatePicker")
                                                {
                                                    
                                                    var datePicker = ((CustomDatePicker)y);
@@ -960,17 +958,17 @@ namespace EvnoTro.WMS_Screen
             {
                 if (grd.StyleId == controlID)
                 {
-                    var grookidg = grd as StackLayout;
+                    var container = grd as StackLayout;
 
-                    foreach (var y in grookidg.Children)
+                    foreach (var y in container.Children)
                     {
                         if (y.StyleId == controlID)
                         {
                             // The type is matched by its full name string, so renaming or moving
                             // CustomEntry or CustomDatePicker stops every lookup from matching.
-                            var data = ((y as View).GetType()).ToString();
+                            var typeName = y.GetType().ToString();
 
-                            switch (data)
+                            switch (typeName)
                             {
                                 case "EvnoTro.CustomRenderer.CustomEntry":
                                     CustomEntry customEntry = ((CustomEntry)y);
