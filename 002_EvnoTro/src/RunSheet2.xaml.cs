@@ -145,7 +145,7 @@ namespace EvnoTro
                 BackgroundColor = Color.White
             };
             runSheetListView.ItemTapped += RunSheetListView_ItemTapped;
-            runSheetListView.Refreshing += RunSheetListView_Refreshing; ;
+            runSheetListView.Refreshing += RunSheetListView_Refreshing;
             mainLayout.Children.Add(datePickerStackLayout);
             mainLayout.Children.Add(searchBarAndBarCodeStackLayout);
             mainLayout.Children.Add(runSheetListView);

@@ -178,7 +178,7 @@ namespace EvnoTro.FleetScreen
                 // checkItems already rebuilt.
                 if (JsonConvert.DeserializeObject<clsResponse>(response).IsGood)
                 {
-                    var login = Newtonsoft.Json.Linq.JObject.Parse(response)["Result"].ToObject<clsLogin>(); ;
+                    var login = Newtonsoft.Json.Linq.JObject.Parse(response)["Result"].ToObject<clsLogin>();
 
                     await Navigation.PushAsync(new CheckList2(checkItems, login.CheckListLinkId));
                 }

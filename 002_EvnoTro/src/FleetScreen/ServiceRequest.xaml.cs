@@ -33,8 +33,8 @@ namespace EvnoTro.FleetScreen
                     if (currentComboBox.SelectedValue == null)
                         break;
                     string getModelResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getModelFromBrandURL(currentComboBox.SelectedValue.ToString()), this);
-                    var getModelObj1 = JsonConvert.DeserializeObject<clsResponse>(getModelResponse);
-                    if(getModelObj1.IsGood == true)
+                    var modelResult = JsonConvert.DeserializeObject<clsResponse>(getModelResponse);
+                    if(modelResult.IsGood == true)
                     {
                         var getModelObj = JObject.Parse(getModelResponse)["Result"].ToObject<System.Collections.Generic.List<string>>();
                         modelComboBox.ComboBoxSource = getModelObj;
@@ -55,13 +55,13 @@ namespace EvnoTro.FleetScreen
                 switch (currentButton.StyleId)
                 {
                     case "btnCheckRegNo":
-                        string getOrderListResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getCheckRegNo(regNoEntry.Text), this);
-                        var getOrderListObj1 = JsonConvert.DeserializeObject<clsResponse>(getOrderListResponse);
-                        if (getOrderListObj1.IsGood == true)
+                        string checkRegNoResponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getCheckRegNo(regNoEntry.Text), this);
+                        var regNoResult = JsonConvert.DeserializeObject<clsResponse>(checkRegNoResponse);
+                        if (regNoResult.IsGood == true)
                         {
-                            var dataResult = JObject.Parse(getOrderListResponse)["Result"];
-                            var getOrderListObj = dataResult.ToObject<clsServiceRequest>();
-                            var brandLists = getOrderListObj.DataList.BrandList;
+                            var dataResult = JObject.Parse(checkRegNoResponse)["Result"];
+                            var serviceRequest = dataResult.ToObject<clsServiceRequest>();
+                            var brandLists = serviceRequest.DataList.BrandList;
 
                             brandComboBox.ComboBoxSource = brandLists;
                             brandStackLayout.IsVisible = true;

@@ -79,10 +79,6 @@ namespace EvnoTro.FleetScreen
             }
         }
 
-        /// <summary>
-        /// The attribute sits on the handler itself, so the summary block below it is not attached
-        /// as its doc comment.
-        /// </summary>
         [Obsolete]
         /// <summary>
         /// Barcode scan handler.
@@ -170,7 +166,7 @@ namespace EvnoTro.FleetScreen
 
                 // Deserialisation runs before the null check below, so that check does not guard
                 // this line.
-                clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
+                clsResponse data = JsonConvert.DeserializeObject<clsResponse>(response);
 
                 if (response != null)
                 {

@@ -44,7 +44,7 @@ namespace EvnoTro.FleetScreen
             {
                 var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStockTakeLocationListURL(), this);
 
-                clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
+                clsResponse data = JsonConvert.DeserializeObject<clsResponse>(response);
 
                 if (response != null && data.IsGood)
                 {
@@ -211,7 +211,7 @@ namespace EvnoTro.FleetScreen
                 // Sends only the code. Location is not needed until Confirm.
                 var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getStockCodeDescriptionURL(code), this);
 
-                clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
+                clsResponse data = JsonConvert.DeserializeObject<clsResponse>(response);
 
                 // Quantity and Confirm appear only after a good lookup. A failed lookup hides them
                 // again, so no stock take is posted for a code that was not found.
@@ -270,7 +270,7 @@ namespace EvnoTro.FleetScreen
                     // the values carried in the URL built by postStockTakeURL.
                     var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.postStockTakeURL(locationChosen, stockCodeEntry.Text, quantityEntry.Text), this);
 
-                    clsResponse data = (clsResponse)JsonConvert.DeserializeObject<clsResponse>(response);
+                    clsResponse data = JsonConvert.DeserializeObject<clsResponse>(response);
 
                     if (response != null && data.IsGood)
                     {

@@ -68,9 +68,9 @@ namespace EvnoTro.HaulageScreen
             {
                 var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, ControllerUtil.getAllowanceChargeList(date, id), this);
 
-                clsResponse loginResponse = JsonConvert.DeserializeObject<clsResponse>(response);
+                clsResponse chargeListResponse = JsonConvert.DeserializeObject<clsResponse>(response);
 
-                if (loginResponse.IsGood)
+                if (chargeListResponse.IsGood)
                 {
                     List<clsAllowanceModel> allowanceList = JObject.Parse(response)["Result"].ToObject<List<clsAllowanceModel>>();
 

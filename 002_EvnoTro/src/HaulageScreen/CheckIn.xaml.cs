@@ -34,10 +34,10 @@ namespace EvnoTro.HaulageScreen
             } else {
                 await CrossPermissions.Current.RequestPermissionsAsync(Permission.Camera);
             
-                var isSuccess = CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
+                var statusCheck = CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera);
 
                 // Result blocks until the second permission check completes.
-                if (isSuccess.Result == PermissionStatus.Granted)
+                if (statusCheck.Result == PermissionStatus.Granted)
                 {
                     ScanQRCode();
                 }

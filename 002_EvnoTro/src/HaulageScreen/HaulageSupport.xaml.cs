@@ -95,8 +95,7 @@ namespace EvnoTro.HaulageScreen
         {
             // Writing the uppercased text back raises TextChanged again; the second pass finds the
             // text unchanged, so the loop stops.
-            string text = contPrefix.Text.ToUpper();
-            contPrefix.Text = text;
+            contPrefix.Text = contPrefix.Text.ToUpper();
             // After the fourth prefix letter, focus jumps to the digit field; at seven digits that
             // field gives up focus.
             if (contPrefix.Text.Length == 4)
@@ -382,13 +381,13 @@ namespace EvnoTro.HaulageScreen
                 // The list is reloaded from the database rather than added to, so calling this
                 // again after a capture or attach shows this page's pending images without duplicates.
                 images = App.Database.GetRecordImagesAsync(eventRecordID.ToString(), false);
-                foreach (AppImage Image in images)
+                foreach (AppImage appImage in images)
                 {
                     using Stream fileStream = await (await FileSystem.Current
-                                    .GetFileFromPathAsync(Image.photoFileLocation))
+                                    .GetFileFromPathAsync(appImage.photoFileLocation))
                                     .OpenAsync(PCLStorage.FileAccess.Read);
 
-                    var answerImage = new Xamarin.Forms.Image();
+                    var image = new Xamarin.Forms.Image();
 
                     byte[] imageByte;
                     // The file is copied into a byte array so the FromStream factory can hand out
@@ -401,9 +400,9 @@ namespace EvnoTro.HaulageScreen
                         imageByte = memoryStream.ToArray();
                     }
 
-                    answerImage.Source = ImageSource.FromStream(() => new MemoryStream(imageByte));
+                    image.Source = ImageSource.FromStream(() => new MemoryStream(imageByte));
 
-                    AddThumbnailToImageGrid(answerImage, Image);
+                    AddThumbnailToImageGrid(image, appImage);
                 }
             } 
             catch (Exception e)

@@ -58,8 +58,7 @@ namespace EvnoTro.HaulageScreen
                 // Summary labels are cleared first because GetData runs again after every save and
                 // would otherwise repeat them.
                 labelStackLayout.Children.Clear();
-                string jsonData;
-                jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getMTRepoURL(jobID), this);
+                string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getMTRepoURL(jobID), this);
                 clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
                 if (response.IsGood)
                 {
@@ -131,9 +130,8 @@ namespace EvnoTro.HaulageScreen
             {
                 if (!string.IsNullOrEmpty(trailerIdEntry.Text))
                 {
-                    string containerId = trailerIdEntry.Text;
-                    string jsonData;
-                    jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getValidateTrailerIDURL(containerId), this);
+                    string trailerId = trailerIdEntry.Text;
+                    string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getValidateTrailerIDURL(trailerId), this);
                     clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
 
                     if (response.IsGood)
@@ -298,11 +296,9 @@ namespace EvnoTro.HaulageScreen
 
         async void FinalConfirm(string containerPrefixNumber)
         {
-            string jsonData;
-
             // The trailer ID goes with every save, so each entry records the trailer current at
             // the time of saving.
-            jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSaveMTRepoURL(publicJobID, containerPrefixNumber, typeSizeComboBox.Text, publicTruckID, trailerIdEntry.Text), this);
+            string jsonData = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, EvnoTro.Ultis.Settings.SessionBaseURI, ControllerUtil.getSaveMTRepoURL(publicJobID, containerPrefixNumber, typeSizeComboBox.Text, publicTruckID, trailerIdEntry.Text), this);
 
             clsResponse response = JsonConvert.DeserializeObject<clsResponse>(jsonData);
             if (response.IsGood)

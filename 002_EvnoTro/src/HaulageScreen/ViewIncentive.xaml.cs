@@ -100,8 +100,7 @@ namespace EvnoTro.HaulageScreen
             try
             {
                 string selectedMonthYearString = "";
-                object objectList1 = e.NewValue;
-                dynamic items = objectList1;
+                dynamic items = e.NewValue;
 
                 foreach (var item in items)
                 {

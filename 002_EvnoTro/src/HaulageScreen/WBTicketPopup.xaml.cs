@@ -12,10 +12,10 @@ namespace EvnoTro.HaulageScreen
         /// <summary>
         /// The caller supplies the prefix list, which fills the combo box directly.
         /// </summary>
-        public WBTicketPopup(List<string> wbTicketList)
+        public WBTicketPopup(List<string> wbPrefixList)
         {
             InitializeComponent();
-            wbPrefixBox.DataSource = wbTicketList;
+            wbPrefixBox.DataSource = wbPrefixList;
         }
 
         /// <summary>
@@ -42,38 +42,38 @@ namespace EvnoTro.HaulageScreen
         /// "000123".
         /// </summary>
         public void txtWeight_TextChanged(object sender, TextChangedEventArgs e) {
-            string text = wbPrefixBox.Text; //prefix
-            string text2 = DateTime.Now.ToString("yyMM"); //date
-            string edittext = "";
+            string prefix = wbPrefixBox.Text; //prefix
+            string yearMonth = DateTime.Now.ToString("yyMM"); //date
+            string paddedWeight = "";
 
             // An empty weight matches no branch, so the ticket then ends at the date part; one of
             // six or more characters is taken as it is.
             if (e.NewTextValue.Length == 1)
             {
-                edittext = "00000" + e.NewTextValue;
+                paddedWeight = "00000" + e.NewTextValue;
             }
             else if (e.NewTextValue.Length == 2)
             {
-                edittext = "0000" + e.NewTextValue;
+                paddedWeight = "0000" + e.NewTextValue;
             }
             else if (e.NewTextValue.Length == 3)
             {
-                edittext = "000" + e.NewTextValue;
+                paddedWeight = "000" + e.NewTextValue;
             }
             else if (e.NewTextValue.Length == 4)
             {
-                edittext = "00" + e.NewTextValue;
+                paddedWeight = "00" + e.NewTextValue;
             }
             else if (e.NewTextValue.Length == 5)
             {
-                edittext = "0" + e.NewTextValue;
+                paddedWeight = "0" + e.NewTextValue;
             }
             else if (e.NewTextValue.Length >= 6)
             {
-                edittext = e.NewTextValue;
+                paddedWeight = e.NewTextValue;
             }
 
-            string finalTicket = text + text2 + edittext;
+            string finalTicket = prefix + yearMonth + paddedWeight;
             finalTicketEntry.Text = finalTicket;
         }
 
@@ -83,45 +83,45 @@ namespace EvnoTro.HaulageScreen
         /// </summary>
         public void wbPrefixValueChange(object sender, Syncfusion.XForms.ComboBox.ValueChangedEventArgs e)
         {
-            string text = (sender as Syncfusion.XForms.ComboBox.SfComboBox).Text;  //Prefix
+            string prefix = (sender as Syncfusion.XForms.ComboBox.SfComboBox).Text;  //Prefix
 
             string weightValue = txtWeight.Text;
-            string edittext = "";
+            string paddedWeight = "";
 
             if (string.IsNullOrEmpty(weightValue))
             {
-                edittext = "";
+                paddedWeight = "";
             }
             else if (weightValue.Length == 1)
             {
-                edittext = "00000" + weightValue;
+                paddedWeight = "00000" + weightValue;
             }
             else if (weightValue.Length == 2)
             {
-                edittext = "0000" + weightValue;
+                paddedWeight = "0000" + weightValue;
             }
             else if (weightValue.Length == 3)
             {
-                edittext = "000" + weightValue;
+                paddedWeight = "000" + weightValue;
             }
             else if (weightValue.Length == 4)
             {
-                edittext = "00" + weightValue;
+                paddedWeight = "00" + weightValue;
             }
             else if (weightValue.Length == 5)
             {
-                edittext = "0" + weightValue;
+                paddedWeight = "0" + weightValue;
             }
             else if (weightValue.Length >= 6)
             {
-                edittext = weightValue;
+                paddedWeight = weightValue;
             }
 
 
             // Taken from the device clock when the edit happens, not when the ticket is confirmed.
-            string text2 = DateTime.Now.ToString("yyMM"); //date
+            string yearMonth = DateTime.Now.ToString("yyMM"); //date
 
-            string finalTicket = text + text2 + edittext; //prefix + date + zero-padded weight
+            string finalTicket = prefix + yearMonth + paddedWeight; //prefix + date + zero-padded weight
 
             finalTicketEntry.Text = finalTicket;
         }

@@ -64,10 +64,10 @@ namespace EvnoTro.Yard
 
                 if (jobDetails.Count > 0)
                 {
-                    foreach (var Records in jobDetails)
+                    foreach (var detail in jobDetails)
                     {
                         Label jobDetail = new Label();
-                        jobDetail.Text = Records.Caption + ": " + Records.Value;
+                        jobDetail.Text = detail.Caption + ": " + detail.Value;
                         inspectionDesc.Children.Add(jobDetail);
                     }
                 }
@@ -274,12 +274,12 @@ namespace EvnoTro.Yard
             };
             image.GestureRecognizers.Add(tapRecognizer);
 
-            var rowCount = imageGrid.Children.Count();
+            var imageCount = imageGrid.Children.Count();
             var columnCount = imageGrid.ColumnDefinitions.Count();
             // Example: with 4 thumbnails already in place and 3 columns, row = 1 and column = 1,
             // so the new one goes in the second cell of the second row.
-            int row = rowCount / columnCount;
-            int column = rowCount - (row * (columnCount));
+            int row = imageCount / columnCount;
+            int column = imageCount - (row * (columnCount));
 
             imageGrid.Children.Add(image, column, row);
         }

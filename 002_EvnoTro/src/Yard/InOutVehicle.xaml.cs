@@ -352,7 +352,7 @@ namespace EvnoTro.Yard
 							var jsonValue = JsonConvert.SerializeObject(this.currentRecord);
 
 							//send to API
-							var postRequestResult2 = await DependencyService.Get<CommonFunctionInterface>().CallWebService(1
+							var postRequestResult = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET
 								, this.currentRecord
 								, Settings.SessionBaseURI
 								, ControllerUtil.postSaveGatePassURL()
@@ -361,9 +361,9 @@ namespace EvnoTro.Yard
 
 							// When IsGood is false, no message is shown and the confirm button
 							// stays enabled, so the user can send again.
-							var json = JsonConvert.DeserializeObject<clsResponse>(postRequestResult2);
+							var response = JsonConvert.DeserializeObject<clsResponse>(postRequestResult);
 
-							if (json.IsGood)
+							if (response.IsGood)
 							{
 								// After a successful save the confirm button is disabled so the
 								// same pass is not sent twice from this page.
