@@ -226,13 +226,11 @@ namespace EvnoTro
             {
                 indicator.IsRunning = true;
                 indicator.IsVisible = true;
-                var imgList = new List<AppImage>();
-                imgList.Clear();
                 imageGrid.Children.Clear();
-                imgList = App.Database.GetRecordImagesAsync(jobID, false);
-                foreach (var Image in imgList)
+                var imgList = App.Database.GetRecordImagesAsync(jobID, false);
+                foreach (var appImage in imgList)
                 {
-                    var file = await FileSystem.Current.GetFileFromPathAsync(Image.photoFileLocation);
+                    var file = await FileSystem.Current.GetFileFromPathAsync(appImage.photoFileLocation);
                     using var fileStream = await file.OpenAsync(FileAccess.Read);
                     byte[] imageByte;
                     using (var memoryStream = new System.IO.MemoryStream())
@@ -243,11 +241,11 @@ namespace EvnoTro
                         fileStream.CopyTo(memoryStream);
                         imageByte = memoryStream.ToArray();
                     }
-                    var imgSource = new Image();
+                    var thumbnail = new Image();
                     // The bytes are held in memory and a fresh stream is made on each request, so
                     // the image source can be read more than once after the file stream is gone.
-                    imgSource.Source = ImageSource.FromStream(() => new System.IO.MemoryStream(imageByte));
-                    AddThumbnailToImageGrid(imgSource, Image);
+                    thumbnail.Source = ImageSource.FromStream(() => new System.IO.MemoryStream(imageByte));
+                    AddThumbnailToImageGrid(thumbnail, appImage);
                 }
                 indicator.IsVisible = false;
             }
@@ -264,9 +262,7 @@ namespace EvnoTro
             // Images are looked up by job id with the flag false, the same query DisplayImage
             // uses, so the upload covers exactly the thumbnails shown.
             var imgList = App.Database.GetRecordImagesAsync(jobID, false);
-            clsResponse response = new clsResponse
-            {
-            };
+            clsResponse response;
             // At least one stored photo is required before anything is uploaded.
             if (imgList.Count != 0)
             {
@@ -276,9 +272,9 @@ namespace EvnoTro
                 {
                     try
                     {
-                        foreach (AppImage Image in imgList) //This is here to upload to the runsheet.
+                        foreach (AppImage appImage in imgList) //This is here to upload to the runsheet.
                         {
-                            byte[] imageArray = System.IO.File.ReadAllBytes(Image.photoFileLocation);
+                            byte[] imageArray = System.IO.File.ReadAllBytes(appImage.photoFileLocation);
                             // Each photo is scaled to fit within 1024 by 1024 before upload, so the
                             // server never receives the full-size file from disk.
                             scaledImageByte = DependencyService.Get<IThumbnailHelper>().ResizeImage(imageArray, 1024, 1024, 100);
@@ -286,11 +282,11 @@ namespace EvnoTro
                             // page, so each loop pass overwrites its content and file name before the
                             // call.
                             RunSheetPhotoOnly.image.Content = scaledImageByte;
-                            RunSheetPhotoOnly.image.FileName = Image.photoFileName;
+                            RunSheetPhotoOnly.image.FileName = appImage.photoFileName;
                             response = JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, RunSheetPhotoOnly.image, Settings.SessionBaseURI, ControllerUtil.UploadImageURL(publicEventRecordID.ToString()), this));
                             // Only an image the server accepted is marked uploaded; the others stay for the next confirm.
-                            Image.Uploaded = response.IsGood;
-                            App.Database.SaveRecordImageAsync(Image);
+                            appImage.Uploaded = response.IsGood;
+                            App.Database.SaveRecordImageAsync(appImage);
                         }
                     }
                     catch (Exception ex)

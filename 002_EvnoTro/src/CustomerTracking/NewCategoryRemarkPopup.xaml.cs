@@ -40,13 +40,13 @@ namespace EvnoTro.CustomerTracking
 
             var url = ControllerUtil.updatePODURL(HaulierCode, ID, remarkStr);
 
-            string reponse = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, url, this);
+            string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, url, this);
 
-            clsResponse clsResponse = JsonConvert.DeserializeObject<clsResponse>(reponse);
+            clsResponse result = JsonConvert.DeserializeObject<clsResponse>(response);
 
 
             // The popup stays open when IsGood is not true, so the user can retry.
-            if (clsResponse.IsGood == true)
+            if (result.IsGood == true)
             {
                 await PopupNavigation.Instance.PopAsync();
 

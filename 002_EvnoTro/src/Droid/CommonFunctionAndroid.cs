@@ -50,7 +50,7 @@ namespace EvnoTro.Droid
         /// The page last passed to NewJobNotification or CreateToolBarItem. Item_Clicked navigates
         /// from this page, so it must be set before the toolbar item can be tapped.
         /// </summary>
-        private static ContentPage pages;
+        private static ContentPage toolbarPage;
         private static string returnResult;
 
         /// <summary>
@@ -61,7 +61,6 @@ namespace EvnoTro.Droid
         /// </summary>
         public async Task<string> CallWebService(int method, Object data, string baseAdd, string callUri, Page page)
         {
-            string result = null;
             string content = "";
 
             try
@@ -74,11 +73,9 @@ namespace EvnoTro.Droid
                 HttpClient httpClient = new HttpClient();
                 httpClient.BaseAddress = new Uri(baseAdd);
 
-                string uri = callUri;
-
                 if (method == ControllerUtil.SERVICE_GET)
                 {
-                    HttpResponseMessage response = await httpClient.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead);
+                    HttpResponseMessage response = await httpClient.GetAsync(callUri, HttpCompletionOption.ResponseHeadersRead);
                     // A GET fails here on a non-success status and falls into the
                     // HttpRequestException handler. A POST has no such check, so an error body
                     // still goes through the IsGood handling.
@@ -90,8 +87,8 @@ namespace EvnoTro.Droid
                 }
                 else if (method == ControllerUtil.SERVICE_SET)
                 {
-                    var content2 = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
-                    var response = await httpClient.PostAsync(uri, content2);
+                    var requestContent = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
+                    var response = await httpClient.PostAsync(callUri, requestContent);
                     content = await response.Content.ReadAsStringAsync();
 
                 }
@@ -161,7 +158,7 @@ namespace EvnoTro.Droid
 
             // Reached only if content were null, so the caller gets null instead of a JSON body.
             UserDialogs.Instance.HideLoading();
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -221,7 +218,7 @@ namespace EvnoTro.Droid
                 // 256 by 256.
                 if(id == Settings.SessionUserItem.DriverId)
                 {
-                    if (Device.RuntimePlatform != "iOS")
+                    if (Device.RuntimePlatform != Device.iOS)
                         resizedImageArray = DependencyService.Get<IThumbnailHelper>().ResizeImage(imageArray, 720, 1080, 100);
                     else
                         resizedImageArray = imageArray;
@@ -246,7 +243,6 @@ namespace EvnoTro.Droid
 
                 appImage.imageData = resizedImageArray;
 
-                // The save is not awaited, so a failed save never reaches the catch block below.
                 App.Database.SaveRecordImageAsync(appImage);
 
             }
@@ -296,7 +292,7 @@ namespace EvnoTro.Droid
                 appImage.id = id;
                 appImage.imageData = imageArray;
                 appImage.photoFileLocation = "";
-                string dateAndTime = Convert.ToString(System.DateTime.Now.ToString("yyyyMMdd_HHmmss"));
+                string dateAndTime = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
                 appImage.photoFileName = "SIGN_" + dateAndTime + ".png";
                 appImage.photoThumbnailFileLocation = "";
                 appImage.photoScaledFileLocation = "";
@@ -316,7 +312,7 @@ namespace EvnoTro.Droid
         {
             try
             {
-                pages = page;
+                toolbarPage = page;
 
                 // Shows a 6 second toast at the bottom of the screen and puts the add button back
                 // in the toolbar.
@@ -330,15 +326,15 @@ namespace EvnoTro.Droid
             }
             catch
             {
-                // If the failure came before pages was assigned, pages may still be null or point
+                // If the failure came before toolbarPage was assigned, toolbarPage may still be null or point
                 // to an earlier page.
-                pages.DisplayAlert("Error", "Notification error", "OK");
+                toolbarPage.DisplayAlert("Error", "Notification error", "OK");
             }
         }
 
         public void CreateToolBarItem(ContentPage contentPage)
         {
-            pages = contentPage;
+            toolbarPage = contentPage;
 
             // The toolbar is cleared first, so after this there is exactly one item and the count
             // check below always passes.
@@ -365,7 +361,7 @@ namespace EvnoTro.Droid
         public async void Item_Clicked(object sender, EventArgs e)
         {
             if(EvnoTro.Ultis.Settings.App.Contains("Trucking"))
-                await pages.Navigation.PushAsync(new TransportScreen.NewMasterJob());
+                await toolbarPage.Navigation.PushAsync(new TransportScreen.NewMasterJob());
         }
 
 
@@ -378,14 +374,11 @@ namespace EvnoTro.Droid
                 if (Settings.FireID.Equals("firebase") || string.IsNullOrEmpty(Settings.FireID))
                 {
 
-                    string firebaseID = "";
-
                     // The ID is stored when the callback runs, which may be after this method
                     // returns.
                     OneSignal.Current.IdsAvailable((playerID, pushToken) =>
                     {
-                        firebaseID = playerID;
-                        Settings.FireID = firebaseID;
+                        Settings.FireID = playerID;
                     });
                 }
             }

@@ -40,9 +40,9 @@ namespace EvnoTro.Droid
         List<string> blocksID = new List<string>();
         List<string> dateOption = new List<string>() { "All", "Closing Today", "Closing Tomorrow", "Closing After Tomorrow" };
 
-        readonly ListItems menuItems;
-        ObservableCollection<ListItems> Item = new ObservableCollection<ListItems>();
-        readonly ObservableCollection<ListItems> overloadRecord = new ObservableCollection<ListItems>();
+        readonly ListItems menuEntry;
+        ObservableCollection<ListItems> cachedRows = new ObservableCollection<ListItems>();
+        readonly ObservableCollection<ListItems> cycleCountRows = new ObservableCollection<ListItems>();
         List<clsHaulageModel> records;
 
         string publicIssueList = "";
@@ -137,9 +137,9 @@ namespace EvnoTro.Droid
             stackLayout.Children.Add(subTitleLabel);
             NavigationPage.SetTitleView(this, stackLayout);
 
-            // menuItems picks the per-list behaviour everywhere below. uri is the fetch address
+            // menuEntry picks the per-list behaviour everywhere below. uri is the fetch address
             // and can be replaced by the log-book date picker.
-            menuItems = items;
+            menuEntry = items;
             uri = callUri;
 
             // Detail screens send these messages to make this list reload after they change data.
@@ -210,15 +210,15 @@ namespace EvnoTro.Droid
 
                 if (string.IsNullOrEmpty(searchKey))
                 {
-                    // overloadRecord holds rows only for CycleCount, which is never cached; every
-                    // other list filters the cached Item collection.
-                    listView.ItemsSource = overloadRecord.Count == 0 ? Item : overloadRecord;
+                    // cycleCountRows holds rows only for CycleCount, which is never cached; every
+                    // other list filters the cachedRows collection.
+                    listView.ItemsSource = cycleCountRows.Count == 0 ? cachedRows : cycleCountRows;
                 }
                 else
                 {
                     // Key and summary are both upper-cased, so the search ignores case.
-                    listView.ItemsSource = overloadRecord.Count == 0 ? Item.Where(x => x.Summary.ToUpper().Contains(searchKey))
-                                                                     : overloadRecord.Where(x => x.Summary.ToUpper().Contains(searchKey));
+                    listView.ItemsSource = cycleCountRows.Count == 0 ? cachedRows.Where(x => x.Summary.ToUpper().Contains(searchKey))
+                                                                     : cycleCountRows.Where(x => x.Summary.ToUpper().Contains(searchKey));
                 }
             }
             catch
@@ -237,7 +237,7 @@ namespace EvnoTro.Droid
                 // Fuel entry on the haulage builds must first pass the fuel card acknowledgement.
                 // With GPS required, location permission and an enabled location service come
                 // first.
-                if (menuItems.Id == "FuelCost")
+                if (menuEntry.Id == "FuelCost")
                 {
                     if (Settings.SessionUserItem.GetGPS)
                     {
@@ -265,18 +265,18 @@ namespace EvnoTro.Droid
                                         {
                                             if (await AcknowledgeFuelCard())
                                             {
-                                                await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                                await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                                             }
                                         }                                        
                                     }
                                     else
                                     {
-                                        await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                        await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                                     }
                                 }
                                 else
                                 {
-                                    await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                    await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                                 }
                             }
                             else
@@ -295,18 +295,18 @@ namespace EvnoTro.Droid
                                     {
                                         if (await AcknowledgeFuelCard())
                                         {
-                                            await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                            await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                    await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                                 }
                             }
                             else
                             {
-                                await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                             }                            
                         }
                     }
@@ -321,39 +321,39 @@ namespace EvnoTro.Droid
                                 {
                                     if (await AcknowledgeFuelCard())
                                     {
-                                        await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                        await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                                     }
                                 }                                
                             }
                             else
                             {
-                                await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                                await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                             }
                         }
                         else
                         {
-                            await Navigation.PushAsync(new RefuelEntry(menuItems.Name, menuItems.Action));
+                            await Navigation.PushAsync(new RefuelEntry(menuEntry.Name, menuEntry.Action));
                         }
                     }
                 }
-                else if (menuItems.Id == "LogBook")
+                else if (menuEntry.Id == "LogBook")
                 {
-                    await Navigation.PushAsync(new LogEntry("", menuItems.Name));
+                    await Navigation.PushAsync(new LogEntry("", menuEntry.Name));
                 }
-                else if (menuItems.Id == "WorkOrder")
+                else if (menuEntry.Id == "WorkOrder")
                 {
                     // Reset Current Work Order ID to empty when selected from Menu Item
                     Settings.WorkOrderID = string.Empty;
 
                     await Navigation.PushAsync(new EvnoTro.FleetScreen.WorkOrder());
                 }
-                else if (menuItems.Id == "ServiceRequest")
+                else if (menuEntry.Id == "ServiceRequest")
                 {
                     await Navigation.PushAsync(new EvnoTro.FleetScreen.ServiceRequest());
                 }
-                else if (menuItems.Id == "YardInbound")
+                else if (menuEntry.Id == "YardInbound")
                 {
-                    await PopupNavigation.Instance.PushAsync(new YardListPopUp(menuItems, menuItems.Id));
+                    await PopupNavigation.Instance.PushAsync(new YardListPopUp(menuEntry, menuEntry.Id));
                 }
                 else if (await DependencyService.Get<CommonFunctionInterface>().HandlePermission(Permission.Camera, Permission.Unknown) == true)
                 {
@@ -397,7 +397,7 @@ namespace EvnoTro.Droid
                 scanPage.OnScanResult += (result) =>
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    if (menuItems.Id == "JobList")
+                    if (menuEntry.Id == "JobList")
                     {
                         if (Settings.App == "renratro.Mobile.TELDAVEXHaulage" || Settings.App == "renratro.Mobile.TELDAVEXHaulageTest")
                         {
@@ -416,7 +416,7 @@ namespace EvnoTro.Droid
 
                                 // A MiteRen code only counts if its container is already on the
                                 // loaded job list.
-                                foreach (ListItems item in Item)
+                                foreach (ListItems item in cachedRows)
                                 {
                                     if (containerNo == item.ContainerNo)
                                     {
@@ -427,7 +427,7 @@ namespace EvnoTro.Droid
 
                                 if (addNewJob)
                                 {
-                                    var filtered = Item.Where(x => x.ContainerNo == containerNo);
+                                    var filtered = cachedRows.Where(x => x.ContainerNo == containerNo);
                                     // When several jobs share the container, the first one in list
                                     // order becomes the current job.
                                     Settings.SessionCurrentJobId = filtered.First().Id;
@@ -550,7 +550,7 @@ namespace EvnoTro.Droid
                 }
                 else
                 {
-                    switch (menuItems.Id)
+                    switch (menuEntry.Id)
                     {
                         case "TallyIn":
                             // The tapped row id must exist in tallyInOutList from the last load;
@@ -572,7 +572,7 @@ namespace EvnoTro.Droid
                             else
                             {
                                 await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadTallyInDetailURL((e.Item as ListItems).Id), 
-                                    (ListItems)e.Item, menuItems.Action));
+                                    (ListItems)e.Item, menuEntry.Action));
                             }
                             break;
                         case "TallyInPallet":
@@ -590,24 +590,24 @@ namespace EvnoTro.Droid
                             else
                             {
                                 await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadTallyInPalletDetailURL((e.Item as ListItems).Id), 
-                                    (ListItems)e.Item, menuItems.Action));
+                                    (ListItems)e.Item, menuEntry.Action));
                             }
                             break;
                         case "Packing":
                             await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadPackingDetailURL((e.Item as ListItems).Id), 
-                                (ListItems)e.Item, menuItems.Action));
+                                (ListItems)e.Item, menuEntry.Action));
                             break;
                         case "Picking":
                             await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadPickingDetailURL((e.Item as ListItems).Id, "Picking"), 
-                                (ListItems)e.Item, menuItems.Action));
+                                (ListItems)e.Item, menuEntry.Action));
                             break;
                         case "LoosePick":
                             await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadPickingDetailURL((e.Item as ListItems).Id, "LoosePick"), 
-                                (ListItems)e.Item, menuItems.Action));
+                                (ListItems)e.Item, menuEntry.Action));
                             break;
                         case "FullPick":
                             await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadPickingDetailURL((e.Item as ListItems).Id, "FullPick"), 
-                                (ListItems)e.Item, menuItems.Action));
+                                (ListItems)e.Item, menuEntry.Action));
                             break;
                         case "TallyOut":
                             clsWhsHeader tallyInOutOut = tallyInOutList.Where(x => x.Id == (e.Item as ListItems).Id).First();
@@ -624,7 +624,7 @@ namespace EvnoTro.Droid
                             else
                             {
                                 await Navigation.PushAsync(new WMS_DetailsPage(ControllerUtil.loadTallyOutDetailURL((e.Item as ListItems).Id),
-                                (ListItems)e.Item, menuItems.Action));
+                                (ListItems)e.Item, menuEntry.Action));
                             }                            
                             break;
                         //Trucking
@@ -638,7 +638,7 @@ namespace EvnoTro.Droid
                                 if (await DisplayAlert("", "Do you want to start movement?", "Yes", "No"))
                                 {
                                     if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET,
-                                        (clsHaulageModel)records.Where(x => x.Id == Settings.SessionCurrentJobId).First(), Settings.SessionBaseURI, ControllerUtil.postStartJob(), this)).IsGood == true)
+                                        records.Where(x => x.Id == Settings.SessionCurrentJobId).First(), Settings.SessionBaseURI, ControllerUtil.postStartJob(), this)).IsGood == true)
                                     {
                                         GetListData();
                                     }
@@ -657,12 +657,12 @@ namespace EvnoTro.Droid
                             await PopupNavigation.Instance.PushAsync(new YardListPopUp((e.Item as ListItems)));
                             break;
                         case "LogBook":
-                            string getLocId = (e.Item as ListItems).Id;
+                            string logId = (e.Item as ListItems).Id;
                             // Ids ending in "/LogBook" were made up locally for rows with no
                             // server id, so there is no entry to open.
-                            if (!getLocId.Contains("/LogBook"))
+                            if (!logId.Contains("/LogBook"))
                             {
-                                await Navigation.PushAsync(new LogEntry(getLocId, menuItems.Name));
+                                await Navigation.PushAsync(new LogEntry(logId, menuEntry.Name));
                             }
                             break;
                         case "Outbound":
@@ -749,12 +749,12 @@ namespace EvnoTro.Droid
                         case "IncomingVehicle":
                             // The gate pass must be in gatePassList from the last load of this
                             // list.
-                            clsGatePass clsGP = gatePassList.Where(x => x.Id == (e.Item as ListItems).Id).First();
-                            await Navigation.PushAsync(new InOutVehicle("Gate In", clsGP));
+                            clsGatePass gatePassIn = gatePassList.Where(x => x.Id == (e.Item as ListItems).Id).First();
+                            await Navigation.PushAsync(new InOutVehicle("Gate In", gatePassIn));
                             break;
                         case "OutgoingVehicle":
-                            clsGatePass clsGP1 = gatePassList.Where(x => x.Id == (e.Item as ListItems).Id).First();
-                            await Navigation.PushAsync(new InOutVehicle("Gate Out", clsGP1));
+                            clsGatePass gatePassOut = gatePassList.Where(x => x.Id == (e.Item as ListItems).Id).First();
+                            await Navigation.PushAsync(new InOutVehicle("Gate Out", gatePassOut));
                             break;
                     }
                 }
@@ -771,8 +771,8 @@ namespace EvnoTro.Droid
             try
             {
                 // Cleared before each fetch so that, for lists other than CycleCount, the filters
-                // fall back to Item instead of stale rows.
-                overloadRecord.Clear();
+                // fall back to cachedRows instead of stale rows.
+                cycleCountRows.Clear();
                 string response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, uri, this);
                 // A null response leaves the old list and cache untouched.
                 if (response != null)
@@ -783,28 +783,27 @@ namespace EvnoTro.Droid
                         // The cached rows for this list id are dropped before being rewritten, so
                         // the cache mirrors only the latest response. deleteRecordDetails and
                         // deleteHLGDeliveryPlaceList take no id and clear every list's details.
-                        App.Database.deleteRecords(menuItems.Id);
-                        App.Database.deleteRecordSummary(menuItems.Id);
+                        App.Database.deleteRecords(menuEntry.Id);
+                        App.Database.deleteRecordSummary(menuEntry.Id);
                         App.Database.deleteRecordDetails();
                         App.Database.deleteHLGDeliveryPlaceList();
 
-                        records = new List<clsHaulageModel>();
                         // Every list deserialises into the haulage model first. The typed lists
                         // below are parsed from the same Result so taps can reach fields the row
                         // doesn't carry.
                         records = JObject.Parse(response)["Result"].ToObject<List<clsHaulageModel>>();
 
-                        if (menuItems.Id == "IncomingVehicle" || menuItems.Id == "OutgoingVehicle")
+                        if (menuEntry.Id == "IncomingVehicle" || menuEntry.Id == "OutgoingVehicle")
                         {
                             gatePassList = JObject.Parse(response)["Result"].ToObject<List<clsGatePass>>();
                         }
 
-                        if (menuItems.Id == "CycleCount")
+                        if (menuEntry.Id == "CycleCount")
                         {
                             cycleCountList = JObject.Parse(response)["Result"].ToObject<List<clsWhsHeader>>();
                         }
 
-                        if (menuItems.Id == "TallyIn" || menuItems.Id == "TallyInProduct" || menuItems.Id == "TallyInPallet" || menuItems.Id == "TallyOut")
+                        if (menuEntry.Id == "TallyIn" || menuEntry.Id == "TallyInProduct" || menuEntry.Id == "TallyInPallet" || menuEntry.Id == "TallyOut")
                         {
                             tallyInOutList = JObject.Parse(response)["Result"].ToObject<List<clsWhsHeader>>();
                         }
@@ -815,16 +814,16 @@ namespace EvnoTro.Droid
 
                             ListItems menuItem = new ListItems
                             {
-                                Id = menuItems.Id == "PendingCollection" ? guid.ToString() : item.Id,
+                                Id = menuEntry.Id == "PendingCollection" ? guid.ToString() : item.Id,
                                 Background = (!string.IsNullOrEmpty(item.BackColor)) ? item.BackColor : "#ffffff",
-                                Category = menuItems.Id,
-                                Name = menuItems.Name,
+                                Category = menuEntry.Id,
+                                Name = menuEntry.Name,
                                 Action = item.Action,
                                 EventRecordId = item.EventRecordId,
                                 Caption = item.Caption
                             };
 
-                            if (menuItems.Id == "LogBook" && string.IsNullOrEmpty(item.Id))
+                            if (menuEntry.Id == "LogBook" && string.IsNullOrEmpty(item.Id))
                             {
                                 // LogBook entries without a server id get a Guid plus "/LogBook".
                                 // Handle_ItemTapped checks for that suffix and won't open them.
@@ -832,7 +831,7 @@ namespace EvnoTro.Droid
                             }
 
                             // Get Job List
-                            if (menuItems.Id == "JobList")
+                            if (menuEntry.Id == "JobList")
                             {
                                 // Prepare for Start Movement or Open Job
                                 menuItem.TruckId = item.TruckId;
@@ -906,14 +905,14 @@ namespace EvnoTro.Droid
 
                             // Only CycleCount rows are forced visible, and they stay in memory
                             // rather than the cache.
-                            if (menuItems.Id == "CycleCount")
+                            if (menuEntry.Id == "CycleCount")
                             {
                                 menuItem.IsVisible = true;
                             }
 
-                            if (menuItems.Id == "CycleCount")
+                            if (menuEntry.Id == "CycleCount")
                             {
-                                overloadRecord.Add(menuItem);
+                                cycleCountRows.Add(menuItem);
                             }
                             else
                             {
@@ -929,7 +928,7 @@ namespace EvnoTro.Droid
                                         Caption = summaryItem.Caption,
                                         Value = summaryItem.Value,
                                         Display = summaryItem.Display,
-                                        Type = menuItems.Id,
+                                        Type = menuEntry.Id,
                                         BackColor = item.BackColor
                                     };
                                     App.Database.SaveSummarysAsync(summaryRecord);
@@ -962,13 +961,13 @@ namespace EvnoTro.Droid
 
                         // CycleCount rows are never saved to the database, so they are bound
                         // directly. Other lists are re-read from the cache.
-                        if (menuItems.Id != "CycleCount")
+                        if (menuEntry.Id != "CycleCount")
                         {
                             LoadListData();
                         }
                         else
                         {
-                            listView.ItemsSource = overloadRecord;
+                            listView.ItemsSource = cycleCountRows;
                         }
 
                         // The waybill prefixes load after the list is shown, so a job opened right
@@ -992,14 +991,14 @@ namespace EvnoTro.Droid
         {
             try
             {
-                Settings.List = menuItems.Id;
-                Item = new ObservableCollection<ListItems>(App.Database.GetMainMenu(menuItems.Id));
-                listView.ItemsSource = Item;
+                Settings.List = menuEntry.Id;
+                cachedRows = new ObservableCollection<ListItems>(App.Database.GetMainMenu(menuEntry.Id));
+                listView.ItemsSource = cachedRows;
                 // A new template is set on every load. Cells get this page's Navigation so they
                 // can push pages themselves.
                 listView.ItemTemplate = new DataTemplate(() => { return new CustomListViewCell(Navigation); });
                 // The empty-state label follows the cached row count, not the filtered view.
-                noData.IsVisible = Item.Count == 0;
+                noData.IsVisible = cachedRows.Count == 0;
 
                 //Refresh the list - Filter Record.
                 if (!string.IsNullOrEmpty(searchBar.Text))
@@ -1022,8 +1021,8 @@ namespace EvnoTro.Droid
         {
             try
             {
-                var getBlockId = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, getBlockIdUri, this);
-                bool success = JsonConvert.DeserializeObject<clsResponse>(getBlockId).IsGood;
+                var response = await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI, getBlockIdUri, this);
+                bool success = JsonConvert.DeserializeObject<clsResponse>(response).IsGood;
 
                 if (success)
                 {
@@ -1031,12 +1030,12 @@ namespace EvnoTro.Droid
                     // block ids.
                     blocksID.Clear();
 
-                    List<clsYardBlock> getBlockList = JObject.Parse(getBlockId)["Result"].ToObject<List<clsYardBlock>>();
+                    List<clsYardBlock> blocks = JObject.Parse(response)["Result"].ToObject<List<clsYardBlock>>();
 
                     // "All" always comes first and means no block filter.
                     blocksID.Add("All");
 
-                    foreach (clsYardBlock block in getBlockList)
+                    foreach (clsYardBlock block in blocks)
                     {
                         blocksID.Add(block.Id);
                     }
@@ -1058,7 +1057,7 @@ namespace EvnoTro.Droid
                 SfComboBox comboBox = sender as SfComboBox;
                 // Filters run on the CycleCount in-memory list when it has rows, otherwise on the
                 // cached list.
-                var data = overloadRecord.Count == 0 ? Item : overloadRecord;
+                var data = cycleCountRows.Count == 0 ? cachedRows : cycleCountRows;
 
                 // Combo boxes are likewise told apart by StyleId.
                 switch (comboBox.StyleId)
@@ -1131,19 +1130,19 @@ namespace EvnoTro.Droid
             {
                 // Buttons are told apart by StyleId, so the XAML StyleId values must match these
                 // cases.
-                SfButton SfButton = sender as SfButton;
-                switch (SfButton.StyleId)
+                SfButton button = sender as SfButton;
+                switch (button.StyleId)
                 {
                     case "btnPrint":
                         // The print request is sent and its result isn't checked. Success is
                         // reported through the PrintCartonLabel message.
                         JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
-                        ControllerUtil.printCartonLabelURL(menuItems.Id), this));
+                        ControllerUtil.printCartonLabelURL(menuEntry.Id), this));
                         break;
                     case "btnCancel":
                         if (JsonConvert.DeserializeObject<clsResponse>
                         (await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_GET, null, Settings.SessionBaseURI,
-                        ControllerUtil.cancelCartonURL(menuItems.Id), this)).IsGood == true)
+                        ControllerUtil.cancelCartonURL(menuEntry.Id), this)).IsGood == true)
                         {
                             if(Settings.Language == "Chinese")
                             {
@@ -1178,12 +1177,12 @@ namespace EvnoTro.Droid
                         }
                         break;
                     case "btnCCDone":
-                        ListItems getListItem = (ListItems)SfButton.BindingContext;
+                        ListItems row = (ListItems)button.BindingContext;
 
                         if (await DisplayAlert("", "Confirm done Cycle Count ?", "Yes", "No"))
                         {
                             if (JsonConvert.DeserializeObject<clsResponse>(await DependencyService.Get<CommonFunctionInterface>().CallWebService(ControllerUtil.SERVICE_SET, null,
-                               Settings.SessionBaseURI, ControllerUtil.postDoneCycleCountProduct(getListItem.Id, Convert.ToInt16(getListItem.Name.Split("/")[1])), this)).IsGood == true)
+                               Settings.SessionBaseURI, ControllerUtil.postDoneCycleCountProduct(row.Id, Convert.ToInt16(row.Name.Split("/")[1])), this)).IsGood == true)
                             {
                                 await DisplayAlert("Success", "Cycle Count done.", "OK");
                                 GetListData();

@@ -385,9 +385,9 @@ namespace EvnoTro.Droid
 			{
 				// Id picks the screen. Action carries a sub-mode, such as "Check In",
 				// "MSPickingVerify" or "MTRepo".
-				var menuAction = ((ListItems)e.Item).Id;
-				var attendanceAction = ((ListItems)e.Item).Action;
-				switch (menuAction)
+				var menuId = ((ListItems)e.Item).Id;
+				var menuAction = ((ListItems)e.Item).Action;
+				switch (menuId)
 				{
                     case "LogBook":
                         await Navigation.PushAsync(new ListViewTemplateAndroid((ListItems)e.Item, ControllerUtil.getLogHistoryURL(DateTime.Now.ToString("yyyy-MM-dd"))));
@@ -399,13 +399,13 @@ namespace EvnoTro.Droid
                         await Navigation.PushAsync(new EquipmentInquiry());
                         break;
                     case "CargoRec":
-                        await Navigation.PushAsync(new PendingReceiving_Loading(menuAction));
+                        await Navigation.PushAsync(new PendingReceiving_Loading(menuId));
                         break;
                     case "CargoLoad":
-                        await Navigation.PushAsync(new PendingReceiving_Loading(menuAction));
+                        await Navigation.PushAsync(new PendingReceiving_Loading(menuId));
                         break;
                     case "CargoMeasure":
-                        await Navigation.PushAsync(new PendingReceiving_Loading(menuAction));
+                        await Navigation.PushAsync(new PendingReceiving_Loading(menuId));
                         break;
                     case "JobList":
 						Settings.List = "NormalJobList";
@@ -543,7 +543,7 @@ namespace EvnoTro.Droid
                         await Navigation.PushAsync(new ListViewTemplateAndroid((ListItems)e.Item, ControllerUtil.getPickingListURL(((ListItems)e.Item).Id)));
                         break;
                     case "PickingVerify":
-                        if (attendanceAction == "MSPickingVerify")
+                        if (menuAction == "MSPickingVerify")
                         {
                             await Navigation.PushAsync(new MSCSPickingVerification((ListItems)e.Item));
                         }
@@ -649,7 +649,7 @@ namespace EvnoTro.Droid
                     case "Attendance":
                         // Check-in always needs location, whatever the session's GPS setting.
                         // Check-out only asks for confirmation.
-                        if (attendanceAction == "Check In")
+                        if (menuAction == "Check In")
                         {
                             bool perm = await DependencyService.Get<CommonFunctionInterface>().CheckLocationPermissionAtMainMenu(this);
                             if (perm)
@@ -722,7 +722,7 @@ namespace EvnoTro.Droid
                 }
 				// MTRepo is chosen by Action, not Id, so this runs after the switch for any menu
 				// Id whose Action is "MTRepo".
-				if(attendanceAction == "MTRepo"){
+				if(menuAction == "MTRepo"){
 					if(Settings.SessionUserItem.GetGPS){
 						bool perm = await DependencyService.Get<CommonFunctionInterface>().CheckLocationPermissionAtMainMenu(this);
                         if (perm)
@@ -730,14 +730,14 @@ namespace EvnoTro.Droid
                             var locator = CrossGeolocator.Current;
                             if (locator != null && locator.IsGeolocationEnabled)
                             {
-                                await Navigation.PushAsync(new MTRepo(menuAction, publicTruckID));
+                                await Navigation.PushAsync(new MTRepo(menuId, publicTruckID));
                             }
                             else
                                 await DisplayAlert("Error", "Please enable GPS or Location Service.", "OK");
                         }
 					}
 					else
-                   		await Navigation.PushAsync(new MTRepo(menuAction, publicTruckID));
+                   		await Navigation.PushAsync(new MTRepo(menuId, publicTruckID));
 					listView.SelectedItem = null;
 				}
 			}

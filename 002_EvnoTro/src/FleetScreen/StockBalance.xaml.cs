@@ -102,7 +102,7 @@ namespace EvnoTro.FleetScreen
                     {
                         // Only iOS gets the prompt and settings link. On other platforms a refusal
                         // does nothing and no scan starts.
-                        if (Device.RuntimePlatform == "iOS")
+                        if (Device.RuntimePlatform == Device.iOS)
                         {
                             await this.DisplayAlert("", "Please grant the permission manually in setting page.", "OK");
                             DependencyService.Get<CommonFunctionInterface>().OpenSettingPage();

@@ -127,7 +127,7 @@ namespace EvnoTro.FleetScreen
 
                     if (CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Camera).Result != PermissionStatus.Granted)
                     {
-                        if (Device.RuntimePlatform == "iOS")
+                        if (Device.RuntimePlatform == Device.iOS)
                         {
                             await this.DisplayAlert("", "Please grant the permission manually in setting page.", "OK");
                             DependencyService.Get<CommonFunctionInterface>().OpenSettingPage();

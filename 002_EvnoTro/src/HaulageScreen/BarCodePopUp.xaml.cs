@@ -14,7 +14,7 @@ namespace EvnoTro.HaulageScreen
             // call would throw a null reference.
             InitializeComponent();
             // Other platforms keep the bar sizes set in XAML.
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 jobBarcode.BarHeight = 160;
                 jobBarcode.NarrowBarWidth = 2;

@@ -206,7 +206,7 @@ namespace EvnoTro.WMS_Screen
                             return;
                         }
 
-                        if (Device.RuntimePlatform == "iOS")
+                        if (Device.RuntimePlatform == Device.iOS)
                         {
                             await DisplayAlert("", "Please grant the permission manually in setting page.", "OK");
                             DependencyService.Get<CommonFunctionInterface>().OpenSettingPage();

@@ -207,7 +207,7 @@ namespace EvnoTro.WMS_Screen
                             {
                                 ScanBarCode();
                             }
-                            else if (Device.RuntimePlatform == "iOS")
+                            else if (Device.RuntimePlatform == Device.iOS)
                             {
                                 await DisplayAlert("", "Please grant the permission manually in setting page.", "OK");
                                 DependencyService.Get<CommonFunctionInterface>().OpenSettingPage();
